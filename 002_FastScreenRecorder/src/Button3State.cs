@@ -129,17 +129,24 @@ namespace FastScreenRecorder
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            if (UseDefaultAppearance)
+            try
             {
-                base.OnPaint(e);
+                if (UseDefaultAppearance)
+                {
+                    base.OnPaint(e);
+                }
+                else
+                {
+                    PaintState(e.Graphics, DrawState);
+                }
+                if (PaintAdditional != null)
+                {
+                    PaintAdditional(this, e);
+                }
             }
-            else
+            catch (Exception ex)
             {
-                PaintState(e.Graphics, DrawState);
-            }
-            if (PaintAdditional != null)
-            {
-                PaintAdditional(this, e);
+                Program.oErrorLog.Write("OnPaint", ex.Message, "Button3State");
             }
         }
 

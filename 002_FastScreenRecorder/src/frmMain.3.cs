@@ -488,7 +488,7 @@ namespace FastScreenRecorder
                 
                 // bLoadComplete is set only after captions, sizes, states and language layout are
                 // done. Any earlier exception leaves it false.
-                bLoadComplete = true;
+                bLoadComplete = bLoadCompleted = true;
 
                 //Auto start minimized
                 String[] args = Environment.GetCommandLineArgs();

@@ -12,7 +12,6 @@ using System.Runtime.Hosting;
 using System.IO.Ports;
 using System.Security.Policy;
 using System.Drawing.Imaging;
-using Message1.Alerts;
 using System.Management;
 using System.Windows.Forms;
 using System.Collections.Generic;
@@ -23,7 +22,6 @@ using System.Text.RegularExpressions;
 using Microsoft.Win32;
 using FastScreenRecorder.Properties;
 using System.Net.Mail;
-using FastScreenRecorderHelper;
 using NAudio.MediaFoundation;
 
 namespace FastScreenRecorder

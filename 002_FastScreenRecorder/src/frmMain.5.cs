@@ -8,49 +8,6 @@ namespace FastScreenRecorder
 {
     public partial class frmMain : Form
     {
-        private Label lblBottom;
-        private Label lblLeft;
-        private Label lblRight;
-        private RadioButton rdFullScreen;
-        private RadioButton rdCustom;
-        private TabButton3State tabFullScreen;
-        private TabButton3State tabCustom;
-        private NumericUpDown nTxtHeight;
-        private NumericUpDown nTxtWidth;
-        private ContextMenuStrip mnuSpeaker;
-        private ContextMenuStrip mnuMic;
-        private Button3State btnSpeakerOptions;
-        private Button3State btnMicOptions;
-        private ContextMenuStrip mnuSizes;
-        private Button3State btnPresetResolution;
-        private Button3State btnSettings;
-        private System.Windows.Forms.Timer timer1;
-        private ContextMenuStrip mnuFullScreen;
-        private Button3State btnFullScrOption;
-        private TabButton3State tabRecordAudio;
-        private TabButton3State tabRecordVideo;
-        private Panel pnlVideo;
-        private Panel pnlSelectAreaHeading;
-        public bool bRecordingPaused;
-        public frmAreaSelection oAreaSelection;
-        private bool bSkipCustomArea = false;
-        private bool bExpanded = false;
-        private delStartStopShortcutKeyPressed cc;
-        private delPauseResumeShortcutKeyPressed cd;
-        private delToolsShortcutKeyPressed ce;
-        private delMainFormSizeChanged cf;
-        private ToolStripMenuItem mnuFullscreenWithTaskBar;
-        private ToolStripMenuItem mnuFullscreenWithoutTaskBar;
-        private bool bTempStopAfter = false;
-        public bool bAutostartminimized = false;
-        private System.Diagnostics.Process oVideoRecordProcess;
-        private EventHandler oVideoRecordProcessExited;
-        private bool bLoadComplete = false;
-
-        [System.Runtime.InteropServices.DllImport("user32.dll", EntryPoint = "RegisterHotKey")]
-        private static extern bool RegisterHotKey(IntPtr hWnd, int id, uint fsModifiers, uint vk);
-
-        private static int WM_HOTKEY = 0x0312;
 
         private void pnlHeader_MouseDown(object sender, MouseEventArgs e)
         {

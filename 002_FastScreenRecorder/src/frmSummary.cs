@@ -32,9 +32,9 @@ namespace FastScreenRecorder
 
 		private Panel panel1;
 
-		private CustomButton.Button3State btnClose;
+		private FastScreenRecorder.Button3State btnClose;
 
-		private CustomButton.Button3State btnMinimize;
+		private FastScreenRecorder.Button3State btnMinimize;
 
 		private Label lblBottom;
 
@@ -108,9 +108,9 @@ namespace FastScreenRecorder
 
 		private Panel pnlButtons;
 
-		private CustomButton.Button3State btnStart;
+		private FastScreenRecorder.Button3State btnStart;
 
-		private CustomButton.Button3State btnCancel;
+		private FastScreenRecorder.Button3State btnCancel;
 
 		private ToolTip toolTip1;
 
@@ -586,22 +586,22 @@ namespace FastScreenRecorder
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            CustomButton.BorderSettings borderSettings1 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings2 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings3 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings4 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings5 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings6 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings7 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings8 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings9 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings10 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings11 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings12 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings13 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings14 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings15 = new CustomButton.BorderSettings();
-            CustomButton.BorderSettings borderSettings16 = new CustomButton.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings1 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings2 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings3 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings4 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings5 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings6 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings7 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings8 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings9 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings10 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings11 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings12 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings13 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings14 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings15 = new FastScreenRecorder.BorderSettings();
+            FastScreenRecorder.BorderSettings borderSettings16 = new FastScreenRecorder.BorderSettings();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FastScreenRecorder.frmSummary));
             pnlHeader = new System.Windows.Forms.Panel();
             picHeaderLogo = new System.Windows.Forms.PictureBox();
@@ -657,10 +657,10 @@ namespace FastScreenRecorder
             pnlMicrophone = new System.Windows.Forms.Panel();
             lblMicHeading = new System.Windows.Forms.Label();
             lblMicValue = new System.Windows.Forms.Label();
-            btnCancel = new CustomButton.Button3State();
-            btnStart = new CustomButton.Button3State();
-            btnClose = new CustomButton.Button3State();
-            btnMinimize = new CustomButton.Button3State();
+            btnCancel = new FastScreenRecorder.Button3State();
+            btnStart = new FastScreenRecorder.Button3State();
+            btnClose = new FastScreenRecorder.Button3State();
+            btnMinimize = new FastScreenRecorder.Button3State();
             pnlHeader.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(picHeaderLogo)).BeginInit();
             panel1.SuspendLayout();

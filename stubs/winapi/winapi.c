@@ -58,3 +58,30 @@ unsigned int RegOpenKeyEx(uintptr_t hive, const char *subKey, unsigned int optio
 unsigned int RegCloseKey(int key) { return 0; }
 int RegQueryValueEx(int key, const char *name, int reserved, unsigned int *type, char *data, unsigned int *size) { return 2; }
 unsigned int RegSetValueEx(int key, const char *name, int reserved, int type, void *data, int size) { return 2; }
+
+/* user32: windows, hotkeys and messages. There is no Windows window manager here: each call
+ * reports success and changes nothing. */
+int RegisterWindowMessage(const void *name) { return 0xC100; }
+int ChangeWindowMessageFilter(int msg, int flag) { return 1; }
+intptr_t SendMessage(intptr_t hwnd, int msg, intptr_t wparam, intptr_t lparam) { return 0; }
+int ReleaseCapture(void) { return 1; }
+int SetWindowPos(intptr_t hwnd, intptr_t after, int x, int y, int cx, int cy, unsigned int flags) { return 1; }
+int SetForegroundWindow(intptr_t hwnd) { return 1; }
+int SetWindowDisplayAffinity(intptr_t hwnd, unsigned int affinity) { return 1; }
+int RegisterHotKey(intptr_t hwnd, int id, unsigned int modifiers, unsigned int vk) { return 1; }
+int UnregisterHotKey(intptr_t hwnd, int id) { return 1; }
+
+/* ole32: mono creates a COM class (NAudio's device enumerator) through CoCreateInstance. There is
+ * no COM here: every class is a bare object that answers each interface with itself and holds
+ * nothing. The library's soname is ole32.dll, so mono's own lookup of that name finds it once the
+ * program has loaded it. */
+typedef struct { void **vtable; } COMOBJECT;
+static long ComQueryInterface(COMOBJECT *self, const void *iid, void **out) { *out = self; return 0; }
+static unsigned int ComAddRefRelease(COMOBJECT *self) { return 1; }
+static void *com_vtable[3] = { (void *)ComQueryInterface, (void *)ComAddRefRelease, (void *)ComAddRefRelease };
+static COMOBJECT com_object = { com_vtable };
+long CoCreateInstance(const void *clsid, void *outer, unsigned int context, const void *iid, void **out)
+{
+    *out = &com_object;
+    return 0;
+}

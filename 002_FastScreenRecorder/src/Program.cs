@@ -1,0 +1,563 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace FastScreenRecorder
+{
+    /// <summary>
+    /// The start of the program and the state and settings its forms share.
+    /// </summary>
+    static class Program
+    {
+        #region Shared objects
+        public static frmMain oMainForm;
+        public static frmFinish ofrmFinish;
+        public static frmWebcamForm oWebcamForm;
+        public static cWebcam oWebcam;
+        public static cErrorLog oErrorLog;
+        public static cDrawingToolBaseClass oCurrentTool;
+        public static cDrawingToolImage oDrawingToolImage;
+        public static cDrawingToolParams oDrawingToolParams;
+        public static cDrawingToolProperties oDrawingToolProperties;
+        #endregion
+
+        #region Saved settings
+        public static bool bRecordSpeaker = true;
+        public static string sSelectedSpeakerDevice = string.Empty;
+        public static bool bRecordMic = false;
+        public static string sSelectedMicDevice = string.Empty;
+        public static bool bFullScreen = true;
+        public static bool bWithoutTaskBar = false;
+        public static int nSelectedResWidth;
+        public static int nSelectedResHeight;
+        public static int nOffSetX = 0;
+        public static int nOffsetY = 0;
+        public static int nCustomResWidth = -1;
+        public static int nCustomResHeight = -1;
+        public static int nCustomOffSetX = 0;
+        public static int nCustomOffsetY = 0;
+        public static bool bStopRecordingAfter = false;
+        public static double nStopRecordingAfterSeconds = 0;
+        public static bool bRecordWebcam = false;
+        public static int nWebcamX = -1;
+        public static int nWebcamY = -1;
+        public static int nWebcamWidth = -1;
+        public static int nWebcamHeight = -1;
+        public static string sWebcamSelectedDevice = string.Empty;
+        public static bool bAudioOnly = false;
+        public static string sSelectedScreen = string.Empty;
+        public static PictureBoxMultiShape.WebcamShapes sSelectedWebcamShape = PictureBoxMultiShape.WebcamShapes.Rectangle1;
+        public static bool bOpenFileAfterCapture = false;
+        public static string sLanguageCode = "en";
+        #endregion
+
+        #region Other options
+        public static bool bRecordMouse = true;
+        public static bool bWriteDebugLog = false;
+        public static int nCRF = 23;
+        public static int nFrameRateOutput = 25;
+        public static string sDshowPreset = "ultrafast";
+        public static int nVolumeIncrease = 1;
+        public static string sDefaultOutputFormat = "mp4";
+        public static int nWebcamDeafultWidth = -1;
+        public static int nWebcamDeafultHeight = -1;
+        #endregion
+
+        #region Devices
+        public static bool bUseDshowDevice = false;
+        public static string sDshowVideoDeviceName;
+        public static string sDshowVideoDeviceId;
+        public static string sDshowAudioDeviceName;
+        public static string sDshowAudioDeviceId;
+        public static Dictionary<string, string> dictDshowMicDevice = new Dictionary<string, string>();
+        public static bool bDshowAudioDeviceFound = false;
+        public static bool bDshowMicDeviceFound = false;
+        public static bool bDshowVideoDeviceFound = false;
+        public static bool bMicDeviceFound = false;
+        public static bool bSpeakerDeviceFound = false;
+        public static bool bWebcamDeviceFound = false;
+        public static bool bWebcamConnectError = false;
+        public static bool bCameraAllowedFromPrivacy = true;
+        public static bool bMicAllowedFromPrivacy = true;
+        #endregion
+
+        #region Hotkeys (modifier flags: Alt 1, Control 2, Shift 4, Win 8)
+        public static uint nStartStopShortcutKey = (uint)Keys.S;
+        public static uint nStartStopShortcutModifier = 1 | 2 | 4;
+        public static uint nPauseResumeShortcutKey = (uint)Keys.A;
+        public static uint nPauseResumeShortcutModifier = 1 | 2 | 4;
+        public static uint nToolsShortcutKey = (uint)Keys.T;
+        public static uint nToolsShortcutModifier = 1;
+        public static uint nShortcutKeyFullscreen = (uint)Keys.PrintScreen;
+        public static uint nModifierFullscreen = 0;
+        public static uint nShortcutKeyFullscreenNoTaskbar = (uint)Keys.PrintScreen;
+        public static uint nModifierFullscreenNoTaskbar = 1 | 2;
+        public static uint nShortcutKeyWindow = (uint)Keys.PrintScreen;
+        public static uint nModifierWindow = 4;
+        public static uint nShortcutKeyActiveWindow = (uint)Keys.PrintScreen;
+        public static uint nModifierActiveWindow = 1;
+        public static uint nShortcutKeyCustomRect = (uint)Keys.PrintScreen;
+        public static uint nModifierCustomRect = 2;
+        public static string sStartStopShortcutDisplay = "Ctrl + Alt + Shift + S";
+        public static string sPauseResumeShortcutDisplay = "Ctrl + Alt + Shift + A";
+        public static string sToolsShortcutDisplay = "Alt + T";
+        #endregion
+
+        #region Recording state
+        public static bool bRecordingStarted = false;
+        public static bool bStartProcessRunning = false;
+        public static bool bStopProcessRunning = false;
+        public static bool bPauseProcessRunning = false;
+        public static bool bResumeProcessRunning = false;
+        public static bool bErrorProcessRunning = false;
+        public static long nLastFrameNumber = -1;
+        public static int nLastFrameSameCount = 0;
+        public static double nCurrentSegmentTime = 0;
+        public static double nPreviousSegmentsTime = 0;
+        public static double nPreviousElapsedTime = 0;
+        public static string sCurrentVideoFileName = string.Empty;
+        public static string sCurrentConvertFileName = string.Empty;
+        public static string sCurrentWorkingDirectory;
+        public static string sRecordingLocation;
+        public static string sFFMPEGPath;
+        public static int nToUseOffSetX;
+        public static int nToUseOffsetY;
+        public static int nToUseSelectedResWidth;
+        public static int nToUseSelectedResHeight;
+        public static int nToUseTempOffSetX;
+        public static int nToUseTempOffsetY;
+        public static int nToUseTempSelectedResWidth;
+        public static int nToUseTempSelectedResHeight;
+        #endregion
+
+        #region Capture
+        public static bool bCaptured = false;
+        public static bool bCaptureScrollingWindow = false;
+        public static IntPtr ptrDesktophwnd = IntPtr.Zero;
+        public static bool bTextDialogShowing = false;
+        public static int nActualWidthWithoutScale;
+        public static int nActualHeightWithoutScale;
+        #endregion
+
+        #region Screens and lookup tables
+        public static Dictionary<string, string> dictScreens;
+        public static Dictionary<string, Screen> dictScreensInfo;
+        public static Dictionary<string, string> dictFormats;
+        public static Dictionary<int, string> dictFramerate;
+        public static Dictionary<int, string> dictQuality;
+        public static Dictionary<int, string> dictVolumeIncrease;
+        public static Dictionary<string, string> dictPresets;
+        public static Dictionary<PictureBoxMultiShape.WebcamShapes, string> dictWebcamShapes;
+        #endregion
+
+        #region Licence and identity
+        public static bool bRegistered = false;
+        public static int nDaysRemaining = 0;
+        public static string sUserEmail = string.Empty;
+        public static string sAffiliateId = string.Empty;
+        public static string sSetupSource = string.Empty;
+        public static string sSetupCampaign = string.Empty;
+        public static string sApplicationName;
+        public static string sApplicationProduct;
+        public static string sApplicationProductWithoutSpace = "FastScreenRecorder";
+        public static string sAppTitle;
+        public static string sRegistrySubLocation;
+        public static bool bFvpChecked = false;
+        public static bool bFvpInstalled = false;
+        public static string sFvpPath = string.Empty;
+        #endregion
+
+        #region Updates
+        public static DataTable dtUpdates;
+        #endregion
+
+        #region Win32 API
+        private const int WM_NCLBUTTONDOWN = 0xA1;
+        private const int HT_CAPTION = 0x2;
+        private static readonly IntPtr HWND_TOPMOST = new IntPtr(-1);
+        private const uint SWP_NOSIZE = 0x0001;
+        private const uint SWP_NOMOVE = 0x0002;
+        private const uint SWP_SHOWWINDOW = 0x0040;
+        private const uint WDA_EXCLUDEFROMCAPTURE = 0x00000011;
+
+        [DllImport("user32.dll", EntryPoint = "SendMessage")]
+        private static extern IntPtr SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
+        [DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
+        private static extern bool ReleaseCapture();
+        [DllImport("user32.dll", EntryPoint = "SetWindowPos")]
+        private static extern bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
+        [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
+        private static extern bool SetForegroundWindowApi(IntPtr hWnd);
+        [DllImport("user32.dll", EntryPoint = "SetWindowDisplayAffinity")]
+        private static extern bool SetWindowDisplayAffinity(IntPtr hWnd, uint dwAffinity);
+        #endregion
+
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            oErrorLog = new cErrorLog();
+            try
+            {
+                Application.EnableVisualStyles();
+                Application.SetCompatibleTextRenderingDefault(false);
+                InitializeSettings();
+                Application.Run(new frmMain());
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("Main", ex.Message, "Program");
+            }
+        }
+
+        /// <summary>
+        /// Everything the main form needs before it is built: names, folders, screens, lookup
+        /// tables, the program's own capture devices, the saved settings and the UI culture.
+        /// </summary>
+        public static void InitializeSettings()
+        {
+            try
+            {
+                sApplicationProduct = "Fast Screen Recorder";
+                sApplicationName = sApplicationProduct;
+                sApplicationProductWithoutSpace = sApplicationProduct.Replace(" ", "");
+                sAppTitle = sApplicationProduct;
+                sRegistrySubLocation = sApplicationProductWithoutSpace;
+
+                sCurrentWorkingDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), sApplicationProductWithoutSpace);
+                Directory.CreateDirectory(sCurrentWorkingDirectory);
+                sRecordingLocation = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyVideos), sApplicationProductWithoutSpace);
+                sFFMPEGPath = Path.Combine(Application.StartupPath, "ffmpeg.exe");
+
+                // The program's own screen-capture and speaker-capture devices, as ffmpeg lists them.
+                sDshowVideoDeviceName = sApplicationProduct + " Screen Capture";
+                sDshowVideoDeviceId = "{" + sApplicationProductWithoutSpace + "-video}";
+                sDshowAudioDeviceName = sApplicationProduct + " Speaker Capture";
+                sDshowAudioDeviceId = "{" + sApplicationProductWithoutSpace + "-audio}";
+
+                dictScreensInfo = new Dictionary<string, Screen>();
+                dictScreens = new Dictionary<string, string>();
+                int nScreen = 1;
+                foreach (Screen oScreen in Screen.AllScreens)
+                {
+                    dictScreensInfo[oScreen.DeviceName] = oScreen;
+                    dictScreens[oScreen.DeviceName] = "Screen " + nScreen + (oScreen.Primary ? " (Primary)" : "") + " - " + oScreen.Bounds.Width + " x " + oScreen.Bounds.Height;
+                    nScreen++;
+                }
+                dictScreens["All"] = "All Screens";
+                sSelectedScreen = Screen.PrimaryScreen.DeviceName;
+                nSelectedResWidth = Screen.PrimaryScreen.Bounds.Width;
+                nSelectedResHeight = Screen.PrimaryScreen.Bounds.Height;
+
+                dictFormats = new Dictionary<string, string> { { "mp4", "MP4" }, { "avi", "AVI" }, { "wmv", "WMV" }, { "mov", "MOV" }, { "mkv", "MKV" } };
+                dictFramerate = new Dictionary<int, string> { { 10, "10 fps" }, { 15, "15 fps" }, { 20, "20 fps" }, { 25, "25 fps" }, { 30, "30 fps" } };
+                dictQuality = new Dictionary<int, string> { { 18, "High" }, { 23, "Medium" }, { 28, "Low" } };
+                dictPresets = new Dictionary<string, string> { { "ultrafast", "Ultra Fast" }, { "superfast", "Super Fast" }, { "veryfast", "Very Fast" }, { "faster", "Faster" }, { "fast", "Fast" }, { "medium", "Medium" } };
+                dictVolumeIncrease = new Dictionary<int, string>();
+                for (int i = 1; i <= 5; i++)
+                {
+                    dictVolumeIncrease[i] = i + "x";
+                }
+                dictWebcamShapes = new Dictionary<PictureBoxMultiShape.WebcamShapes, string>
+                {
+                    { PictureBoxMultiShape.WebcamShapes.Rectangle1, "Rectangle" },
+                    { PictureBoxMultiShape.WebcamShapes.Rectangle2, "Rounded Rectangle" },
+                    { PictureBoxMultiShape.WebcamShapes.Ellipse, "Ellipse" }
+                };
+
+                LoadSettings();
+
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(sLanguageCode);
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("InitializeSettings", ex.Message, "Program");
+            }
+        }
+
+        /// <summary>
+        /// Reads what frmMain.SaveSettings and chkOpenFile_CheckedChanged write under
+        /// HKCU\Software\&lt;sRegistrySubLocation&gt;; a missing or unreadable value keeps its default.
+        /// </summary>
+        private static void LoadSettings()
+        {
+            RegistryKey rkSettings = null;
+            try
+            {
+                rkSettings = Registry.CurrentUser.CreateSubKey(@"Software\" + sRegistrySubLocation);
+                bRecordSpeaker = ReadBool(rkSettings, "RecordSpeaker", bRecordSpeaker);
+                sSelectedSpeakerDevice = ReadString(rkSettings, "SelectedSpeakerDevice", sSelectedSpeakerDevice);
+                bRecordMic = ReadBool(rkSettings, "RecordMic", bRecordMic);
+                sSelectedMicDevice = ReadString(rkSettings, "SelectedMicDevice", sSelectedMicDevice);
+                bFullScreen = ReadBool(rkSettings, "FullScreen", bFullScreen);
+                bWithoutTaskBar = ReadBool(rkSettings, "WithoutTaskbar", bWithoutTaskBar);
+                nSelectedResWidth = ReadInt(rkSettings, "SelectedResWidth", nSelectedResWidth);
+                nSelectedResHeight = ReadInt(rkSettings, "SelectedResHeight", nSelectedResHeight);
+                nOffSetX = ReadInt(rkSettings, "OffSetX", nOffSetX);
+                nOffsetY = ReadInt(rkSettings, "OffsetY", nOffsetY);
+                nCustomResWidth = ReadInt(rkSettings, "CustomResWidth", nCustomResWidth);
+                nCustomResHeight = ReadInt(rkSettings, "CustomResHeight", nCustomResHeight);
+                nCustomOffSetX = ReadInt(rkSettings, "CustomOffSetX", nCustomOffSetX);
+                nCustomOffsetY = ReadInt(rkSettings, "CustomOffsetY", nCustomOffsetY);
+                bStopRecordingAfter = ReadBool(rkSettings, "StopRecordingAfter", bStopRecordingAfter);
+                double.TryParse(ReadString(rkSettings, "StopRecordingAfterSeconds", ""), out nStopRecordingAfterSeconds);
+                bRecordWebcam = ReadBool(rkSettings, "RecordWebcam", bRecordWebcam);
+                nWebcamX = ReadInt(rkSettings, "WebcamX", nWebcamX);
+                nWebcamY = ReadInt(rkSettings, "WebcamY", nWebcamY);
+                nWebcamWidth = ReadInt(rkSettings, "WebcamWidth", nWebcamWidth);
+                nWebcamHeight = ReadInt(rkSettings, "WebcamHeight", nWebcamHeight);
+                sWebcamSelectedDevice = ReadString(rkSettings, "SelectedWebcam", sWebcamSelectedDevice);
+                bAudioOnly = ReadBool(rkSettings, "AudioOnly", bAudioOnly);
+                string sScreen = ReadString(rkSettings, "selectedscreen", sSelectedScreen);
+                if (dictScreens.ContainsKey(sScreen))
+                {
+                    sSelectedScreen = sScreen;
+                }
+                PictureBoxMultiShape.WebcamShapes oShape = (PictureBoxMultiShape.WebcamShapes)ReadInt(rkSettings, "selectedshape", (int)sSelectedWebcamShape);
+                if (dictWebcamShapes.ContainsKey(oShape))
+                {
+                    sSelectedWebcamShape = oShape;
+                }
+                bOpenFileAfterCapture = ReadBool(rkSettings, "OpenFileAfterCapture", bOpenFileAfterCapture);
+                sLanguageCode = ReadString(rkSettings, "Language", sLanguageCode);
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("LoadSettings", ex.Message, "Program");
+            }
+            finally
+            {
+                if (rkSettings != null)
+                {
+                    rkSettings.Close();
+                }
+            }
+        }
+
+        private static string ReadString(RegistryKey rkKey, string sValueName, string sDefault)
+        {
+            string sValue = GetStringFromRegistry(rkKey, sValueName);
+            return string.IsNullOrEmpty(sValue) ? sDefault : sValue;
+        }
+
+        private static bool ReadBool(RegistryKey rkKey, string sValueName, bool bDefault)
+        {
+            bool bValue;
+            return bool.TryParse(GetStringFromRegistry(rkKey, sValueName), out bValue) ? bValue : bDefault;
+        }
+
+        private static int ReadInt(RegistryKey rkKey, string sValueName, int nDefault)
+        {
+            int nValue;
+            return int.TryParse(GetStringFromRegistry(rkKey, sValueName), out nValue) ? nValue : nDefault;
+        }
+
+        /// <summary>
+        /// A value as text, a DWORD included; empty when the value is missing.
+        /// </summary>
+        public static string GetStringFromRegistry(RegistryKey rkKey, string sValueName)
+        {
+            string sValue = string.Empty;
+            try
+            {
+                object oValue = rkKey.GetValue(sValueName);
+                if (oValue != null)
+                {
+                    sValue = Convert.ToString(oValue, CultureInfo.InvariantCulture);
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("GetStringFromRegistry", ex.Message, "Program");
+            }
+            return sValue;
+        }
+
+        #region Screens
+        /// <summary>
+        /// The chosen screen, or the union of all screens for "All".
+        /// </summary>
+        public static Rectangle GetSelectedScreenBounds()
+        {
+            Screen oScreen;
+            if (dictScreensInfo != null && dictScreensInfo.TryGetValue(sSelectedScreen, out oScreen))
+            {
+                return oScreen.Bounds;
+            }
+            return SystemInformation.VirtualScreen;
+        }
+
+        public static int GetSelectedScreenBoundsWidth()
+        {
+            return GetSelectedScreenBounds().Width;
+        }
+
+        public static int GetSelectedScreenBoundsHeight()
+        {
+            return GetSelectedScreenBounds().Height;
+        }
+
+        public static Rectangle GetSelectedScreenWorkingArea()
+        {
+            Screen oScreen;
+            if (dictScreensInfo != null && dictScreensInfo.TryGetValue(sSelectedScreen, out oScreen))
+            {
+                return oScreen.WorkingArea;
+            }
+            return SystemInformation.VirtualScreen;
+        }
+
+        public static int GetSelectedScreenWorkingAreaWidth()
+        {
+            return GetSelectedScreenWorkingArea().Width;
+        }
+
+        public static int GetSelectedScreenWorkingAreaHeight()
+        {
+            return GetSelectedScreenWorkingArea().Height;
+        }
+
+        public static int GetPrimaryBoundsWidth()
+        {
+            return Screen.PrimaryScreen.Bounds.Width;
+        }
+
+        public static int GetPrimaryBoundsHeight()
+        {
+            return Screen.PrimaryScreen.Bounds.Height;
+        }
+
+        public static int GetPrimaryWorkingAreaWidth()
+        {
+            return Screen.PrimaryScreen.WorkingArea.Width;
+        }
+
+        public static int GetPrimaryWorkingAreaHeight()
+        {
+            return Screen.PrimaryScreen.WorkingArea.Height;
+        }
+        #endregion
+
+        #region Windows
+        /// <summary>
+        /// Lets a borderless form be moved by dragging it with the left button.
+        /// </summary>
+        public static void DragForm(Form oForm, MouseEventArgs e)
+        {
+            DragWindow(oForm.Handle, e);
+        }
+
+        public static void DragWindow(IntPtr ptrWindow, MouseEventArgs e)
+        {
+            try
+            {
+                if (e.Button == MouseButtons.Left)
+                {
+                    ReleaseCapture();
+                    SendMessage(ptrWindow, WM_NCLBUTTONDOWN, HT_CAPTION, 0);
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("DragWindow", ex.Message, "Program");
+            }
+        }
+
+        public static void ShowWindowsTopMost(IntPtr ptrWindow)
+        {
+            try
+            {
+                SetWindowPos(ptrWindow, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOMOVE | SWP_NOSIZE | SWP_SHOWWINDOW);
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("ShowWindowsTopMost", ex.Message, "Program");
+            }
+        }
+
+        public static void MakeWindowTopMost(IntPtr ptrWindow)
+        {
+            try
+            {
+                SetWindowPos(ptrWindow, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOMOVE | SWP_NOSIZE);
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("MakeWindowTopMost", ex.Message, "Program");
+            }
+        }
+
+        public static void SetForegroundWindow(IntPtr ptrWindow)
+        {
+            try
+            {
+                SetForegroundWindowApi(ptrWindow);
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("SetForegroundWindow", ex.Message, "Program");
+            }
+        }
+
+        /// <summary>
+        /// Keeps a window (the recording bar, the tools) out of the screen capture.
+        /// </summary>
+        public static void ExcludeFromCapture(IntPtr ptrWindow)
+        {
+            try
+            {
+                SetWindowDisplayAffinity(ptrWindow, WDA_EXCLUDEFROMCAPTURE);
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("ExcludeFromCapture", ex.Message, "Program");
+            }
+        }
+        #endregion
+
+        #region Licence and updates
+        public static int RegisterVerify(string sKey, out string sMessage)
+        {
+            sMessage = string.Empty;
+            return -1;
+        }
+
+        public static void SaveInRegistry(bool bEmailModified)
+        {
+        }
+
+        public static bool CheckForUpdate(out string sError)
+        {
+            sError = string.Empty;
+            return false;
+        }
+
+        public static bool CheckUpdateVersion(out DataRow oRow)
+        {
+            oRow = null;
+            return false;
+        }
+
+        public static void CreateUpdateSchedule()
+        {
+        }
+
+        public static void DoNotUnEscape(Uri oUri)
+        {
+        }
+
+        public static void StopPreviousProcess()
+        {
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,22 @@
+using System.Drawing;
+
+namespace FastScreenRecorder
+{
+    public class cDrawingToolRectangle : cDrawingToolRectangleBase
+    {
+        public Rectangle rect;
+        public Rectangle prevRect;
+        public Pen delPen;
+        public TextureBrush delBrush;
+        public Pen outlinePen;
+        public Brush fillBrush;
+
+        public cDrawingToolRectangle(cDrawingToolParams tempParams) : base(tempParams)
+        {
+        }
+
+        public void DrawRectangle(Pen oPen, Brush oBrush)
+        {
+        }
+    }
+}

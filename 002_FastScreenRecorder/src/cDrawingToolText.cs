@@ -1,0 +1,13 @@
+namespace FastScreenRecorder
+{
+    public class cDrawingToolText : cDrawingToolBaseClass
+    {
+        public cDrawingToolText(cDrawingToolParams tempParams) : base(tempParams)
+        {
+        }
+
+        public override void UnloadDrawingTool()
+        {
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using FastScreenRecorder;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The start as Program.Main joins it: the error log, the settings, then the main window.
+    /// </summary>
+    internal static class Recorder
+    {
+        public static frmMain Start()
+        {
+            Program.oErrorLog = new cErrorLog();
+            Program.InitializeSettings();
+            frmMain oForm = new frmMain();
+            oForm.Show();
+            Pump(500);
+            return oForm;
+        }
+
+        public static void Pump(int nMilliseconds)
+        {
+            DateTime dtEnd = DateTime.Now.AddMilliseconds(nMilliseconds);
+            while (DateTime.Now < dtEnd)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+
+        public static T Get<T>(object oObject, string sName)
+        {
+            return (T)oObject.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oObject);
+        }
+
+        public static object Call(object oObject, string sName, params object[] lstArgs)
+        {
+            return oObject.GetType().GetMethod(sName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(oObject, lstArgs);
+        }
+    }
+
+    public class RecorderStartTests
+    {
+        [Fact]
+        public void ASavedSettingComesBackIntoTheMainWindowAtTheNextStart()
+        {
+            frmMain oFirst = Recorder.Start();
+            try
+            {
+                Program.bAudioOnly = true;
+                Assert.True((bool)Recorder.Call(oFirst, "SaveSettings"));
+                Recorder.Get<CheckBox>(oFirst, "chkOpenFile").Checked = true;
+                oFirst.Close();
+                Program.bAudioOnly = false;
+                Program.bOpenFileAfterCapture = false;
+
+                frmMain oSecond = Recorder.Start();
+                Assert.True(Program.bAudioOnly);
+                Assert.True(Recorder.Get<TabButton3State>(oSecond, "tabRecordAudio").Checked);
+                Assert.True(Recorder.Get<CheckBox>(oSecond, "chkOpenFile").Checked);
+                Assert.Equal(Program.sAppTitle, oSecond.Text);
+                oSecond.Close();
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Program.sRegistrySubLocation, false);
+            }
+        }
+
+        [Fact]
+        public void TheScreenDictionariesHoldTheScreenAndAll()
+        {
+            Program.oErrorLog = new cErrorLog();
+            Program.InitializeSettings();
+            Screen oScreen = Screen.PrimaryScreen;
+            Assert.Equal(oScreen, Program.dictScreensInfo[oScreen.DeviceName]);
+            Assert.Contains(oScreen.DeviceName, Program.dictScreens.Keys);
+            Assert.Contains("All", Program.dictScreens.Keys);
+            Assert.Equal(oScreen.DeviceName, Program.sSelectedScreen);
+            Assert.Equal(oScreen.Bounds, Program.GetSelectedScreenBounds());
+        }
+
+        [Fact]
+        public void GetStringFromRegistryReadsADwordAndAMissingValueAsEmpty()
+        {
+            Program.oErrorLog = new cErrorLog();
+            using (RegistryKey rkKey = Registry.CurrentUser.CreateSubKey(@"Software\RecorderTestsKey"))
+            {
+                rkKey.SetValue("Number", 42, RegistryValueKind.DWord);
+                Assert.Equal("42", Program.GetStringFromRegistry(rkKey, "Number"));
+                Assert.Equal(string.Empty, Program.GetStringFromRegistry(rkKey, "Missing"));
+            }
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\RecorderTestsKey", false);
+        }
+    }
+}
