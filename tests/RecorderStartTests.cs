@@ -14,8 +14,19 @@ namespace Tests
     {
         public static frmMain Start()
         {
+            // A new process starts from these defaults; the tests share one.
+            Program.bAudioOnly = false;
+            Program.bRecordSpeaker = true;
+            Program.bRecordMic = false;
+            Program.bFullScreen = true;
+            Program.bWithoutTaskBar = false;
+            Program.bRecordWebcam = false;
             Program.oErrorLog = new cErrorLog();
+            // Application.Run gives the UI thread this context; background work reports through it.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Program.InitializeSettings();
+            // ffmpeg.exe (the stand-in) lies beside the tests, as beside the program.
+            Program.sFFMPEGPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe");
             frmMain oForm = new frmMain();
             oForm.Show();
             Pump(500);

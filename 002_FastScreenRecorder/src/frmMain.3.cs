@@ -25,6 +25,7 @@ namespace FastScreenRecorder
             {
                 //Get Direct Show Webcam & Microphone Devices
                 GetDhowDeviceList();
+                CheckAndPopulateDshowDevices();
                 
                 //Set Strings
                 lblWebcam.Text = Properties.Resources.Main_Webcam;

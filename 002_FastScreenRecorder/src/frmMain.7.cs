@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using NAudio.Wave;
 
@@ -146,6 +150,23 @@ namespace FastScreenRecorder
 
         private void tabRecordAudio_Click(object sender, EventArgs e)
         {
+            try
+            {
+                if (this.tabRecordAudio.Checked)
+                {
+                    // A visible video panel with a disabled heading means audio mode is already
+                    // active, so a second click does not toggle it.
+                    if (this.pnlVideo.Visible == true && this.pnlSelectAreaHeading.Enabled == false)
+                    {
+                        return;
+                    }
+                    tabRecordAudioClick();
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tabRecordAudio_Click", ex.Message, "frmMain");
+            }
         }
 
         private void tabRegisterNow_Click(object sender, EventArgs e)
@@ -180,8 +201,73 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// With the program's own capture devices, the speaker and microphone menus list the
+        /// devices ffmpeg reported: the speaker device (Tag "Speaker") and each microphone (Tag its
+        /// key in dictDshowMicDevice). A saved choice that is no longer listed falls back to the
+        /// default microphone, else the first.
+        /// </summary>
         private void CheckAndPopulateDshowDevices()
         {
+            try
+            {
+                if (!Program.bUseDshowDevice)
+                {
+                    return;
+                }
+
+                mnuSpeaker.Items.Clear();
+                Program.bSpeakerDeviceFound = Program.bDshowAudioDeviceFound;
+                if (Program.bDshowAudioDeviceFound)
+                {
+                    ToolStripMenuItem oSpeaker = new ToolStripMenuItem(Program.sDshowAudioDeviceName, null, mnuAudioDeviceItem_Click, "mnuSpeaker0");
+                    oSpeaker.Tag = "Speaker";
+                    mnuSpeaker.Items.Add(oSpeaker);
+                    Program.sSelectedSpeakerDevice = "Speaker";
+                }
+
+                mnuMic.Items.Clear();
+                Program.bMicDeviceFound = Program.dictDshowMicDevice.Count > 0;
+                int nIndex = 0;
+                foreach (KeyValuePair<string, string> oMic in Program.dictDshowMicDevice)
+                {
+                    ToolStripMenuItem oItem = new ToolStripMenuItem(oMic.Value, null, mnuAudioDeviceItem_Click, "mnuMic" + nIndex);
+                    oItem.Tag = oMic.Key;
+                    mnuMic.Items.Add(oItem);
+                    nIndex++;
+                }
+                if (Program.bMicDeviceFound && !Program.dictDshowMicDevice.ContainsKey(Program.sSelectedMicDevice))
+                {
+                    Program.sSelectedMicDevice = Program.dictDshowMicDevice.ContainsKey(sDefaultMicId) ? sDefaultMicId : Program.dictDshowMicDevice.Keys.First();
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("CheckAndPopulateDshowDevices", ex.Message, "frmMain");
+            }
+        }
+
+        /// <summary>
+        /// A speaker or microphone chosen from its menu; the item's Tag is the device kept.
+        /// </summary>
+        private void mnuAudioDeviceItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ToolStripMenuItem oItem = (ToolStripMenuItem)sender;
+                if (oItem.Owner == mnuSpeaker)
+                {
+                    Program.sSelectedSpeakerDevice = Convert.ToString(oItem.Tag);
+                }
+                else
+                {
+                    Program.sSelectedMicDevice = Convert.ToString(oItem.Tag);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("mnuAudioDeviceItem_Click", ex.Message, "frmMain");
+            }
         }
 
         private void LoadWaveInDevicesCombo()
@@ -200,8 +286,45 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// Ends the running segment: ffmpeg is asked to finish with "q", and the segment's files
+        /// are kept in lstRecordGroup for StopSaveRecording to join.
+        /// </summary>
         private void StopRecording()
         {
+            try
+            {
+                Process oProcess = oVideoRecordProcess;
+                if (oProcess != null)
+                {
+                    if (oVideoRecordProcessExited != null)
+                    {
+                        oProcess.Exited -= oVideoRecordProcessExited;
+                        oVideoRecordProcessExited = null;
+                    }
+                    oProcess.StandardInput.Write("q");
+                    oProcess.StandardInput.Close();
+                    oProcess.WaitForExit();
+                    oVideoRecordProcess = null;
+                    nVideoRecordProcessId = -1;
+                }
+                Program.nPreviousElapsedTime += (DateTime.Now - oDt).TotalSeconds;
+
+                cRecordGroup oGroup = new cRecordGroup();
+                oGroup.VideoFileName = sVideoFileName;
+                oGroup.MicAudioFileName = sAudioMicFileName;
+                oGroup.RecordSpeaker = Program.bRecordSpeaker;
+                oGroup.RecordMic = Program.bRecordMic;
+                oGroup.AudioFiles.AddRange(lstAudioFiles);
+                oGroup.DateTimeForAudioOnly = oDtForAudioOnly;
+                lstRecordGroup.Add(oGroup);
+
+                SetControlStates(false);
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("StopRecording", ex.Message, "frmMain");
+            }
         }
 
         private void SetAreaState()
@@ -210,18 +333,77 @@ namespace FastScreenRecorder
 
         private void SetStopRecState()
         {
+            try
+            {
+                bool bStopAfter = Program.bStopRecordingAfter && Program.bRegistered;
+                btnStopRecIcon.NormalImage = bStopAfter ? Properties.Resources.icon_bg_enable : Properties.Resources.icon_bg_disable;
+                btnStopRecIcon.AdvancedImageSettings[0].ImageNormal = bStopAfter ? Properties.Resources.timer_on : Properties.Resources.timer_off;
+                nTxtHr.Enabled = bStopAfter;
+                nTxtMin.Enabled = bStopAfter;
+                nTxtSec.Enabled = bStopAfter;
+                btnStopRecIcon.Refresh();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("SetStopRecState", ex.Message, "frmMain");
+            }
         }
 
         private void SetWebcamState()
         {
         }
 
+        /// <summary>
+        /// Audio only: the area, screen and webcam choices are disabled and their windows hidden.
+        /// </summary>
         private void tabRecordAudioClick()
         {
+            try
+            {
+                Program.bAudioOnly = true;
+                pnlScreenshots.Visible = false;
+                pnlVideo.Visible = true;
+                SetVideoAreaEnabled(false);
+                if (oAreaSelection != null && !oAreaSelection.IsDisposed)
+                {
+                    oAreaSelection.Hide();
+                }
+                if (Program.oWebcamForm != null && !Program.oWebcamForm.IsDisposed)
+                {
+                    Program.oWebcamForm.Hide();
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tabRecordAudioClick", ex.Message, "frmMain");
+            }
         }
 
         private void tabRecordVideoClick()
         {
+            try
+            {
+                Program.bAudioOnly = false;
+                pnlScreenshots.Visible = false;
+                pnlVideo.Visible = true;
+                SetVideoAreaEnabled(true);
+                ShowAreaSelection();
+                ShowHideWebcam();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tabRecordVideoClick", ex.Message, "frmMain");
+            }
+        }
+
+        private void SetVideoAreaEnabled(bool bEnabled)
+        {
+            Control[] lstVideoControls = { pnlSelectAreaHeading, cmbScreens, rdFullScreen, rdCustom, lblFullscreen, lblCustom, btnFullScrOption,
+                btnPresetResolution, panel3, pnlRes, lblVideosize, panel2 };
+            foreach (Control oControl in lstVideoControls)
+            {
+                oControl.Enabled = bEnabled;
+            }
         }
 
         private void StartCapture()
@@ -240,8 +422,58 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// The record button and the start/stop hotkey: the device checks, frmSummary, then the
+        /// recording bar, and the first segment starts with the main window hidden.
+        /// </summary>
         public void StartRecording()
         {
+            try
+            {
+                if (Program.bAudioOnly && !(Program.bRecordSpeaker && Program.bSpeakerDeviceFound) && !(Program.bRecordMic && Program.bMicDeviceFound))
+                {
+                    MessageBox.Show(Properties.Resources.Main_SelectSpeakerOrMic, Program.sAppTitle);
+                    return;
+                }
+                if (Program.bRecordMic && Program.bMicAllowedFromPrivacy && !Program.bMicDeviceFound)
+                {
+                    MessageBox.Show(Properties.Resources.Main_MicNotConnected, Program.sAppTitle);
+                    return;
+                }
+
+                if (Program.bStopRecordingAfter && Program.bRegistered)
+                {
+                    Program.nStopRecordingAfterSeconds = (double)(nTxtHr.Value * 3600 + nTxtMin.Value * 60 + nTxtSec.Value);
+                }
+
+                frmSummary oSummary = new frmSummary();
+                oSummary.ShowDialog(this);
+                if (!oSummary.bStartRecording)
+                {
+                    return;
+                }
+
+                Program.bRecordingStarted = true;
+                Program.bStartProcessRunning = true;
+                Program.nPreviousSegmentsTime = 0;
+                Program.nPreviousElapsedTime = 0;
+                Program.nCurrentSegmentTime = 0;
+                Program.nToUseOffSetX = Program.nToUseTempOffSetX = Program.nOffSetX;
+                Program.nToUseOffsetY = Program.nToUseTempOffsetY = Program.nOffsetY;
+                Program.nToUseSelectedResWidth = Program.nToUseTempSelectedResWidth = Program.nSelectedResWidth;
+                Program.nToUseSelectedResHeight = Program.nToUseTempSelectedResHeight = Program.nSelectedResHeight;
+                lstRecordGroup.Clear();
+
+                oActions = new frmActions();
+                oActions.Show();
+                this.Hide();
+                SaveSettings();
+                ResumeRecording();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("StartRecording", ex.Message, "frmMain");
+            }
         }
 
         public void SetRegistrationState()
@@ -250,18 +482,117 @@ namespace FastScreenRecorder
 
         public void RefreshAudioDevices()
         {
+            try
+            {
+                LoadWaveInDevicesCombo();
+                LoadWasapiDevicesCombo();
+                GetDhowDeviceList();
+                CheckAndPopulateDshowDevices();
+                SetSpeakerState();
+                SetMicState();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("RefreshAudioDevices", ex.Message, "frmMain");
+            }
         }
 
         public void ShowHideWebcam()
         {
         }
 
+        /// <summary>
+        /// Stop and save (frmFinish, on a worker thread): ends the running segment, reads the
+        /// segments' durations, joins them with ffmpeg into one file in the recording folder while
+        /// reporting progress, then raises RecordingStopped.
+        /// </summary>
         public void StopSaveRecording()
         {
+            try
+            {
+                if (!bRecordingPaused)
+                {
+                    StopRecording();
+                }
+
+                List<string> lstSegments = new List<string>();
+                Program.nPreviousElapsedTime = 0;
+                bGetDuration = true;
+                foreach (cRecordGroup oGroup in lstRecordGroup)
+                {
+                    if (File.Exists(oGroup.VideoFileName))
+                    {
+                        m_VideoDuration = TimeSpan.Zero;
+                        RunFFmpeg(" -hide_banner -i \"" + oGroup.VideoFileName + "\"");
+                        Program.nPreviousElapsedTime += m_VideoDuration.TotalSeconds;
+                        lstSegments.Add(oGroup.VideoFileName);
+                    }
+                }
+                bGetDuration = false;
+
+                Directory.CreateDirectory(Program.sRecordingLocation);
+                string sExtension = Program.bAudioOnly ? "mp3" : Program.sDefaultOutputFormat;
+                string sOutputFile = Path.Combine(Program.sRecordingLocation, "Recording_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "." + sExtension);
+                string sListFile = Path.Combine(Program.sCurrentWorkingDirectory, DateTime.Now.Ticks + ".txt");
+                File.WriteAllLines(sListFile, lstSegments.Select(s => "file '" + s.Replace("'", "'\\''") + "'"));
+
+                Program.nPreviousSegmentsTime = 0;
+                Program.nCurrentSegmentTime = 0;
+                bGetTimeForProgress = true;
+                RunFFmpeg(" -hide_banner -f concat -safe 0 -i \"" + sListFile + "\" -c copy -movflags +faststart -y \"" + sOutputFile + "\"");
+                bGetTimeForProgress = false;
+
+                File.Delete(sListFile);
+                if (File.Exists(sOutputFile))
+                {
+                    lstSegments.ForEach(File.Delete);
+                }
+                lstRecordGroup.Clear();
+                Program.sCurrentVideoFileName = sOutputFile;
+                if (ca != null)
+                {
+                    ca(this);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("StopSaveRecording", ex.Message, "frmMain");
+            }
         }
 
+        /// <summary>
+        /// One ffmpeg run through CombineFile, waited for; its stderr is read by
+        /// oVideoRecordProcess_ErrorDataReceived as bGetDuration and bGetTimeForProgress say.
+        /// </summary>
+        private void RunFFmpeg(string sParams)
+        {
+            CombineFile(sParams, Program.sFFMPEGPath, Program.sCurrentWorkingDirectory);
+            Process oProcess = oVideoRecordProcess;
+            if (oProcess != null)
+            {
+                oProcess.WaitForExit();
+            }
+        }
+
+        /// <summary>
+        /// The record buttons are off while a segment records; called from worker threads too.
+        /// </summary>
         private void SetControlStates(bool bRecording)
         {
+            try
+            {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new MethodInvoker(() => SetControlStates(bRecording)));
+                    return;
+                }
+                btnRecordIcon.Enabled = !bRecording;
+                btnRecordBtn.Enabled = !bRecording;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("SetControlStates", ex.Message, "frmMain");
+            }
         }
 
         private void oInputAudio_RecordingStopped(object sender)

@@ -1,0 +1,223 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using FastScreenRecorder;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+    public class RecordingTests : IDisposable
+    {
+        private readonly frmMain oMain;
+
+        public RecordingTests()
+        {
+            oMain = Recorder.Start();
+            Program.sRecordingLocation = Path.Combine(Path.GetTempPath(), "RecordingTests" + Guid.NewGuid().ToString("N"));
+        }
+
+        public void Dispose()
+        {
+            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
+            {
+                oForm.Close();
+            }
+            Program.bRecordingStarted = false;
+            Program.bStopProcessRunning = false;
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Program.sRegistrySubLocation, false);
+        }
+
+        /// <summary>
+        /// Starts a recording as the record button does, answering frmSummary with Start.
+        /// </summary>
+        private void StartThroughSummary()
+        {
+            Timer oAnswer = new Timer { Interval = 200 };
+            oAnswer.Tick += (s, e) =>
+            {
+                frmSummary oSummary = Application.OpenForms.OfType<frmSummary>().FirstOrDefault();
+                if (oSummary != null)
+                {
+                    oAnswer.Stop();
+                    Recorder.Call(oSummary, "btnStart_Click", oSummary, EventArgs.Empty);
+                }
+            };
+            oAnswer.Start();
+            Recorder.Call(oMain, "btnRecordIcon_Click", oMain, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Answers the next message box, as its user would with OK, and returns its text.
+        /// </summary>
+        private static Func<string> AnswerMessageBox()
+        {
+            string sText = null;
+            Timer oAnswer = new Timer { Interval = 100 };
+            oAnswer.Tick += (s, e) =>
+            {
+                Form oBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (oBox != null)
+                {
+                    oAnswer.Stop();
+                    sText = (string)oBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oBox);
+                    oBox.Close();
+                }
+            };
+            oAnswer.Start();
+            return () => sText;
+        }
+
+        private static frmActions Bar()
+        {
+            return Application.OpenForms.OfType<frmActions>().Single();
+        }
+
+        /// <summary>
+        /// Pumps messages until frmFinish reports the saved file.
+        /// </summary>
+        private static string WaitForSavedFile()
+        {
+            DateTime dtEnd = DateTime.Now.AddSeconds(60);
+            while (DateTime.Now < dtEnd && !(Program.ofrmFinish != null && Recorder.Get<Button>(Program.ofrmFinish, "btnRecordMore").Enabled))
+            {
+                Recorder.Pump(100);
+            }
+            return Program.sCurrentVideoFileName;
+        }
+
+        private static double Duration(string sFile, out string sStreams)
+        {
+            Process oProbe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries format=duration:stream=codec_type -of default=nw=1 \"" + sFile + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            string sOutput = oProbe.StandardOutput.ReadToEnd();
+            oProbe.WaitForExit();
+            sStreams = sOutput;
+            string sDuration = sOutput.Split('\n').First(l => l.StartsWith("duration=")).Substring(9);
+            return double.Parse(sDuration, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        [Fact]
+        public void AFullScreenRecordingIsSavedAsMp4WithVideoAndSound()
+        {
+            Assert.True(Program.bUseDshowDevice);
+            StartThroughSummary();
+            Recorder.Pump(3000);
+            Assert.True(Program.bRecordingStarted);
+            Assert.False(oMain.Visible);
+            Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
+
+            string sFile = WaitForSavedFile();
+            Assert.True(File.Exists(sFile), sFile);
+            Assert.Equal(Program.sRecordingLocation, Path.GetDirectoryName(sFile));
+            Assert.EndsWith(".mp4", sFile);
+            string sStreams;
+            Assert.InRange(Duration(sFile, out sStreams), 1.0, 10.0);
+            Assert.Contains("codec_type=video", sStreams);
+            Assert.Contains("codec_type=audio", sStreams);
+            Assert.True(File.Exists(Path.Combine(Program.sCurrentWorkingDirectory, "watermark.png")));
+        }
+        [Fact]
+        public void TheDeviceListingFillsTheSpeakerAndMicrophoneMenus()
+        {
+            Assert.True(Program.bDshowVideoDeviceFound);
+            Assert.True(Program.bDshowAudioDeviceFound);
+            Assert.Equal("Microphone (Stand-in Audio)", Program.dictDshowMicDevice["{5e1b6b4a-7c2d-4f3e-9a8b-1c2d3e4f5a6b}"]);
+            Assert.Single(Program.dictDshowMicDevice);
+            Assert.True(Program.bSpeakerDeviceFound);
+            Assert.True(Program.bMicDeviceFound);
+            ContextMenuStrip mnuMic = Recorder.Get<ContextMenuStrip>(oMain, "mnuMic");
+            Assert.Equal("{5e1b6b4a-7c2d-4f3e-9a8b-1c2d3e4f5a6b}", mnuMic.Items[0].Tag);
+            Assert.Equal("Speaker", Recorder.Get<ContextMenuStrip>(oMain, "mnuSpeaker").Items[0].Tag);
+            Program.sSelectedMicDevice = string.Empty;
+            mnuMic.Items[0].PerformClick();
+            Assert.Equal("{5e1b6b4a-7c2d-4f3e-9a8b-1c2d3e4f5a6b}", Program.sSelectedMicDevice);
+        }
+
+        [Fact]
+        public void AnAudioOnlyRecordingIsSavedAsMp3()
+        {
+            Recorder.Call(oMain, "tabRecordAudioClick");
+            Program.bRecordMic = true;
+            StartThroughSummary();
+            Recorder.Pump(2500);
+            Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
+
+            string sFile = WaitForSavedFile();
+            Assert.EndsWith(".mp3", sFile);
+            string sStreams;
+            Assert.InRange(Duration(sFile, out sStreams), 1.0, 10.0);
+            Assert.DoesNotContain("codec_type=video", sStreams);
+        }
+
+        [Fact]
+        public void PauseThenResumeIsSavedAsOneFileHoldingBothParts()
+        {
+            StartThroughSummary();
+            Recorder.Pump(2500);
+            Recorder.Call(Bar(), "btnPauseResume_Click", null, EventArgs.Empty);
+            Assert.True(oMain.bRecordingPaused);
+            Recorder.Pump(2000);
+            Recorder.Call(Bar(), "btnPauseResume_Click", null, EventArgs.Empty);
+            Recorder.Pump(2500);
+            Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
+
+            string sFile = WaitForSavedFile();
+            string sStreams;
+            // Both parts, about two seconds each, without the two seconds of the pause.
+            Assert.InRange(Duration(sFile, out sStreams), 3.0, 5.5);
+            Assert.Single(Directory.GetFiles(Program.sRecordingLocation));
+        }
+
+        [Fact]
+        public void AnUnregisteredRecordingStopsByItselfAtTheUnregisteredLength()
+        {
+            Assert.False(Program.bRegistered);
+            StartThroughSummary();
+            Recorder.Pump(1500);
+            frmActions oBar = Bar();
+            // As if the recording had run for almost two minutes already.
+            typeof(frmActions).GetField("nPreviousSeconds", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(oBar, 119.0);
+            Recorder.Pump(1500);
+            Assert.True(oBar.IsDisposed);
+            Assert.True(File.Exists(WaitForSavedFile()));
+        }
+
+        [Fact]
+        public void AudioOnlyWithNoDeviceChosenStopsWithItsMessage()
+        {
+            Recorder.Call(oMain, "tabRecordAudioClick");
+            Program.bRecordSpeaker = false;
+            Program.bRecordMic = false;
+            Func<string> sMessage = AnswerMessageBox();
+            Recorder.Call(oMain, "btnRecordIcon_Click", oMain, EventArgs.Empty);
+            Assert.Equal(FastScreenRecorder.Properties.Resources.Main_SelectSpeakerOrMic, sMessage());
+            Assert.False(Program.bRecordingStarted);
+            Assert.Empty(Application.OpenForms.OfType<frmActions>());
+        }
+
+        [Fact]
+        public void TheSavedRecordingIsConvertedToAvi()
+        {
+            StartThroughSummary();
+            Recorder.Pump(2500);
+            Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
+            string sFile = WaitForSavedFile();
+
+            frmFinish oFinish = Program.ofrmFinish;
+            Recorder.Get<ComboBox>(oFinish, "cmbFormat").SelectedValue = "avi";
+            Recorder.Call(oFinish, "btnConvert_Click", null, EventArgs.Empty);
+            DateTime dtEnd = DateTime.Now.AddSeconds(60);
+            while (DateTime.Now < dtEnd && !Recorder.Get<Button>(oFinish, "btnRecordMore").Enabled)
+            {
+                Recorder.Pump(100);
+            }
+            string sAvi = Path.ChangeExtension(sFile, ".avi");
+            Assert.Equal(sAvi, Program.sCurrentConvertFileName);
+            string sStreams;
+            Assert.InRange(Duration(sAvi, out sStreams), 1.0, 10.0);
+        }
+    }
+}
