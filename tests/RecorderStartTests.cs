@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using FastScreenRecorder;
@@ -41,6 +42,27 @@ namespace Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(10);
             }
+        }
+
+        /// <summary>
+        /// Answers the next message box, as its user would with OK, and returns its text.
+        /// </summary>
+        public static Func<string> AnswerMessageBox()
+        {
+            string sText = null;
+            Timer oAnswer = new Timer { Interval = 100 };
+            oAnswer.Tick += (s, e) =>
+            {
+                Form oBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                if (oBox != null)
+                {
+                    oAnswer.Stop();
+                    sText = (string)oBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oBox);
+                    oBox.Close();
+                }
+            };
+            oAnswer.Start();
+            return () => sText;
         }
 
         public static T Get<T>(object oObject, string sName)

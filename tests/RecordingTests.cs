@@ -49,27 +49,6 @@ namespace Tests
             Recorder.Call(oMain, "btnRecordIcon_Click", oMain, EventArgs.Empty);
         }
 
-        /// <summary>
-        /// Answers the next message box, as its user would with OK, and returns its text.
-        /// </summary>
-        private static Func<string> AnswerMessageBox()
-        {
-            string sText = null;
-            Timer oAnswer = new Timer { Interval = 100 };
-            oAnswer.Tick += (s, e) =>
-            {
-                Form oBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (oBox != null)
-                {
-                    oAnswer.Stop();
-                    sText = (string)oBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oBox);
-                    oBox.Close();
-                }
-            };
-            oAnswer.Start();
-            return () => sText;
-        }
-
         private static frmActions Bar()
         {
             return Application.OpenForms.OfType<frmActions>().Single();
@@ -191,7 +170,7 @@ namespace Tests
             Recorder.Call(oMain, "tabRecordAudioClick");
             Program.bRecordSpeaker = false;
             Program.bRecordMic = false;
-            Func<string> sMessage = AnswerMessageBox();
+            Func<string> sMessage = Recorder.AnswerMessageBox();
             Recorder.Call(oMain, "btnRecordIcon_Click", oMain, EventArgs.Empty);
             Assert.Equal(FastScreenRecorder.Properties.Resources.Main_SelectSpeakerOrMic, sMessage());
             Assert.False(Program.bRecordingStarted);

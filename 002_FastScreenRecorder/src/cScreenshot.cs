@@ -47,9 +47,28 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// A width or height kept within the screen's size and made even, as the encoder needs.
+        /// </summary>
         public static int CorrectHeightWidth(int nRequested, int nScreenSize)
         {
-            return 0;
+            int nValue = nRequested;
+            try
+            {
+                if (nValue > nScreenSize)
+                {
+                    nValue = nScreenSize;
+                }
+                if (nValue % 2 != 0)
+                {
+                    nValue--;
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("CorrectHeightWidth", ex.Message, "cScreenshot");
+            }
+            return nValue;
         }
 
         public Bitmap TakeScreenshot(Rectangle oRectangle, IntPtr ptrWindow)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -98,14 +99,72 @@ namespace FastScreenRecorder
 
         private void btnWebcamBtn_Click(object sender, EventArgs e)
         {
+            btnWebcamIcon_Click(sender, e);
         }
 
         private void btnWebcamIcon_Click(object sender, EventArgs e)
         {
+            try
+            {
+                // As for the microphone: the privacy setting first, then the camera is turned on
+                // only when one is found.
+                GetPrivacySettings();
+                if (!Program.bCameraAllowedFromPrivacy)
+                {
+                    frmPrivacy oPrivacy = new frmPrivacy();
+                    oPrivacy.ShowDialog();
+                    GetPrivacySettings();
+                }
+
+                if (Program.bCameraAllowedFromPrivacy)
+                {
+                    if (!Program.bWebcamDeviceFound)
+                    {
+                        Program.bRecordWebcam = false;
+                    }
+
+                    if (!Program.bRecordWebcam)
+                    {
+                        LoadWebcamDevices();
+                        if (Program.bWebcamDeviceFound)
+                        {
+                            Program.bRecordWebcam = true;
+                        }
+                        else
+                        {
+                            MessageBox.Show(Properties.Resources.Main_WebcamNotFound, Program.sAppTitle);
+                        }
+                    }
+                    else
+                    {
+                        Program.bRecordWebcam = false;
+                    }
+                }
+                SetWebcamState();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnWebcamIcon_Click", ex.Message, "frmMain");
+            }
         }
 
         private void btnWebcamOptions_Click(object sender, EventArgs e)
         {
+            try
+            {
+                foreach (ToolStripItem oItem in this.mnuWebcam.Items)
+                {
+                    if (oItem is ToolStripMenuItem)
+                    {
+                        oItem.BackColor = Program.sWebcamSelectedDevice == Convert.ToString(oItem.Tag) ? Color.BurlyWood : Color.White;
+                    }
+                }
+                this.mnuWebcam.Show(this.btnWebcamOptions, new Point(0, this.btnWebcamOptions.Height + 2));
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnWebcamOptions_Click", ex.Message, "frmMain");
+            }
         }
 
         private void btnWindow_Click(object sender, EventArgs e)
@@ -114,10 +173,26 @@ namespace FastScreenRecorder
 
         private void lblCustom_Click(object sender, EventArgs e)
         {
+            try
+            {
+                rdCustom.Checked = true;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("lblCustom_Click", ex.Message, "frmMain");
+            }
         }
 
         private void lblFullscreen_Click(object sender, EventArgs e)
         {
+            try
+            {
+                rdFullScreen.Checked = true;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("lblFullscreen_Click", ex.Message, "frmMain");
+            }
         }
 
         private void mnuAbout_Click(object sender, EventArgs e)
@@ -197,8 +272,20 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// A camera chosen from mnuWebcam; the item's Tag is the device name.
+        /// </summary>
         private void webcam_Click(object sender, EventArgs e)
         {
+            try
+            {
+                Program.sWebcamSelectedDevice = Convert.ToString(((ToolStripMenuItem)sender).Tag);
+                SetWebcamState();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("webcam_Click", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>
@@ -327,8 +414,39 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// Shows the full screen or custom choice in the radio buttons, tabs and size boxes; the
+        /// size boxes take the screen's size in full screen and are editable only in custom.
+        /// </summary>
         private void SetAreaState()
         {
+            bool bSkip = bSkipCustomArea;
+            try
+            {
+                bSkipCustomArea = true;
+                if (Program.bFullScreen)
+                {
+                    rdFullScreen.Checked = true;
+                    tabFullScreen.Checked = true;
+                    Rectangle rectFull = Program.bWithoutTaskBar ? Program.GetSelectedScreenWorkingArea() : Program.GetSelectedScreenBounds();
+                    nTxtWidth.Value = Math.Min(rectFull.Width, nTxtWidth.Maximum);
+                    nTxtHeight.Value = Math.Min(rectFull.Height, nTxtHeight.Maximum);
+                }
+                else
+                {
+                    rdCustom.Checked = true;
+                    tabCustom.Checked = true;
+                }
+                nTxtWidth.Enabled = !Program.bFullScreen;
+                nTxtHeight.Enabled = !Program.bFullScreen;
+                mnuFullscreenWithTaskBar.Checked = Program.bFullScreen && !Program.bWithoutTaskBar;
+                mnuFullscreenWithoutTaskBar.Checked = Program.bFullScreen && Program.bWithoutTaskBar;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("SetAreaState", ex.Message, "frmMain");
+            }
+            bSkipCustomArea = bSkip;
         }
 
         private void SetStopRecState()
@@ -351,6 +469,28 @@ namespace FastScreenRecorder
 
         private void SetWebcamState()
         {
+            try
+            {
+                bool bWebcam = Program.bRecordWebcam && Program.bWebcamDeviceFound && Program.bCameraAllowedFromPrivacy;
+                btnWebcamIcon.NormalImage = bWebcam ? Properties.Resources.icon_bg_enable : Properties.Resources.icon_bg_disable;
+                btnWebcamIcon.AdvancedImageSettings[0].ImageNormal = bWebcam ? Properties.Resources.camera_on : Properties.Resources.camera_off;
+                btnWebcamBtn.NormalImage = bWebcam ? Properties.Resources.on_btn_n : Properties.Resources.off_btn_n;
+                btnWebcamBtn.HoverImage = bWebcam ? Properties.Resources.on_btn_h : Properties.Resources.off_btn_h;
+                btnWebcamBtn.DownImage = btnWebcamBtn.NormalImage;
+                btnWebcamOptions.Enabled = bWebcam;
+                cmbWebCamShapes.Enabled = bWebcam;
+                btnWebcamIcon.Refresh();
+                btnWebcamBtn.Refresh();
+                ShowHideWebcam();
+                if (bWebcam && Program.bWebcamConnectError)
+                {
+                    MessageBox.Show(Properties.Resources.Main_WebcamConnectError, Program.sAppTitle);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("SetWebcamState", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>
@@ -497,8 +637,23 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// The webcam overlay follows the settings: shown over the area with the chosen camera, or
+        /// hidden.
+        /// </summary>
         public void ShowHideWebcam()
         {
+            try
+            {
+                if (Program.oWebcamForm != null && !Program.oWebcamForm.IsDisposed)
+                {
+                    Program.oWebcamForm.ShowHideWebcam();
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("ShowHideWebcam", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>
@@ -603,8 +758,22 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// The webcam overlay moved or resized; SaveSettings keeps it for the next start.
+        /// </summary>
         public void UpdateWebcamSize(int nWidth, int nHeight, int nLeft, int nTop)
         {
+            try
+            {
+                Program.nWebcamWidth = nWidth;
+                Program.nWebcamHeight = nHeight;
+                Program.nWebcamX = nLeft;
+                Program.nWebcamY = nTop;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("UpdateWebcamSize", ex.Message, "frmMain");
+            }
         }
 
         private IWaveIn CreateWaveInDevice()

@@ -101,11 +101,14 @@ namespace DirectShowLib
         int NotifyOwnerMessage(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam);
     }
 
-    /// <summary>A filter graph that accepts every call and renders nothing.</summary>
+    /// <summary>
+    /// A filter graph that accepts every call and renders nothing; its video window starts at the
+    /// stand-in camera's frame size, 640 x 480.
+    /// </summary>
     public class FilterGraph : IGraphBuilder, IMediaControl, IMediaEventEx, IVideoWindow
     {
-        private int m_Width = 0;
-        private int m_Height = 0;
+        private int m_Width = 640;
+        private int m_Height = 480;
 
         public int AddFilter(IBaseFilter pFilter, string pName) { return 0; }
         public int Run() { return 0; }
