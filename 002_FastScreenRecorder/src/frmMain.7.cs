@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NAudio.Wave;
 
@@ -79,6 +80,14 @@ namespace FastScreenRecorder
 
         private void btnActiveWindow_Click(object sender, EventArgs e)
         {
+            try
+            {
+                TakeScreenshotActiveWindow();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnActiveWindow_Click", ex.Message, "frmMain");
+            }
         }
 
         private void btnFlag_Click(object sender, EventArgs e)
@@ -87,10 +96,26 @@ namespace FastScreenRecorder
 
         private void btnFullscreen_Click(object sender, EventArgs e)
         {
+            try
+            {
+                TakeScreenshotFullscreen();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnFullscreen_Click", ex.Message, "frmMain");
+            }
         }
 
         private void btnFullScreenNoTaskbar_Click(object sender, EventArgs e)
         {
+            try
+            {
+                TakeScreenshotWorkingArea();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnFullScreenNoTaskbar_Click", ex.Message, "frmMain");
+            }
         }
 
         private void btnSettingsIcon_Click(object sender, EventArgs e)
@@ -169,6 +194,15 @@ namespace FastScreenRecorder
 
         private void btnWindow_Click(object sender, EventArgs e)
         {
+            try
+            {
+                Program.bCaptureScrollingWindow = false;
+                StartCapture();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnWindow_Click", ex.Message, "frmMain");
+            }
         }
 
         private void lblCustom_Click(object sender, EventArgs e)
@@ -546,20 +580,146 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// Picking a window: the mouse is captured, each move highlights the window under it
+        /// (ProcessMouseMoveEvent), and the click takes that window, or starts the scrolling
+        /// capture of it.
+        /// </summary>
         private void StartCapture()
         {
+            try
+            {
+                ptrPrevious = IntPtr.Zero;
+                oMousemoveHandler = new MouseEventHandler((s, e) => ProcessMouseMoveEvent());
+                oMouseclickHandler = new MouseEventHandler(oMouseclickHandler_MouseClick);
+                this.MouseMove += oMousemoveHandler;
+                this.MouseClick += oMouseclickHandler;
+                this.Capture = true;
+                Program.bCaptured = true;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("StartCapture", ex.Message, "frmMain");
+            }
+        }
+
+        private void oMouseclickHandler_MouseClick(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                this.MouseMove -= oMousemoveHandler;
+                this.MouseClick -= oMouseclickHandler;
+                StopCapture();
+                Program.bCaptured = false;
+                this.Capture = false;
+
+                CaptureSelectedScreen();
+                if (Program.bCaptureScrollingWindow)
+                {
+                    oScreenshot.lstImagesToCombine = new List<cImageData>();
+                    bForegroundWindowSet = false;
+                    tmrscrollingwindow.Enabled = true;
+                    return;
+                }
+                TakeScreenshotOfWindow(oScreenshot, ptrPrevious);
+                this.Show();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("oMouseclickHandler_MouseClick", ex.Message, "frmMain");
+            }
         }
 
         private void TakeScreenshotFullscreen()
         {
+            try
+            {
+                TakeScreenshotOfScreen(Program.GetSelectedScreenBounds());
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("TakeScreenshotFullscreen", ex.Message, "frmMain");
+            }
         }
 
         private void TakeScreenshotWorkingArea()
         {
+            try
+            {
+                TakeScreenshotOfScreen(Program.GetSelectedScreenWorkingArea());
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("TakeScreenshotWorkingArea", ex.Message, "frmMain");
+            }
+        }
+
+        /// <summary>
+        /// With the program's windows out of the way, the selected screen is copied into
+        /// oBitmapForWindow, then the part in oRectangle (screen coordinates) is saved.
+        /// </summary>
+        private void TakeScreenshotOfScreen(Rectangle oRectangle)
+        {
+            try
+            {
+                Rectangle oRectScreen = Program.GetSelectedScreenBounds();
+                CaptureSelectedScreen();
+                oRectangle.Offset(-oRectScreen.X, -oRectScreen.Y);
+                cScreenshot.ScaleRectangle(ref oRectangle);
+                TakeScreenshotOfArea(Rectangle.Intersect(oRectangle, new Rectangle(Point.Empty, oBitmapForWindow.Size)));
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("TakeScreenshotOfScreen", ex.Message, "frmMain");
+            }
+            this.Show();
+            Activate();
+        }
+
+        /// <summary>
+        /// Hides the program's windows and copies the selected screen into oBitmapForWindow, as
+        /// TakeScreenshotCustomRect does.
+        /// </summary>
+        private void CaptureSelectedScreen()
+        {
+            if (oAreaSelection != null && !oAreaSelection.IsDisposed)
+            {
+                oAreaSelection.Hide();
+            }
+            if (Program.oWebcamForm != null && !Program.oWebcamForm.IsDisposed)
+            {
+                Program.oWebcamForm.Hide();
+            }
+            this.Hide();
+            Application.DoEvents();
+            Thread.Sleep(200);
+
+            oScreenshot = new cScreenshot();
+            Rectangle oRectScreen = Program.GetSelectedScreenBounds();
+            using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
+            {
+                IntPtr desktop = g.GetHdc();
+                Program.nActualWidthWithoutScale = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPHORZRES);
+                Program.nActualHeightWithoutScale = GetDeviceCaps(desktop, (int)DeviceCap.DESKTOPVERTRES);
+                g.ReleaseHdc(desktop);
+            }
+            cScreenshot.ScaleRectangle(ref oRectScreen);
+            oBitmapForWindow = oScreenshot.TakeScreenshot(oRectScreen, cScreenshot.GetDesktopWindow());
         }
 
         private void TakeScreenshotActiveWindow()
         {
+            try
+            {
+                IntPtr ptrWindow = cScreenshot.GetForegroundWindow();
+                CaptureSelectedScreen();
+                TakeScreenshotOfWindow(oScreenshot, ptrWindow);
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("TakeScreenshotActiveWindow", ex.Message, "frmMain");
+            }
+            this.Show();
         }
 
         /// <summary>
@@ -754,8 +914,36 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// The window's part of oBitmapForWindow: saved as a screenshot, or, in a scrolling
+        /// capture, kept in the working folder as the next shot to stitch.
+        /// </summary>
         private void TakeScreenshotOfWindow(cScreenshot oTempScreenshot, IntPtr ptrWindow)
         {
+            try
+            {
+                Rectangle oRectScreen = Program.GetSelectedScreenBounds();
+                Rectangle oRectangle = cScreenshot.GetWindowRectangle(ptrWindow);
+                oRectangle.Offset(-oRectScreen.X, -oRectScreen.Y);
+                cScreenshot.ScaleRectangle(ref oRectangle);
+                oRectangle.Intersect(new Rectangle(Point.Empty, oBitmapForWindow.Size));
+                if (!Program.bCaptureScrollingWindow)
+                {
+                    TakeScreenshotOfArea(oRectangle);
+                    return;
+                }
+
+                string sPath = Path.Combine(Program.sCurrentWorkingDirectory, DateTime.Now.Ticks + ".png");
+                using (Bitmap oShot = oBitmapForWindow.Clone(oRectangle, oBitmapForWindow.PixelFormat))
+                {
+                    oShot.Save(sPath, System.Drawing.Imaging.ImageFormat.Png);
+                }
+                oTempScreenshot.lstImagesToCombine.Add(new cImageData(sPath, oRectangle.Height, oRectangle.Width));
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("TakeScreenshotOfWindow", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>

@@ -85,3 +85,15 @@ long CoCreateInstance(const void *clsid, void *outer, unsigned int context, cons
     *out = &com_object;
     return 0;
 }
+
+/* user32: the windows under the mouse, in front and on the desktop. Without the Windows window
+ * manager there are none: no window is found, so a window capture takes its own error path. */
+intptr_t WindowFromPoint(POINT pt) { return 0; }
+intptr_t GetDesktopWindow(void) { return 0; }
+intptr_t GetForegroundWindow(void) { return 0; }
+int GetWindowRect(intptr_t hwnd, void *rect) { return 0; }
+intptr_t GetWindowDC(intptr_t hwnd) { return 0; }
+int ReleaseDC(intptr_t hwnd, intptr_t hdc) { return 1; }
+int RedrawWindow(intptr_t hwnd, void *rect, intptr_t region, unsigned int flags) { return 1; }
+int GetScrollInfo(intptr_t hwnd, int bar, void *info) { return 0; }
+void mouse_event(unsigned int flags, int dx, int dy, int data, uintptr_t extra) { }
