@@ -13,7 +13,7 @@ namespace Tests
     /// </summary>
     internal static class Recorder
     {
-        public static frmMain Start()
+        public static frmMain Start(bool bAnswerReminder = true)
         {
             // A new process starts from these defaults; the tests share one.
             Program.bAudioOnly = false;
@@ -29,6 +29,21 @@ namespace Tests
             // ffmpeg.exe (the stand-in) lies beside the tests, as beside the program.
             Program.sFFMPEGPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe");
             frmMain oForm = new frmMain();
+            if (bAnswerReminder)
+            {
+                // The reminder an unregistered copy shows after the start, answered with Continue trial.
+                Timer oAnswer = new Timer { Interval = 50 };
+                oAnswer.Tick += (s, e) =>
+                {
+                    frmRegisterNag2 oReminder = Application.OpenForms.OfType<frmRegisterNag2>().FirstOrDefault();
+                    if (oReminder != null && oReminder.Visible)
+                    {
+                        oAnswer.Stop();
+                        Call(oReminder, "lnkContinuetrial_LinkClicked", null, null);
+                    }
+                };
+                oAnswer.Start();
+            }
             oForm.Show();
             Pump(500);
             return oForm;
@@ -95,7 +110,7 @@ namespace Tests
                 Assert.True(Program.bAudioOnly);
                 Assert.True(Recorder.Get<TabButton3State>(oSecond, "tabRecordAudio").Checked);
                 Assert.True(Recorder.Get<CheckBox>(oSecond, "chkOpenFile").Checked);
-                Assert.Equal(Program.sAppTitle, oSecond.Text);
+                Assert.StartsWith(Program.sAppTitle, oSecond.Text);
                 oSecond.Close();
             }
             finally

@@ -4,6 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Net;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -172,6 +173,12 @@ namespace FastScreenRecorder
         public static bool bFvpChecked = false;
         public static bool bFvpInstalled = false;
         public static string sFvpPath = string.Empty;
+        /// <summary>
+        /// The licence server; the setting "LicenceServer" under the recorder's key points it
+        /// elsewhere.
+        /// </summary>
+        public static string sLicenceServerUrl = "https://gardatec.com/fast-screen-recorder/register.php";
+        private static string sRegistrationKey = string.Empty;
         #endregion
 
         #region Updates
@@ -329,6 +336,14 @@ namespace FastScreenRecorder
                 }
                 bOpenFileAfterCapture = ReadBool(rkSettings, "OpenFileAfterCapture", bOpenFileAfterCapture);
                 sLanguageCode = ReadString(rkSettings, "Language", sLanguageCode);
+                sLicenceServerUrl = ReadString(rkSettings, "LicenceServer", sLicenceServerUrl);
+
+                // A kept key counts only as the licence server answers for it now.
+                sUserEmail = ReadString(rkSettings, "UserEmail", sUserEmail);
+                nDaysRemaining = ReadInt(rkSettings, "DaysRemaining", nDaysRemaining);
+                string sKeptKey = ReadString(rkSettings, "RegistrationKey", string.Empty);
+                string sMessage;
+                bRegistered = !string.IsNullOrEmpty(sKeptKey) && RegisterVerify(sKeptKey, out sMessage) == 0;
             }
             catch (Exception ex)
             {
@@ -525,14 +540,111 @@ namespace FastScreenRecorder
         #endregion
 
         #region Licence and updates
+        /// <summary>
+        /// Asks the licence server (sLicenceServerUrl) about the key. Its answer is a code, for a
+        /// registered key followed by "|days remaining|email": 0 registered, 1 invalid key, 2 key
+        /// already used, 3 key blocked, 4 key expired, 5 invalid activation date, 6 unauthorized
+        /// user. Returns that code and its text; an empty key is refused before asking (1), and a
+        /// server that cannot be reached gives -1.
+        /// </summary>
         public static int RegisterVerify(string sKey, out string sMessage)
         {
-            sMessage = string.Empty;
-            return -1;
+            int nResult = 1;
+            sMessage = Properties.Resources.Register_EnterKeyProper;
+            try
+            {
+                if (string.IsNullOrWhiteSpace(sKey))
+                {
+                    return nResult;
+                }
+
+                string sAnswer;
+                try
+                {
+                    using (WebClient oClient = new WebClient())
+                    {
+                        sAnswer = oClient.DownloadString(sLicenceServerUrl + "?product=" + sApplicationProductWithoutSpace + "&key=" + Uri.EscapeDataString(sKey.Trim()));
+                    }
+                }
+                catch (WebException ex)
+                {
+                    oErrorLog.Write("RegisterVerify", ex.Message, "Program");
+                    sMessage = Properties.Resources.Main_CheckInternetConnection;
+                    return -1;
+                }
+
+                string[] lstAnswer = sAnswer.Trim().Split('|');
+                nResult = Convert.ToInt32(lstAnswer[0]);
+                switch (nResult)
+                {
+                    case 0:
+                        bRegistered = true;
+                        sRegistrationKey = sKey.Trim();
+                        nDaysRemaining = lstAnswer.Length > 1 ? Convert.ToInt32(lstAnswer[1]) : 0;
+                        if (lstAnswer.Length > 2 && !string.IsNullOrEmpty(lstAnswer[2]))
+                        {
+                            sUserEmail = lstAnswer[2];
+                        }
+                        sMessage = Properties.Resources.Main_RegisteredSuccessfully;
+                        break;
+                    case 2:
+                        sMessage = Properties.Resources.Main_KeyAlreadyUsed;
+                        break;
+                    case 3:
+                        sMessage = Properties.Resources.Main_KeyBlocked;
+                        break;
+                    case 4:
+                        sMessage = Properties.Resources.Main_KeyExpired;
+                        break;
+                    case 5:
+                        sMessage = Properties.Resources.Main_InvalidactivationDate;
+                        break;
+                    case 6:
+                        sMessage = Properties.Resources.Main_UnauthorizedUser;
+                        break;
+                    default:
+                        nResult = 1;
+                        sMessage = Properties.Resources.Main_InvalidKey;
+                        break;
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("RegisterVerify", ex.Message, "Program");
+                nResult = 1;
+                sMessage = Properties.Resources.Main_UnKnownError;
+            }
+            return nResult;
         }
 
+        /// <summary>
+        /// Keeps what a registration returned: the key, the days remaining and, when it changed,
+        /// the email. The start asks the server about the kept key again.
+        /// </summary>
         public static void SaveInRegistry(bool bEmailModified)
         {
+            RegistryKey rkSettings = null;
+            try
+            {
+                rkSettings = Registry.CurrentUser.CreateSubKey(@"Software\" + sRegistrySubLocation);
+                rkSettings.SetValue("RegistrationKey", sRegistrationKey);
+                rkSettings.SetValue("DaysRemaining", nDaysRemaining);
+                if (bEmailModified)
+                {
+                    rkSettings.SetValue("UserEmail", sUserEmail);
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("SaveInRegistry", ex.Message, "Program");
+            }
+            finally
+            {
+                if (rkSettings != null)
+                {
+                    rkSettings.Close();
+                }
+            }
         }
 
         public static bool CheckForUpdate(out string sError)

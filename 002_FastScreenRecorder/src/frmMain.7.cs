@@ -243,6 +243,14 @@ namespace FastScreenRecorder
 
         private void mnuRegister_Click(object sender, EventArgs e)
         {
+            try
+            {
+                ShowRegister();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("mnuRegister_Click", ex.Message, "frmMain");
+            }
         }
 
         private void mnuSettings_Click(object sender, EventArgs e)
@@ -280,6 +288,21 @@ namespace FastScreenRecorder
 
         private void tabRegisterNow_Click(object sender, EventArgs e)
         {
+            try
+            {
+                ShowRegister();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tabRegisterNow_Click", ex.Message, "frmMain");
+            }
+        }
+
+        private void ShowRegister()
+        {
+            frmRegister oRegister = new frmRegister();
+            oRegister.oCallingForm = this;
+            oRegister.ShowDialog(this);
         }
 
         private void tabSettings_Click(object sender, EventArgs e)
@@ -294,8 +317,29 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// Once after the start, an unregistered copy shows the reminder, then frmRegister when
+        /// the reminder asks for it.
+        /// </summary>
         private void tmrRegister_Tick(object sender, EventArgs e)
         {
+            try
+            {
+                tmrRegister.Enabled = false;
+                if (!Program.bRegistered && !bAutostartminimized)
+                {
+                    frmRegisterNag2 oReminder = new frmRegisterNag2();
+                    oReminder.ShowDialog(this);
+                    if (oReminder.bShowRegisterDialog)
+                    {
+                        ShowRegister();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tmrRegister_Tick", ex.Message, "frmMain");
+            }
         }
 
         private void tmrUpdate_Tick(object sender, EventArgs e)
@@ -776,8 +820,32 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// The title and lblRegStatus show whether this copy is registered (with the days
+        /// remaining); Register Now shows only for an unregistered copy.
+        /// </summary>
         public void SetRegistrationState()
         {
+            try
+            {
+                string sState = Program.bRegistered ? Properties.Resources.Main_Registered : Properties.Resources.Main_UnRegistered;
+                if (Program.bRegistered)
+                {
+                    lblRegStatus.Text = sState + " " + string.Format(Properties.Resources.Main_RemainingDays, Program.nDaysRemaining);
+                    lblRegStatus.ForeColor = Color.FromArgb(49, 203, 41);
+                }
+                else
+                {
+                    lblRegStatus.Text = sState;
+                    lblRegStatus.ForeColor = Color.FromArgb(252, 153, 37);
+                }
+                this.Text = Program.sAppTitle + " (" + sState + ")";
+                tabRegisterNow.Visible = !Program.bRegistered;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("SetRegistrationState", ex.Message, "frmMain");
+            }
         }
 
         public void RefreshAudioDevices()
