@@ -60,9 +60,10 @@ namespace Tests
         }
 
         /// <summary>
-        /// Answers the next message box, as its user would with OK, and returns its text.
+        /// Answers the next message box, as its user would, with OK or the button named, and
+        /// returns its text.
         /// </summary>
-        public static Func<string> AnswerMessageBox()
+        public static Func<string> AnswerMessageBox(string sButton = null)
         {
             string sText = null;
             Timer oAnswer = new Timer { Interval = 100 };
@@ -72,8 +73,16 @@ namespace Tests
                 if (oBox != null)
                 {
                     oAnswer.Stop();
-                    sText = (string)oBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(oBox);
-                    oBox.Close();
+                    sText = (string)oBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oBox);
+                    Button btnAnswer = oBox.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == sButton);
+                    if (btnAnswer != null)
+                    {
+                        btnAnswer.PerformClick();
+                    }
+                    else
+                    {
+                        oBox.Close();
+                    }
                 }
             };
             oAnswer.Start();

@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using Microsoft.Win32.TaskScheduler;
 
 namespace FastScreenRecorder
 {
@@ -179,6 +183,11 @@ namespace FastScreenRecorder
         /// </summary>
         public static string sLicenceServerUrl = "https://gardatec.com/fast-screen-recorder/register.php";
         private static string sRegistrationKey = string.Empty;
+        /// <summary>
+        /// The update list; the setting "UpdateServer" under the recorder's key points it
+        /// elsewhere.
+        /// </summary>
+        public static string sUpdateServerUrl = "https://gardatec.com/fast-screen-recorder/updates.txt";
         #endregion
 
         #region Updates
@@ -218,6 +227,11 @@ namespace FastScreenRecorder
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
                 InitializeSettings();
+                if (args.Length > 1 && args[0] == "takeaction")
+                {
+                    TakeDownloadActions(args[1]);
+                    return;
+                }
                 Application.Run(new frmMain());
             }
             catch (Exception ex)
@@ -337,6 +351,7 @@ namespace FastScreenRecorder
                 bOpenFileAfterCapture = ReadBool(rkSettings, "OpenFileAfterCapture", bOpenFileAfterCapture);
                 sLanguageCode = ReadString(rkSettings, "Language", sLanguageCode);
                 sLicenceServerUrl = ReadString(rkSettings, "LicenceServer", sLicenceServerUrl);
+                sUpdateServerUrl = ReadString(rkSettings, "UpdateServer", sUpdateServerUrl);
 
                 // A kept key counts only as the licence server answers for it now.
                 sUserEmail = ReadString(rkSettings, "UserEmail", sUserEmail);
@@ -647,28 +662,176 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// Reads the update list (sUpdateServerUrl) into dtUpdates. Each line of the list is
+        /// "id|url|filename|title|action|size|version"; id 1 is ffmpeg.exe, 8 vcredist_x86.exe and 2
+        /// the program itself. The error text is returned when the list cannot be read.
+        /// </summary>
         public static bool CheckForUpdate(out string sError)
         {
             sError = string.Empty;
+            try
+            {
+                string sList;
+                using (WebClient oClient = new WebClient())
+                {
+                    sList = oClient.DownloadString(sUpdateServerUrl);
+                }
+
+                DataTable dtList = new DataTable("updates");
+                dtList.Columns.Add("id", typeof(int));
+                dtList.Columns.Add("url", typeof(string));
+                dtList.Columns.Add("filename", typeof(string));
+                dtList.Columns.Add("title", typeof(string));
+                dtList.Columns.Add("action", typeof(string));
+                dtList.Columns.Add("size", typeof(long));
+                dtList.Columns.Add("version", typeof(string));
+                foreach (string sLine in sList.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] lstFields = sLine.Split('|');
+                    if (lstFields.Length >= 7)
+                    {
+                        dtList.Rows.Add(Convert.ToInt32(lstFields[0]), lstFields[1], lstFields[2], lstFields[3], lstFields[4], Convert.ToInt64(lstFields[5]), lstFields[6]);
+                    }
+                }
+                dtUpdates = dtList;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("CheckForUpdate", ex.Message, "Program");
+                sError = ex.Message;
+            }
             return false;
         }
 
+        /// <summary>
+        /// True, with the program's row, when the list holds a newer version than this one.
+        /// </summary>
         public static bool CheckUpdateVersion(out DataRow oRow)
         {
             oRow = null;
+            try
+            {
+                DataRow[] lstRows = dtUpdates.Select("id=2");
+                if (lstRows.Length > 0 && new Version(Convert.ToString(lstRows[0]["version"])) > typeof(Program).Assembly.GetName().Version)
+                {
+                    oRow = lstRows[0];
+                    return true;
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("CheckUpdateVersion", ex.Message, "Program");
+            }
             return false;
         }
 
+        /// <summary>
+        /// A daily Task Scheduler task that starts the program minimised (/astart), so that it
+        /// checks for updates. The Task Scheduler is Windows only; elsewhere its error is logged.
+        /// </summary>
         public static void CreateUpdateSchedule()
         {
+            try
+            {
+                using (TaskService oService = new TaskService())
+                {
+                    TaskDefinition oTask = oService.NewTask();
+                    oTask.RegistrationInfo.Description = sApplicationProduct;
+                    oTask.Triggers.Add(new DailyTrigger { DaysInterval = 1 });
+                    oTask.Actions.Add(new ExecAction(Application.ExecutablePath, "/astart", Application.StartupPath));
+                    oService.RootFolder.RegisterTaskDefinition(sApplicationProductWithoutSpace + "Update", oTask);
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("CreateUpdateSchedule", ex.Message, "Program");
+            }
         }
 
+        /// <summary>
+        /// Keeps escaped slashes ("%2F") of a download address as they are: the Uri class would
+        /// unescape them. Where its fields are not found (another runtime), the address stays.
+        /// </summary>
         public static void DoNotUnEscape(Uri oUri)
         {
+            try
+            {
+                string sPathAndQuery = oUri.PathAndQuery;
+                FieldInfo oFlags = typeof(Uri).GetField("m_Flags", BindingFlags.Instance | BindingFlags.NonPublic);
+                if (oFlags != null)
+                {
+                    ulong nFlags = (ulong)oFlags.GetValue(oUri);
+                    nFlags &= ~((ulong)0x30);
+                    oFlags.SetValue(oUri, nFlags);
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("DoNotUnEscape", ex.Message, "Program");
+            }
         }
 
+        /// <summary>
+        /// Ends the program's own ffmpeg runs (a save or conversion still going).
+        /// </summary>
         public static void StopPreviousProcess()
         {
+            try
+            {
+                foreach (Process oProcess in Process.GetProcessesByName("ffmpeg"))
+                {
+                    try
+                    {
+                        if (string.Equals(oProcess.MainModule.FileName, sFFMPEGPath, StringComparison.OrdinalIgnoreCase))
+                        {
+                            oProcess.Kill();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // A process of another user or one that has just ended.
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("StopPreviousProcess", ex.Message, "Program");
+            }
+        }
+
+        /// <summary>
+        /// "takeaction &lt;base64&gt;", started by frmDownload once its files are downloaded into
+        /// %LOCALAPPDATA%\&lt;sApplicationProductWithoutSpace&gt;: the base64 of "file*action?file*action".
+        /// "copy" puts the file beside the program (as ffmpeg.exe and vcredist_x86.exe are
+        /// looked for), "run" starts it (the program's setup).
+        /// </summary>
+        public static void TakeDownloadActions(string sEncodedActions)
+        {
+            try
+            {
+                string sDownloads = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), sApplicationProductWithoutSpace);
+                string sActions = Encoding.UTF8.GetString(Convert.FromBase64String(sEncodedActions));
+                foreach (string sItem in sActions.Split(new[] { '?' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] lstItem = sItem.Split('*');
+                    string sFile = Path.Combine(sDownloads, Path.GetFileName(lstItem[0]));
+                    string sAction = lstItem.Length > 1 ? lstItem[1] : string.Empty;
+                    if (sAction == "copy")
+                    {
+                        File.Copy(sFile, Path.Combine(Path.GetDirectoryName(sFFMPEGPath), Path.GetFileName(sFile)), true);
+                    }
+                    else if (sAction == "run")
+                    {
+                        Process.Start(sFile);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("TakeDownloadActions", ex.Message, "Program");
+            }
         }
         #endregion
     }

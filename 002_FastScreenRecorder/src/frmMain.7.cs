@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -235,6 +236,15 @@ namespace FastScreenRecorder
 
         private void mnuCheckForUpdate_Click(object sender, EventArgs e)
         {
+            try
+            {
+                frmDownload oDownload = new frmDownload();
+                oDownload.ShowDialog(this);
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("mnuCheckForUpdate_Click", ex.Message, "frmMain");
+            }
         }
 
         private void mnuHelp_Click(object sender, EventArgs e)
@@ -309,12 +319,79 @@ namespace FastScreenRecorder
         {
         }
 
+        /// <summary>
+        /// Once after the start: ffmpeg.exe or vcredist_x86.exe missing beside the program is
+        /// downloaded.
+        /// </summary>
         private void tmrFfmpeg_Tick(object sender, EventArgs e)
         {
+            try
+            {
+                tmrFfmpeg.Enabled = false;
+                string sVcRedist = Path.Combine(Path.GetDirectoryName(Program.sFFMPEGPath), "vcredist_x86.exe");
+                if (!File.Exists(Program.sFFMPEGPath) || !File.Exists(sVcRedist))
+                {
+                    frmDownload oDownload = new frmDownload();
+                    oDownload.CheckFFmpeg = true;
+                    oDownload.m_DownloadFFMpeg = !File.Exists(Program.sFFMPEGPath);
+                    oDownload.m_DownloadHelperFile2 = !File.Exists(sVcRedist);
+                    oDownload.ShowDialog(this);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tmrFfmpeg_Tick", ex.Message, "frmMain");
+            }
         }
 
+        /// <summary>
+        /// Every minute: from the tenth minute on, one message of the update list (action
+        /// "message": its title, and its address opened on Yes) that has not been shown yet,
+        /// never during a recording.
+        /// </summary>
         private void tmrMessage_Tick(object sender, EventArgs e)
         {
+            try
+            {
+                nMessageTickCount++;
+                if (nMessageTickCount < 10 || Program.bRecordingStarted || Program.dtUpdates == null)
+                {
+                    return;
+                }
+                if (oRecommendUrlListMessage == null)
+                {
+                    oRecommendUrlListMessage = new List<string>();
+                }
+                foreach (DataRow oRow in Program.dtUpdates.Select("action='message'"))
+                {
+                    string sUrl = Convert.ToString(oRow["url"]);
+                    if (!oRecommendUrlListMessage.Contains(sUrl))
+                    {
+                        oRecommendUrlListMessage.Add(sUrl);
+                        this.BeginInvoke(new delShowMessage(ShowMessage), oRow);
+                        break;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tmrMessage_Tick", ex.Message, "frmMain");
+            }
+        }
+
+        private void ShowMessage(DataRow oRow)
+        {
+            try
+            {
+                if (MessageBox.Show(Convert.ToString(oRow["title"]), Program.sAppTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
+                {
+                    Process.Start(Convert.ToString(oRow["url"]));
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("ShowMessage", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>
@@ -342,8 +419,55 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// The automatic check, once after the start: the list is read on a worker thread, and a
+        /// newer version is offered as frmDownload does it.
+        /// </summary>
         private void tmrUpdate_Tick(object sender, EventArgs e)
         {
+            try
+            {
+                tmrUpdate.Enabled = false;
+                if (bUpdateChecked)
+                {
+                    return;
+                }
+                bUpdateChecked = true;
+                Thread oThread = new Thread(() =>
+                {
+                    string sError;
+                    DataRow oRow;
+                    if (Program.CheckForUpdate(out sError) && Program.CheckUpdateVersion(out oRow))
+                    {
+                        this.BeginInvoke(new MethodInvoker(() => OfferUpdate(oRow)));
+                    }
+                });
+                oThread.IsBackground = true;
+                oThread.Start();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tmrUpdate_Tick", ex.Message, "frmMain");
+            }
+        }
+
+        private void OfferUpdate(DataRow oRow)
+        {
+            try
+            {
+                if (!Program.bRecordingStarted && MessageBox.Show(string.Format(Properties.Resources.Download_UpdateAvailable, Program.sApplicationName),
+                    Program.sApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk) == DialogResult.Yes)
+                {
+                    frmDownload oDownload = new frmDownload();
+                    oDownload.bAutoUpdate = true;
+                    oDownload.oUpdateItemRow = oRow;
+                    oDownload.ShowDialog(this);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("OfferUpdate", ex.Message, "frmMain");
+            }
         }
 
         private void mnuLanguageItem_Click(object sender, EventArgs e)

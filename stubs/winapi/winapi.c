@@ -71,12 +71,21 @@ int SetWindowDisplayAffinity(intptr_t hwnd, unsigned int affinity) { return 1; }
 int RegisterHotKey(intptr_t hwnd, int id, unsigned int modifiers, unsigned int vk) { return 1; }
 int UnregisterHotKey(intptr_t hwnd, int id) { return 1; }
 
-/* ole32: mono creates a COM class (NAudio's device enumerator) through CoCreateInstance. There is
- * no COM here: every class is a bare object that answers each interface with itself and holds
- * nothing. The library's soname is ole32.dll, so mono's own lookup of that name finds it once the
- * program has loaded it. */
+/* ole32: mono creates a COM class (NAudio's device enumerator, the Task Scheduler) through
+ * CoCreateInstance. There is no COM here: every class is a bare object with IUnknown alone, so a
+ * cast to any of its interfaces fails as for a class that is not registered. The library's soname
+ * is ole32.dll, so mono's own lookup of that name finds it once the program has loaded it. */
 typedef struct { void **vtable; } COMOBJECT;
-static long ComQueryInterface(COMOBJECT *self, const void *iid, void **out) { *out = self; return 0; }
+static const unsigned char IID_IUnknown[16] = { 0, 0, 0, 0, 0, 0, 0, 0, 0xC0, 0, 0, 0, 0, 0, 0, 0x46 };
+static long ComQueryInterface(COMOBJECT *self, const void *iid, void **out)
+{
+    const unsigned char *bytes = iid;
+    int i;
+    for (i = 0; i < 16 && bytes[i] == IID_IUnknown[i]; i++)
+        ;
+    *out = i == 16 ? self : 0;
+    return i == 16 ? 0 : (long)0x80004002;
+}
 static unsigned int ComAddRefRelease(COMOBJECT *self) { return 1; }
 static void *com_vtable[3] = { (void *)ComQueryInterface, (void *)ComAddRefRelease, (void *)ComAddRefRelease };
 static COMOBJECT com_object = { com_vtable };

@@ -1,0 +1,210 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using FastScreenRecorder;
+using Microsoft.Win32;
+using Xunit;
+using Resources = FastScreenRecorder.Properties.Resources;
+using Timer = System.Windows.Forms.Timer;
+
+namespace Tests
+{
+    public class UpdateTests : IDisposable
+    {
+        private HttpListener oServer;
+        private readonly string sServerFolder = Path.Combine(Path.GetTempPath(), "UpdateTests" + Guid.NewGuid().ToString("N"));
+        private readonly string sDownloads;
+        private readonly byte[] lstFfmpeg = Encoding.ASCII.GetBytes(new string('f', 50000));
+
+        public UpdateTests()
+        {
+            Program.oErrorLog = new cErrorLog();
+            Program.sApplicationProductWithoutSpace = "FastScreenRecorder";
+            sDownloads = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Program.sApplicationProductWithoutSpace);
+        }
+
+        /// <summary>
+        /// The update server stand-in on this machine with a list naming ffmpeg, the runtime
+        /// installer and the program at the version given; the setting points at it.
+        /// </summary>
+        private void StartServer(string sVersion)
+        {
+            Directory.CreateDirectory(sServerFolder);
+            File.WriteAllBytes(Path.Combine(sServerFolder, "ffmpeg.exe"), lstFfmpeg);
+            File.WriteAllText(Path.Combine(sServerFolder, "vcredist_x86.exe"), "runtime");
+            File.WriteAllText(Path.Combine(sServerFolder, "setup.exe"), "setup");
+            File.WriteAllText(Path.Combine(sServerFolder, "updates.txt"),
+                "1|{base}/ffmpeg.exe|ffmpeg.exe|ffmpeg|copy|" + lstFfmpeg.Length + "|5.1\n"
+                + "8|{base}/vcredist_x86.exe|vcredist_x86.exe|Runtime|copy|7|1.0\n"
+                + "2|{base}/setup.exe|setup.exe|Update|run|5|" + sVersion + "\n");
+            TcpListener oProbe = new TcpListener(IPAddress.Loopback, 0);
+            oProbe.Start();
+            int nPort = ((IPEndPoint)oProbe.LocalEndpoint).Port;
+            oProbe.Stop();
+            oServer = UpdateServer.Server.Start(nPort, sServerFolder);
+            Program.sUpdateServerUrl = "http://127.0.0.1:" + nPort + "/updates.txt";
+        }
+
+        public void Dispose()
+        {
+            // frmDownload ends a download by starting the program as "takeaction <list>"; in the
+            // tests the program is the test host, which is not meant to be started so.
+            foreach (string sProcess in Directory.GetDirectories("/proc"))
+            {
+                try
+                {
+                    if (File.ReadAllText(Path.Combine(sProcess, "cmdline")).Contains("takeaction"))
+                    {
+                        System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(sProcess))).Kill();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }
+            if (oServer != null && oServer.IsListening)
+            {
+                oServer.Stop();
+            }
+            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
+            {
+                oForm.Close();
+            }
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\FastScreenRecorder", false);
+        }
+
+        /// <summary>
+        /// Opens frmDownload as the menu does and returns its status text once it settles.
+        /// </summary>
+        private static string CheckThroughTheMenu(frmMain oMain, Func<frmDownload, bool> bDone)
+        {
+            string sStatus = null;
+            Timer oWatch = new Timer { Interval = 100 };
+            oWatch.Tick += (s, e) =>
+            {
+                frmDownload oDownload = Application.OpenForms.OfType<frmDownload>().FirstOrDefault();
+                if (oDownload != null && oDownload.Visible && bDone(oDownload))
+                {
+                    oWatch.Stop();
+                    sStatus = Recorder.Get<Label>(oDownload, "lblUpdateText").Text;
+                    oDownload.Close();
+                }
+            };
+            oWatch.Start();
+            Recorder.Call(oMain, "mnuCheckForUpdate_Click", null, EventArgs.Empty);
+            return sStatus;
+        }
+
+        [Fact]
+        public void CheckForUpdateSaysTheProgramIsTheLatest()
+        {
+            StartServer(typeof(Program).Assembly.GetName().Version.ToString());
+            frmMain oMain = Recorder.Start();
+            string sStatus = CheckThroughTheMenu(oMain, f => Recorder.Get<Button>(f, "btnClose").Enabled);
+            Assert.Equal(string.Format(Resources.Download_status, string.Format(Resources.Download_LatestVersion, Program.sApplicationName)), sStatus);
+        }
+
+        [Fact]
+        public void ANewerVersionIsOfferedAndDownloaded()
+        {
+            StartServer("99.0.0");
+            File.Delete(Path.Combine(sDownloads, "setup.exe"));
+            frmMain oMain = Recorder.Start();
+            Func<string> sOffer = Recorder.AnswerMessageBox("Yes");
+            int nProgress = 0;
+            CheckThroughTheMenu(oMain, f =>
+            {
+                nProgress = Math.Max(nProgress, Recorder.Get<ProgressBar>(f, "progressBar1").Value);
+                return File.Exists(Path.Combine(sDownloads, "setup.exe")) && nProgress == 100;
+            });
+            Assert.Equal(string.Format(Resources.Download_UpdateAvailable, Program.sApplicationName), sOffer());
+            Assert.Equal("setup", File.ReadAllText(Path.Combine(sDownloads, "setup.exe")));
+        }
+
+        [Fact]
+        public void AMissingHelperFileIsDownloadedAndPutBesideTheProgram()
+        {
+            StartServer(typeof(Program).Assembly.GetName().Version.ToString());
+            frmMain oMain = Recorder.Start();
+            string sProgramFolder = Path.Combine(Path.GetTempPath(), "UpdateTestsProgram" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(sProgramFolder);
+            File.WriteAllText(Path.Combine(sProgramFolder, "ffmpeg.exe"), "present");
+            Program.sFFMPEGPath = Path.Combine(sProgramFolder, "ffmpeg.exe");
+            File.Delete(Path.Combine(sDownloads, "vcredist_x86.exe"));
+
+            Timer oWatch = new Timer { Interval = 100 };
+            oWatch.Tick += (s, e) =>
+            {
+                frmDownload oDownload = Application.OpenForms.OfType<frmDownload>().FirstOrDefault();
+                if (oDownload != null && oDownload.Visible && Recorder.Get<ProgressBar>(oDownload, "progressBar1").Value == 100
+                    && File.Exists(Path.Combine(sDownloads, "vcredist_x86.exe")))
+                {
+                    oWatch.Stop();
+                    oDownload.Close();
+                }
+            };
+            oWatch.Start();
+            Recorder.Call(oMain, "tmrFfmpeg_Tick", null, EventArgs.Empty);
+            Assert.Equal("runtime", File.ReadAllText(Path.Combine(sDownloads, "vcredist_x86.exe")));
+
+            // The download ends with the program started as "takeaction <list>", which does this.
+            Program.TakeDownloadActions(Convert.ToBase64String(Encoding.UTF8.GetBytes("vcredist_x86.exe*copy")));
+            Assert.Equal("runtime", File.ReadAllText(Path.Combine(sProgramFolder, "vcredist_x86.exe")));
+            Assert.Equal("present", File.ReadAllText(Program.sFFMPEGPath));
+        }
+
+        [Fact]
+        public void AStoppedServerShowsTheError()
+        {
+            StartServer(typeof(Program).Assembly.GetName().Version.ToString());
+            frmMain oMain = Recorder.Start();
+            oServer.Stop();
+            string sStatus = CheckThroughTheMenu(oMain, f => Recorder.Get<Button>(f, "btnRetry").Enabled);
+            string sError;
+            Assert.False(Program.CheckForUpdate(out sError));
+            Assert.NotEmpty(sError);
+            Assert.Equal(string.Format(Resources.Download_status, sError), sStatus);
+        }
+
+        [Fact]
+        public void OnlyANewerVersionIsAnUpdate()
+        {
+            foreach (string sVersion in new[] { "0.9.9", typeof(Program).Assembly.GetName().Version.ToString(), "1.0.1" })
+            {
+                Program.dtUpdates = new DataTable();
+                Program.dtUpdates.Columns.Add("id", typeof(int));
+                Program.dtUpdates.Columns.Add("version", typeof(string));
+                Program.dtUpdates.Rows.Add(1, "99.0");
+                Program.dtUpdates.Rows.Add(2, sVersion);
+                DataRow oRow;
+                Assert.Equal(sVersion == "1.0.1", Program.CheckUpdateVersion(out oRow));
+                Assert.Equal(sVersion == "1.0.1", oRow != null && (int)oRow["id"] == 2);
+            }
+        }
+
+        [Fact]
+        public void AStoppedDownloadResumesWhereItStopped()
+        {
+            StartServer(typeof(Program).Assembly.GetName().Version.ToString());
+            string sTarget = Path.Combine(sServerFolder, "partial.exe");
+            File.WriteAllBytes(sTarget, lstFfmpeg.Take(20000).ToArray());
+            ManualResetEvent oDone = new ManualResetEvent(false);
+            cFileDownloader oDownloader = new cFileDownloader();
+            oDownloader.DownloadUrl = Program.sUpdateServerUrl.Replace("updates.txt", "ffmpeg.exe");
+            oDownloader.FileName = sTarget;
+            oDownloader.Resume = true;
+            oDownloader.Complete += (s, e) => oDone.Set();
+            oDownloader.DownloadError += (s, ex) => oDone.Set();
+            oDownloader.Start();
+            Assert.True(oDone.WaitOne(20000));
+            Assert.Equal(enumDownloadState.Completed, oDownloader.DownloadState);
+            Assert.Equal(lstFfmpeg, File.ReadAllBytes(sTarget));
+        }
+    }
+}
