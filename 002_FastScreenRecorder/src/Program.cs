@@ -297,6 +297,12 @@ namespace FastScreenRecorder
 
                 LoadSettings();
 
+                // The drawing tools' pen width and colour as last kept; the canvas background is the
+                // colour frmTools shows through.
+                oDrawingToolProperties = new cDrawingToolProperties();
+                oDrawingToolProperties.SecondaryColor = Color.FromArgb(128, 128, 128);
+                oDrawingToolProperties.LoadSettings();
+
                 Thread.CurrentThread.CurrentUICulture = new CultureInfo(sLanguageCode);
             }
             catch (Exception ex)

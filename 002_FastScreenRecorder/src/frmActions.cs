@@ -20,6 +20,8 @@ namespace FastScreenRecorder
         private Label lblTime;
         private Button3State btnPauseResume;
         private Button3State btnStopSave;
+        private Button3State btnTools;
+        private frmTools oTools;
         private Timer tmrElapsed;
 
         /// <summary>
@@ -40,7 +42,7 @@ namespace FastScreenRecorder
                 this.StartPosition = FormStartPosition.Manual;
                 this.BackColor = Color.FromArgb(37, 44, 52);
                 this.ForeColor = Color.White;
-                this.Size = new Size(380, 40);
+                this.Size = new Size(470, 40);
                 Rectangle rectArea = Program.GetSelectedScreenWorkingArea();
                 this.Location = new Point(rectArea.Right - this.Width - 10, rectArea.Bottom - this.Height - 10);
 
@@ -48,9 +50,11 @@ namespace FastScreenRecorder
                 lblTime = new Label { Text = "00:00:00", Location = new Point(120, 12), Size = new Size(70, 18) };
                 btnPauseResume = new Button3State { Text = Properties.Resources.Action_Pause, Location = new Point(195, 6), Size = new Size(80, 28), UseDefaultAppearance = true, ForeColor = Color.Black };
                 btnStopSave = new Button3State { Text = Properties.Resources.Action_StopSave, Location = new Point(280, 6), Size = new Size(92, 28), UseDefaultAppearance = true, ForeColor = Color.Black };
+                btnTools = new Button3State { Text = Properties.Resources.Main_DrawingTools, Location = new Point(377, 6), Size = new Size(86, 28), UseDefaultAppearance = true, ForeColor = Color.Black, Enabled = !Program.bAudioOnly };
+                btnTools.Click += new EventHandler(btnTools_Click);
                 btnPauseResume.Click += new EventHandler(btnPauseResume_Click);
                 btnStopSave.Click += new EventHandler(btnStopSave_Click);
-                this.Controls.AddRange(new Control[] { lblStatus, lblTime, btnPauseResume, btnStopSave });
+                this.Controls.AddRange(new Control[] { lblStatus, lblTime, btnPauseResume, btnStopSave, btnTools });
 
                 tmrElapsed = new Timer { Interval = 500 };
                 tmrElapsed.Tick += new EventHandler(tmrElapsed_Tick);
@@ -58,6 +62,7 @@ namespace FastScreenRecorder
 
                 Program.oMainForm.StartStopShortcutKeyPressed += oMainForm_StartStopShortcutKeyPressed;
                 Program.oMainForm.PauseResumeShortcutKeyPressed += oMainForm_PauseResumeShortcutKeyPressed;
+                Program.oMainForm.ToolsShortcutKeyPressed += oMainForm_ToolsShortcutKeyPressed;
             }
             catch (Exception ex)
             {
@@ -210,6 +215,11 @@ namespace FastScreenRecorder
                 Program.bStopProcessRunning = true;
                 Program.oMainForm.StartStopShortcutKeyPressed -= oMainForm_StartStopShortcutKeyPressed;
                 Program.oMainForm.PauseResumeShortcutKeyPressed -= oMainForm_PauseResumeShortcutKeyPressed;
+                Program.oMainForm.ToolsShortcutKeyPressed -= oMainForm_ToolsShortcutKeyPressed;
+                if (oTools != null && !oTools.IsDisposed)
+                {
+                    oTools.Close();
+                }
                 Program.ofrmFinish = new frmFinish();
                 Program.ofrmFinish.Show();
                 this.Close();
@@ -217,6 +227,74 @@ namespace FastScreenRecorder
             catch (Exception ex)
             {
                 Program.oErrorLog.Write("StopSave", ex.Message, "frmActions");
+            }
+        }
+        private void btnTools_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                ShowDrawingTools();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnTools_Click", ex.Message, "frmActions");
+            }
+        }
+
+        /// <summary>
+        /// Raised by the tools hotkey, on the UI thread.
+        /// </summary>
+        private void oMainForm_ToolsShortcutKeyPressed(object sender)
+        {
+            try
+            {
+                this.BeginInvoke(new MethodInvoker(ShowDrawingTools));
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("oMainForm_ToolsShortcutKeyPressed", ex.Message, "frmActions");
+            }
+        }
+
+        /// <summary>
+        /// Opens frmTools over the screen with the canvas: a picture the size of the recorded area,
+        /// placed over it and shown by DrawingPictureBox on frmTools, so the screen capture records
+        /// what is drawn. The tools start with the pointer.
+        /// </summary>
+        private void ShowDrawingTools()
+        {
+            try
+            {
+                if (Program.bAudioOnly || bStopping)
+                {
+                    return;
+                }
+                if (oTools != null && !oTools.IsDisposed)
+                {
+                    oTools.Activate();
+                    return;
+                }
+                Rectangle rectScreen = Program.GetSelectedScreenBounds();
+                Rectangle rectArea = new Rectangle(Program.nOffSetX, Program.nOffsetY, Program.nSelectedResWidth, Program.nSelectedResHeight);
+                if (Program.bFullScreen)
+                {
+                    rectArea = Program.bWithoutTaskBar ? Program.GetSelectedScreenWorkingArea() : rectScreen;
+                    rectArea.Offset(-rectScreen.X, -rectScreen.Y);
+                }
+                Program.oDrawingToolImage = new cDrawingToolImage(rectArea.Size, Program.oDrawingToolProperties.SecondaryColor);
+                // Disabled, so that the mouse reaches frmTools over it, as frmTools' handlers expect.
+                PictureBox picCanvas = new PictureBox { Bounds = rectArea, Image = Program.oDrawingToolImage.ImageBitmap, Enabled = false };
+                Program.oDrawingToolParams = new cDrawingToolParams(Program.oDrawingToolImage.ImageBitmap, picCanvas, Program.oDrawingToolProperties);
+                Program.oCurrentTool = new cDrawingToolPointer(Program.oDrawingToolParams);
+                oTools = new frmTools();
+                oTools.bCustomPosition = !Program.bFullScreen;
+                oTools.Controls.Add(picCanvas);
+                picCanvas.SendToBack();
+                oTools.Show();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("ShowDrawingTools", ex.Message, "frmActions");
             }
         }
     }
