@@ -203,6 +203,13 @@ namespace FastScreenRecorder
         private const uint SWP_SHOWWINDOW = 0x0040;
         private const uint WDA_EXCLUDEFROMCAPTURE = 0x00000011;
 
+        private const int ERROR_ALREADY_EXISTS = 183;
+        private static readonly IntPtr HWND_BROADCAST = new IntPtr(0xffff);
+
+        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Ansi)]
+        private static extern IntPtr CreateMutex(IntPtr lpMutexAttributes, bool bInitialOwner, string lpName);
+        [DllImport("user32.dll")]
+        private static extern bool PostMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         private static extern IntPtr SendMessage(IntPtr hWnd, int Msg, int wParam, int lParam);
         [DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
@@ -230,6 +237,19 @@ namespace FastScreenRecorder
                 if (args.Length > 1 && args[0] == "takeaction")
                 {
                     TakeDownloadActions(args[1]);
+                    return;
+                }
+                if (args.Length > 1 && args[0] == "prenable")
+                {
+                    EnablePrivacy(Convert.ToInt32(args[1]));
+                    return;
+                }
+
+                // One instance: a second start asks the running one to show itself, and ends.
+                CreateMutex(IntPtr.Zero, true, sApplicationProductWithoutSpace + "Instance");
+                if (Marshal.GetLastWin32Error() == ERROR_ALREADY_EXISTS)
+                {
+                    PostMessage(HWND_BROADCAST, Win32Apis.msgShowMe, new IntPtr(1), IntPtr.Zero);
                     return;
                 }
                 Application.Run(new frmMain());
@@ -303,7 +323,14 @@ namespace FastScreenRecorder
                 oDrawingToolProperties.SecondaryColor = Color.FromArgb(128, 128, 128);
                 oDrawingToolProperties.LoadSettings();
 
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo(sLanguageCode);
+                try
+                {
+                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(sLanguageCode);
+                }
+                catch (CultureNotFoundException)
+                {
+                    // A language this system does not know shows the English texts.
+                }
             }
             catch (Exception ex)
             {
@@ -359,6 +386,24 @@ namespace FastScreenRecorder
                 sLicenceServerUrl = ReadString(rkSettings, "LicenceServer", sLicenceServerUrl);
                 sUpdateServerUrl = ReadString(rkSettings, "UpdateServer", sUpdateServerUrl);
 
+                // The options of frmSettings.
+                sRecordingLocation = ReadString(rkSettings, "RecordingLocation", sRecordingLocation);
+                sDefaultOutputFormat = ReadString(rkSettings, "OutputFormat", sDefaultOutputFormat);
+                nFrameRateOutput = ReadInt(rkSettings, "FrameRate", nFrameRateOutput);
+                nCRF = ReadInt(rkSettings, "CRF", nCRF);
+                sDshowPreset = ReadString(rkSettings, "Preset", sDshowPreset);
+                nVolumeIncrease = ReadInt(rkSettings, "VolumeIncrease", nVolumeIncrease);
+                bRecordMouse = ReadBool(rkSettings, "RecordMouse", bRecordMouse);
+                nStartStopShortcutKey = (uint)ReadInt(rkSettings, "StartStopKey", (int)nStartStopShortcutKey);
+                nStartStopShortcutModifier = (uint)ReadInt(rkSettings, "StartStopModifier", (int)nStartStopShortcutModifier);
+                nPauseResumeShortcutKey = (uint)ReadInt(rkSettings, "PauseResumeKey", (int)nPauseResumeShortcutKey);
+                nPauseResumeShortcutModifier = (uint)ReadInt(rkSettings, "PauseResumeModifier", (int)nPauseResumeShortcutModifier);
+                nToolsShortcutKey = (uint)ReadInt(rkSettings, "ToolsKey", (int)nToolsShortcutKey);
+                nToolsShortcutModifier = (uint)ReadInt(rkSettings, "ToolsModifier", (int)nToolsShortcutModifier);
+                sStartStopShortcutDisplay = ShortcutDisplay(nStartStopShortcutKey, nStartStopShortcutModifier);
+                sPauseResumeShortcutDisplay = ShortcutDisplay(nPauseResumeShortcutKey, nPauseResumeShortcutModifier);
+                sToolsShortcutDisplay = ShortcutDisplay(nToolsShortcutKey, nToolsShortcutModifier);
+
                 // A kept key counts only as the licence server answers for it now.
                 sUserEmail = ReadString(rkSettings, "UserEmail", sUserEmail);
                 nDaysRemaining = ReadInt(rkSettings, "DaysRemaining", nDaysRemaining);
@@ -377,6 +422,39 @@ namespace FastScreenRecorder
                     rkSettings.Close();
                 }
             }
+        }
+
+        /// <summary>
+        /// A hotkey as shown to the user, such as "Ctrl + Alt + Shift + S".
+        /// </summary>
+        public static string ShortcutDisplay(uint nKey, uint nModifier)
+        {
+            string sDisplay = string.Empty;
+            try
+            {
+                if ((nModifier & 2) != 0)
+                {
+                    sDisplay += "Ctrl + ";
+                }
+                if ((nModifier & 1) != 0)
+                {
+                    sDisplay += "Alt + ";
+                }
+                if ((nModifier & 4) != 0)
+                {
+                    sDisplay += "Shift + ";
+                }
+                if ((nModifier & 8) != 0)
+                {
+                    sDisplay += "Win + ";
+                }
+                sDisplay += ((Keys)nKey).ToString();
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("ShortcutDisplay", ex.Message, "Program");
+            }
+            return sDisplay;
         }
 
         private static string ReadString(RegistryKey rkKey, string sValueName, string sDefault)
@@ -741,6 +819,12 @@ namespace FastScreenRecorder
         {
             try
             {
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                {
+                    // Not even tried: a Task Scheduler object made here fails, and its finalizer
+                    // then ends the program.
+                    throw new PlatformNotSupportedException("The Task Scheduler is Windows only.");
+                }
                 using (TaskService oService = new TaskService())
                 {
                     TaskDefinition oTask = oService.NewTask();
@@ -804,6 +888,53 @@ namespace FastScreenRecorder
             catch (Exception ex)
             {
                 oErrorLog.Write("StopPreviousProcess", ex.Message, "Program");
+            }
+        }
+
+        /// <summary>
+        /// "prenable N" (frmPrivacy starts it elevated): Windows' privacy consent for desktop
+        /// programs set to allow, for the webcam (N 1), the microphone (N 2) or both (N 3), where
+        /// frmMain.GetPrivacySettings reads it.
+        /// </summary>
+        public static void EnablePrivacy(int nWhich)
+        {
+            try
+            {
+                List<string> lstCapabilities = new List<string>();
+                if ((nWhich & 1) != 0)
+                {
+                    lstCapabilities.Add("webcam");
+                }
+                if ((nWhich & 2) != 0)
+                {
+                    lstCapabilities.Add("microphone");
+                }
+                foreach (string sCapability in lstCapabilities)
+                {
+                    string sKey = @"Software\Microsoft\Windows\CurrentVersion\CapabilityAccessManager\ConsentStore\" + sCapability;
+                    foreach (RegistryKey rkRoot in new[] { Registry.LocalMachine, Registry.CurrentUser })
+                    {
+                        try
+                        {
+                            using (RegistryKey rkConsent = rkRoot.CreateSubKey(sKey))
+                            {
+                                rkConsent.SetValue("Value", "Allow");
+                            }
+                            using (RegistryKey rkNonPackaged = rkRoot.CreateSubKey(sKey + @"\NonPackaged"))
+                            {
+                                rkNonPackaged.SetValue("Value", "Allow");
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            oErrorLog.Write("EnablePrivacy", ex.Message, "Program");
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                oErrorLog.Write("EnablePrivacy", ex.Message, "Program");
             }
         }
 

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using NAudio.Wave;
 
 namespace FastScreenRecorder
@@ -93,6 +94,14 @@ namespace FastScreenRecorder
 
         private void btnFlag_Click(object sender, EventArgs e)
         {
+            try
+            {
+                this.mnuLanguage.Show(this.btnFlag, new Point(0, this.btnFlag.Height + 2));
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnFlag_Click", ex.Message, "frmMain");
+            }
         }
 
         private void btnFullscreen_Click(object sender, EventArgs e)
@@ -121,6 +130,14 @@ namespace FastScreenRecorder
 
         private void btnSettingsIcon_Click(object sender, EventArgs e)
         {
+            try
+            {
+                this.mnuOptionsContextMenu.Show(this.btnSettingsIcon, new Point(0, this.btnSettingsIcon.Height + 2));
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("btnSettingsIcon_Click", ex.Message, "frmMain");
+            }
         }
 
         private void btnWebcamBtn_Click(object sender, EventArgs e)
@@ -232,6 +249,20 @@ namespace FastScreenRecorder
 
         private void mnuAbout_Click(object sender, EventArgs e)
         {
+            try
+            {
+                string sAbout = Properties.Resources.About_MainHeading + Environment.NewLine
+                    + Properties.Resources.About_Version + " " + Application.ProductVersion + Environment.NewLine
+                    + Properties.Resources.About_Developed + Environment.NewLine
+                    + Properties.Resources.About_Copyright + Environment.NewLine
+                    + Properties.Resources.About_Website + Environment.NewLine
+                    + Properties.Resources.About_Contact;
+                MessageBox.Show(sAbout, Program.sAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("mnuAbout_Click", ex.Message, "frmMain");
+            }
         }
 
         private void mnuCheckForUpdate_Click(object sender, EventArgs e)
@@ -249,6 +280,22 @@ namespace FastScreenRecorder
 
         private void mnuHelp_Click(object sender, EventArgs e)
         {
+            try
+            {
+                OpenWebPage("help.html");
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("mnuHelp_Click", ex.Message, "frmMain");
+            }
+        }
+
+        /// <summary>
+        /// A page of the maker's site, on the host of the purchase link, in the browser.
+        /// </summary>
+        private void OpenWebPage(string sPage)
+        {
+            Process.Start("https://gardatec.com/fast-screen-recorder/" + sPage + "?utm_source=" + Program.sSetupSource + "&utm_campaign=" + Program.sSetupCampaign);
         }
 
         private void mnuRegister_Click(object sender, EventArgs e)
@@ -265,14 +312,72 @@ namespace FastScreenRecorder
 
         private void mnuSettings_Click(object sender, EventArgs e)
         {
+            try
+            {
+                ShowSettings();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("mnuSettings_Click", ex.Message, "frmMain");
+            }
+        }
+
+        /// <summary>
+        /// The options dialog; saved hotkeys are registered again.
+        /// </summary>
+        private void ShowSettings()
+        {
+            frmSettings oSettings = new frmSettings(folderBrowserDialog1);
+            if (oSettings.ShowDialog(this) == DialogResult.OK)
+            {
+                UnregisterHotKeys();
+                timer1.Enabled = true;
+            }
+        }
+
+        private void UnregisterHotKeys()
+        {
+            foreach (int nId in new[] { 1, 2, 5, 6, 7, 8, 9, 10 })
+            {
+                UnregisterHotKey(this.Handle, nId);
+            }
+        }
+
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            try
+            {
+                UnregisterHotKeys();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("OnFormClosed", ex.Message, "frmMain");
+            }
+            base.OnFormClosed(e);
         }
 
         private void mnuWebsite_Click(object sender, EventArgs e)
         {
+            try
+            {
+                OpenWebPage(string.Empty);
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("mnuWebsite_Click", ex.Message, "frmMain");
+            }
         }
 
         private void tabRecommended_Click(object sender, EventArgs e)
         {
+            try
+            {
+                OpenWebPage("recommended.html");
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tabRecommended_Click", ex.Message, "frmMain");
+            }
         }
 
         private void tabRecordAudio_Click(object sender, EventArgs e)
@@ -317,6 +422,14 @@ namespace FastScreenRecorder
 
         private void tabSettings_Click(object sender, EventArgs e)
         {
+            try
+            {
+                ShowSettings();
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("tabSettings_Click", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>
@@ -470,8 +583,34 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// The language chosen from mnuLanguage is kept; the next start applies it.
+        /// </summary>
         private void mnuLanguageItem_Click(object sender, EventArgs e)
         {
+            try
+            {
+                Dictionary<string, string> dictCodes = new Dictionary<string, string>
+                {
+                    { "mnuEnglish", "en" }, { "mnuDanish", "da" }, { "mnuDutch", "nl" }, { "mnuHindi", "hi" }, { "mnuFinish", "fi" },
+                    { "mnuFrench", "fr" }, { "mnuGerman", "de" }, { "mnuItalian", "it" }, { "mnuNorwegian", "no" }, { "mnuPortuguese", "pt" },
+                    { "mnuSpanish", "es" }, { "mnuSwedish", "sv" }, { "mnuRussian", "ru" }, { "mnuJapanese", "ja" },
+                    { "mnuChineseSimplified", "zh-CHS" }, { "mnuChineseTraditional", "zh-CHT" }, { "mnuTurkish", "tr" }, { "mnuPolish", "pl" }
+                };
+                string sCode = dictCodes[((ToolStripItem)sender).Name];
+                if (sCode != Program.sLanguageCode)
+                {
+                    using (RegistryKey rkSettings = Registry.CurrentUser.CreateSubKey(@"Software\" + Program.sRegistrySubLocation))
+                    {
+                        rkSettings.SetValue("Language", sCode);
+                    }
+                    MessageBox.Show(Properties.Resources.Settings_RestartForLanguageChange, Program.sAppTitle);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("mnuLanguageItem_Click", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>

@@ -106,3 +106,34 @@ int ReleaseDC(intptr_t hwnd, intptr_t hdc) { return 1; }
 int RedrawWindow(intptr_t hwnd, void *rect, intptr_t region, unsigned int flags) { return 1; }
 int GetScrollInfo(intptr_t hwnd, int bar, void *info) { return 0; }
 void mouse_event(unsigned int flags, int dx, int dy, int data, uintptr_t extra) { }
+
+/* kernel32: a named mutex as a lock on a file in /tmp, so that a second start of the program
+ * finds the first: ERROR_ALREADY_EXISTS (183) in errno, which mono reports as the last error. */
+#include <errno.h>
+#include <fcntl.h>
+#include <stdio.h>
+#include <sys/file.h>
+#include <unistd.h>
+intptr_t CreateMutex(void *attributes, int owner, const char *name)
+{
+    char path[512];
+    int i, fd;
+    snprintf(path, sizeof path, "/tmp/%s.mutex", name ? name : "mutex");
+    for (i = 5; path[i] != 0; i++)
+        if (path[i] == '/' || path[i] == '\\')
+            path[i] = '_';
+    fd = open(path, O_RDWR | O_CREAT, 0600);
+    if (fd < 0)
+        return 0;
+    if (flock(fd, LOCK_EX | LOCK_NB) != 0)
+    {
+        close(fd);
+        errno = 183;
+        return 1;
+    }
+    errno = 0;
+    return fd + 1;
+}
+
+/* user32: a posted message; there are no other Windows windows to receive it. */
+int PostMessage(intptr_t hwnd, int msg, intptr_t wparam, intptr_t lparam) { return 1; }
