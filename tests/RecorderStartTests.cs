@@ -22,10 +22,23 @@ namespace Tests
             Program.bFullScreen = true;
             Program.bWithoutTaskBar = false;
             Program.bRecordWebcam = false;
+            Program.bDshowVideoDeviceFound = false;
+            Program.bDshowAudioDeviceFound = false;
+            Program.sDefaultOutputFormat = "mp4";
+            Program.nFrameRateOutput = 25;
+            Program.bRecordMouse = true;
+            Program.nToolsShortcutKey = (uint)Keys.T;
+            Program.nToolsShortcutModifier = 1;
+            Program.nPauseResumeShortcutKey = (uint)Keys.A;
+            Program.nPauseResumeShortcutModifier = 7;
+            Program.sLanguageCode = "en";
             Program.oErrorLog = new cErrorLog();
             // Application.Run gives the UI thread this context; background work reports through it.
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Program.InitializeSettings();
+            // Main asks for the running instance (CreateMutex, msgShowMe) before the window is
+            // made, which loads the Windows API stand-in before any COM class is created.
+            Assert.NotEqual(0, Win32Apis.msgShowMe);
             // ffmpeg.exe (the stand-in) lies beside the tests, as beside the program.
             Program.sFFMPEGPath = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe");
             frmMain oForm = new frmMain();

@@ -198,5 +198,73 @@ namespace Tests
             string sStreams;
             Assert.InRange(Duration(sAvi, out sStreams), 1.0, 10.0);
         }
+        /// <summary>
+        /// The ffmpeg stand-in set to list no capture devices of the program's own, as on a
+        /// machine without them; the main window started again to find that out.
+        /// </summary>
+        private frmMain WithoutOwnDevices()
+        {
+            Environment.SetEnvironmentVariable("FFMPEG_STANDIN_NO_OWN_DEVICES", "1");
+            oMain.Close();
+            frmMain oWithout = Recorder.Start();
+            Program.sRecordingLocation = Path.Combine(Path.GetTempPath(), "RecordingTests" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("FFMPEG_STANDIN_NO_OWN_DEVICES", null);
+            Assert.False(Program.bUseDshowDevice);
+            return oWithout;
+        }
+
+        [Fact]
+        public void WithoutOwnDevicesACustomAreaIsRecordedWithGdigrab()
+        {
+            frmMain oWithout = WithoutOwnDevices();
+            Recorder.Get<ContextMenuStrip>(oWithout, "mnuSizes").Items.Cast<ToolStripItem>().Single(i => i.Text == "640x480").PerformClick();
+            Timer oAnswer = new Timer { Interval = 200 };
+            oAnswer.Tick += (s, e) =>
+            {
+                frmSummary oSummary = Application.OpenForms.OfType<frmSummary>().FirstOrDefault();
+                if (oSummary != null)
+                {
+                    oAnswer.Stop();
+                    Recorder.Call(oSummary, "btnStart_Click", oSummary, EventArgs.Empty);
+                }
+            };
+            oAnswer.Start();
+            Recorder.Call(oWithout, "btnRecordIcon_Click", oWithout, EventArgs.Empty);
+            Recorder.Pump(3000);
+            Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
+
+            string sFile = WaitForSavedFile();
+            Process oProbe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -select_streams v -show_entries stream=width,height -of csv=p=0 \"" + sFile + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            string sSize = oProbe.StandardOutput.ReadToEnd().Trim();
+            oProbe.WaitForExit();
+            Assert.Equal("640,480", sSize);
+        }
+
+        [Fact]
+        public void RecordVideoHandsTheAreaAndFrameRateToFfmpeg()
+        {
+            frmMain oWithout = WithoutOwnDevices();
+            Recorder.Call(oWithout, "lblCustom_Click", null, EventArgs.Empty);
+            Recorder.Get<NumericUpDown>(oWithout, "nTxtWidth").Value = 320;
+            Recorder.Get<NumericUpDown>(oWithout, "nTxtHeight").Value = 240;
+            Program.nFrameRateOutput = 15;
+            Program.bRecordMouse = false;
+            Program.bWriteDebugLog = true;
+            string sLog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Program.sApplicationProductWithoutSpace, "ErrorLog.txt");
+            File.Delete(sLog);
+            try
+            {
+                Recorder.Call(oWithout, "RecordVideo");
+                Recorder.Call(oWithout, "StopRecording");
+            }
+            finally
+            {
+                Program.bWriteDebugLog = false;
+                Program.nFrameRateOutput = 25;
+                Program.bRecordMouse = true;
+            }
+            Assert.Contains("-f gdigrab -framerate 15 -draw_mouse 0 -offset_x " + Program.nOffSetX + " -offset_y " + Program.nOffsetY + " -video_size 320x240 -i desktop", File.ReadAllText(sLog));
+        }
     }
 }

@@ -51,6 +51,24 @@ namespace Tests
             Program.sUpdateServerUrl = "http://127.0.0.1:" + nPort + "/updates.txt";
         }
 
+        /// <summary>
+        /// A downloaded file's text, once the download has closed it.
+        /// </summary>
+        private static string ReadWhenWritten(string sFile)
+        {
+            for (int i = 0; ; i++)
+            {
+                try
+                {
+                    return File.ReadAllText(sFile);
+                }
+                catch (IOException) when (i < 50)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
         public void Dispose()
         {
             // frmDownload ends a download by starting the program as "takeaction <list>"; in the
@@ -114,17 +132,35 @@ namespace Tests
         public void ANewerVersionIsOfferedAndDownloaded()
         {
             StartServer("99.0.0");
-            File.Delete(Path.Combine(sDownloads, "setup.exe"));
-            frmMain oMain = Recorder.Start();
+            string sSetup = Path.Combine(sDownloads, "setup.exe");
+            File.Delete(sSetup);
             Func<string> sOffer = Recorder.AnswerMessageBox("Yes");
             int nProgress = 0;
-            CheckThroughTheMenu(oMain, f =>
+            Timer oWatch = new Timer { Interval = 50 };
+            oWatch.Tick += (s, e) =>
             {
-                nProgress = Math.Max(nProgress, Recorder.Get<ProgressBar>(f, "progressBar1").Value);
-                return File.Exists(Path.Combine(sDownloads, "setup.exe")) && nProgress == 100;
-            });
+                frmDownload oDownload = Application.OpenForms.OfType<frmDownload>().FirstOrDefault();
+                if (oDownload != null && oDownload.Visible)
+                {
+                    nProgress = Math.Max(nProgress, Recorder.Get<ProgressBar>(oDownload, "progressBar1").Value);
+                    if (nProgress == 100 && File.Exists(sSetup))
+                    {
+                        oWatch.Stop();
+                        oDownload.Close();
+                    }
+                }
+            };
+            oWatch.Start();
+
+            // The automatic check, a second after the start, finds the newer version.
+            Recorder.Start();
+            for (int i = 0; i < 100 && !(sOffer() != null && File.Exists(sSetup)); i++)
+            {
+                Recorder.Pump(100);
+            }
             Assert.Equal(string.Format(Resources.Download_UpdateAvailable, Program.sApplicationName), sOffer());
-            Assert.Equal("setup", File.ReadAllText(Path.Combine(sDownloads, "setup.exe")));
+            Assert.Equal(100, nProgress);
+            Assert.Equal("setup", ReadWhenWritten(sSetup));
         }
 
         [Fact]
@@ -151,7 +187,7 @@ namespace Tests
             };
             oWatch.Start();
             Recorder.Call(oMain, "tmrFfmpeg_Tick", null, EventArgs.Empty);
-            Assert.Equal("runtime", File.ReadAllText(Path.Combine(sDownloads, "vcredist_x86.exe")));
+            Assert.Equal("runtime", ReadWhenWritten(Path.Combine(sDownloads, "vcredist_x86.exe")));
 
             // The download ends with the program started as "takeaction <list>", which does this.
             Program.TakeDownloadActions(Convert.ToBase64String(Encoding.UTF8.GetBytes("vcredist_x86.exe*copy")));

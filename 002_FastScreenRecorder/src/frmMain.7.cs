@@ -8,7 +8,10 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
+using NAudio.CoreAudioApi;
+using NAudio.Lame;
 using NAudio.Wave;
+using System.Runtime.InteropServices;
 
 namespace FastScreenRecorder
 {
@@ -698,20 +701,133 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// The WaveIn number of each microphone by its name (oDictNameWiseNumber).
+        /// </summary>
         private void LoadWaveInDevicesCombo()
         {
+            try
+            {
+                oDictNameWiseNumber.Clear();
+                int nDevices = WaveIn.DeviceCount;
+                for (int i = 0; i < nDevices; i++)
+                {
+                    WAVEINCAPS oCaps = new WAVEINCAPS();
+                    waveInGetDevCaps((uint)i, ref oCaps, (uint)Marshal.SizeOf(typeof(WAVEINCAPS)));
+                    oDictNameWiseNumber[oCaps.szPname] = i;
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("LoadWaveInDevicesCombo", ex.Message, "frmMain");
+            }
         }
 
+        /// <summary>
+        /// The speakers (oDictSpeaker) and microphones (lstWasapiDevices) through WASAPI, and the
+        /// speaker and microphone menus; a microphone's Tag is its WaveIn name (31 characters at
+        /// most), under which LoadWaveInDevicesCombo numbers it.
+        /// </summary>
         private void LoadWasapiDevicesCombo()
         {
+            try
+            {
+                lstWasapiDevices = new List<MMDevice>();
+                oDictSpeaker.Clear();
+                mnuSpeaker.Items.Clear();
+                mnuMic.Items.Clear();
+                MMDeviceEnumerator oEnumerator = new MMDeviceEnumerator();
+                foreach (MMDevice oDevice in oEnumerator.EnumerateAudioEndPoints(DataFlow.Render, DeviceState.Active))
+                {
+                    oDictSpeaker[oDevice.FriendlyName] = oDevice;
+                    ToolStripMenuItem oItem = new ToolStripMenuItem(oDevice.FriendlyName, null, mnuAudioDeviceItem_Click, "mnuSpeaker" + oDictSpeaker.Count);
+                    oItem.Tag = oDevice.FriendlyName;
+                    mnuSpeaker.Items.Add(oItem);
+                }
+                foreach (MMDevice oDevice in oEnumerator.EnumerateAudioEndPoints(DataFlow.Capture, DeviceState.Active))
+                {
+                    lstWasapiDevices.Add(oDevice);
+                    string sName = oDevice.FriendlyName.Length > 31 ? oDevice.FriendlyName.Substring(0, 31) : oDevice.FriendlyName;
+                    ToolStripMenuItem oItem = new ToolStripMenuItem(oDevice.FriendlyName, null, mnuAudioDeviceItem_Click, "mnuMic" + lstWasapiDevices.Count);
+                    oItem.Tag = sName;
+                    mnuMic.Items.Add(oItem);
+                }
+                Program.bSpeakerDeviceFound = oDictSpeaker.Count > 0;
+                Program.bMicDeviceFound = lstWasapiDevices.Count > 0;
+                if (Program.bSpeakerDeviceFound && !oDictSpeaker.ContainsKey(Program.sSelectedSpeakerDevice))
+                {
+                    Program.sSelectedSpeakerDevice = oEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia).FriendlyName;
+                }
+                if (Program.bMicDeviceFound && !mnuMic.Items.Cast<ToolStripItem>().Any(i => Convert.ToString(i.Tag) == Program.sSelectedMicDevice))
+                {
+                    Program.sSelectedMicDevice = Convert.ToString(mnuMic.Items[0].Tag);
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("LoadWasapiDevicesCombo", ex.Message, "frmMain");
+            }
         }
 
+        /// <summary>
+        /// The speaker capture is released; the next segment makes a new one.
+        /// </summary>
         private void Cleanup()
         {
+            try
+            {
+                if (captureDevice != null)
+                {
+                    captureDevice.Dispose();
+                    captureDevice = null;
+                }
+                if (writer != null)
+                {
+                    writer.Dispose();
+                    writer = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("Cleanup", ex.Message, "frmMain");
+            }
         }
 
+        /// <summary>
+        /// Without the program's own capture devices: ffmpeg records the chosen area of the screen
+        /// (gdigrab) at Program.nFrameRateOutput, with the mouse pointer as Program.bRecordMouse
+        /// says and the moving watermark for an unregistered copy; the sound is recorded apart.
+        /// </summary>
         private void RecordVideo()
         {
+            try
+            {
+                oDt = DateTime.Now;
+                sVideoFileName = Path.Combine(Program.sCurrentWorkingDirectory, oDt.Ticks.ToString() + "." + Program.sDefaultOutputFormat);
+                Rectangle rectScreen = Program.GetSelectedScreenBounds();
+                Rectangle rectArea = new Rectangle(rectScreen.X + Program.nOffSetX, rectScreen.Y + Program.nOffsetY, Program.nSelectedResWidth, Program.nSelectedResHeight);
+                if (Program.bFullScreen)
+                {
+                    rectArea = Program.bWithoutTaskBar ? Program.GetSelectedScreenWorkingArea() : rectScreen;
+                }
+
+                string sWatermark = string.Empty;
+                if (!Program.bRegistered)
+                {
+                    string sWatermarkFilePath = Path.Combine(Program.sCurrentWorkingDirectory, "watermark.png");
+                    FastScreenRecorder.Properties.Resources.watermark2.Save(sWatermarkFilePath);
+                    sWatermark = " -i \"" + sWatermarkFilePath + "\" -filter_complex \"[0:v][1:v]overlay=x='-w+(mod(n,(W+w)/2)*2)':y='(H-h)/2'\"";
+                }
+                string sParams = " -hide_banner -loglevel info -f gdigrab -framerate " + Program.nFrameRateOutput + " -draw_mouse " + (Program.bRecordMouse ? 1 : 0)
+                    + " -offset_x " + rectArea.X + " -offset_y " + rectArea.Y + " -video_size " + (rectArea.Width / 2 * 2) + "x" + (rectArea.Height / 2 * 2) + " -i desktop"
+                    + sWatermark + " -vcodec libx264 -crf " + Program.nCRF + " -pix_fmt yuv420p -preset " + Program.sDshowPreset + " -movflags +faststart -y \"" + sVideoFileName + "\"";
+                CombineFile(sParams, Program.sFFMPEGPath, Program.sCurrentWorkingDirectory);
+                oDt = DateTime.Now;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("RecordVideo", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>
@@ -735,6 +851,18 @@ namespace FastScreenRecorder
                     oProcess.WaitForExit();
                     oVideoRecordProcess = null;
                     nVideoRecordProcessId = -1;
+                }
+                if (!Program.bUseDshowDevice)
+                {
+                    // The sound recorded beside ffmpeg ends with the segment.
+                    if (captureDevice != null && !bSpeakerRecordingNotStarted)
+                    {
+                        captureDevice.StopRecording();
+                    }
+                    if (oInputAudio != null)
+                    {
+                        oInputAudio.StopRecording();
+                    }
                 }
                 Program.nPreviousElapsedTime += (DateTime.Now - oDt).TotalSeconds;
 
@@ -1166,12 +1294,13 @@ namespace FastScreenRecorder
                 bGetDuration = true;
                 foreach (cRecordGroup oGroup in lstRecordGroup)
                 {
-                    if (File.Exists(oGroup.VideoFileName))
+                    string sSegment = CombineGroup(oGroup);
+                    if (File.Exists(sSegment))
                     {
                         m_VideoDuration = TimeSpan.Zero;
-                        RunFFmpeg(" -hide_banner -i \"" + oGroup.VideoFileName + "\"");
+                        RunFFmpeg(" -hide_banner -i \"" + sSegment + "\"");
                         Program.nPreviousElapsedTime += m_VideoDuration.TotalSeconds;
-                        lstSegments.Add(oGroup.VideoFileName);
+                        lstSegments.Add(sSegment);
                     }
                 }
                 bGetDuration = false;
@@ -1204,6 +1333,43 @@ namespace FastScreenRecorder
             {
                 Program.oErrorLog.Write("StopSaveRecording", ex.Message, "frmMain");
             }
+        }
+
+        /// <summary>
+        /// One segment's video with the sound recorded beside it (speaker files and microphone
+        /// file), mixed into one file; a segment of one file is that file.
+        /// </summary>
+        private string CombineGroup(cRecordGroup oGroup)
+        {
+            try
+            {
+                List<string> lstInputs = new List<string> { oGroup.VideoFileName };
+                lstInputs.AddRange(oGroup.AudioFiles);
+                lstInputs.Add(oGroup.MicAudioFileName);
+                lstInputs = lstInputs.Where(File.Exists).ToList();
+                if (lstInputs.Count < 2)
+                {
+                    return lstInputs.Count == 1 ? lstInputs[0] : oGroup.VideoFileName;
+                }
+
+                bool bVideo = !Program.bAudioOnly && lstInputs[0] == oGroup.VideoFileName;
+                int nFirstAudio = bVideo ? 1 : 0;
+                string sMix = string.Empty;
+                for (int i = nFirstAudio; i < lstInputs.Count; i++)
+                {
+                    sMix += "[" + i + ":a]";
+                }
+                sMix += "amix=inputs=" + (lstInputs.Count - nFirstAudio) + "[a]";
+                oGroup.CombinedFileName = Path.Combine(Program.sCurrentWorkingDirectory, DateTime.Now.Ticks + "_combined" + Path.GetExtension(bVideo ? oGroup.VideoFileName : ".mp3"));
+                RunFFmpeg(" -hide_banner" + string.Concat(lstInputs.Select(f => " -i \"" + f + "\"")) + " -filter_complex \"" + sMix + "\""
+                    + (bVideo ? " -map 0:v -c:v copy" : string.Empty) + " -map \"[a]\" -acodec libmp3lame -y \"" + oGroup.CombinedFileName + "\"");
+                return oGroup.CombinedFileName;
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("CombineGroup", ex.Message, "frmMain");
+            }
+            return oGroup.VideoFileName;
         }
 
         /// <summary>
@@ -1243,6 +1409,17 @@ namespace FastScreenRecorder
 
         private void oInputAudio_RecordingStopped(object sender)
         {
+            try
+            {
+                if (Program.bWriteDebugLog)
+                {
+                    Program.oErrorLog.Write("oInputAudio_RecordingStopped", "microphone file complete: " + sAudioMicFileName, "frmMain");
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("oInputAudio_RecordingStopped", ex.Message, "frmMain");
+            }
         }
 
         /// <summary>
@@ -1295,9 +1472,58 @@ namespace FastScreenRecorder
             }
         }
 
+        /// <summary>
+        /// A WASAPI loopback capture of the chosen speaker. Each segment's sound goes to a new mp3
+        /// file, begun with the segment's first data and kept in lstAudioFiles.
+        /// </summary>
         private IWaveIn CreateWaveInDevice()
         {
-            return null;
+            IWaveIn oCapture = null;
+            try
+            {
+                oCapture = new WasapiLoopbackCapture(oDictSpeaker[Program.sSelectedSpeakerDevice]);
+                oCapture.DataAvailable += new EventHandler<WaveInEventArgs>(captureDevice_DataAvailable);
+                oCapture.RecordingStopped += new EventHandler<StoppedEventArgs>(captureDevice_RecordingStopped);
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("CreateWaveInDevice", ex.Message, "frmMain");
+            }
+            return oCapture;
+        }
+
+        private void captureDevice_DataAvailable(object sender, WaveInEventArgs e)
+        {
+            try
+            {
+                if (writer == null)
+                {
+                    outputFilename = Path.Combine(Program.sCurrentWorkingDirectory, DateTime.Now.Ticks + ".mp3");
+                    writer = new LameMP3FileWriter(outputFilename, captureDevice.WaveFormat, 128);
+                    lstAudioFiles.Add(outputFilename);
+                }
+                writer.Write(e.Buffer, 0, e.BytesRecorded);
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("captureDevice_DataAvailable", ex.Message, "frmMain");
+            }
+        }
+
+        private void captureDevice_RecordingStopped(object sender, StoppedEventArgs e)
+        {
+            try
+            {
+                if (writer != null)
+                {
+                    writer.Dispose();
+                    writer = null;
+                }
+            }
+            catch (Exception ex)
+            {
+                Program.oErrorLog.Write("captureDevice_RecordingStopped", ex.Message, "frmMain");
+            }
         }
     }
 }
