@@ -35,6 +35,11 @@ namespace Tests
         /// </summary>
         private void StartThroughSummary()
         {
+            StartThroughSummary(oMain);
+        }
+
+        private static void StartThroughSummary(frmMain oWindow)
+        {
             Timer oAnswer = new Timer { Interval = 200 };
             oAnswer.Tick += (s, e) =>
             {
@@ -46,7 +51,7 @@ namespace Tests
                 }
             };
             oAnswer.Start();
-            Recorder.Call(oMain, "btnRecordIcon_Click", oMain, EventArgs.Empty);
+            Recorder.Call(oWindow, "btnRecordIcon_Click", oWindow, EventArgs.Empty);
         }
 
         private static frmActions Bar()
@@ -218,18 +223,7 @@ namespace Tests
         {
             frmMain oWithout = WithoutOwnDevices();
             Recorder.Get<ContextMenuStrip>(oWithout, "mnuSizes").Items.Cast<ToolStripItem>().Single(i => i.Text == "640x480").PerformClick();
-            Timer oAnswer = new Timer { Interval = 200 };
-            oAnswer.Tick += (s, e) =>
-            {
-                frmSummary oSummary = Application.OpenForms.OfType<frmSummary>().FirstOrDefault();
-                if (oSummary != null)
-                {
-                    oAnswer.Stop();
-                    Recorder.Call(oSummary, "btnStart_Click", oSummary, EventArgs.Empty);
-                }
-            };
-            oAnswer.Start();
-            Recorder.Call(oWithout, "btnRecordIcon_Click", oWithout, EventArgs.Empty);
+            StartThroughSummary(oWithout);
             Recorder.Pump(3000);
             Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
 

@@ -1,52 +1,24 @@
-using System;
 using System.Drawing;
 
 namespace FastScreenRecorder
 {
     /// <summary>
-    /// Draws an ellipse in rect as the drawing mode says: outlined, filled, or filled and outlined.
+    /// Draws an ellipse in rect (cDrawingToolRectangleBase.DrawRectangle).
     /// </summary>
     public class cDrawingToolEllipse : cDrawingToolRectangleBase
     {
-        public Rectangle rect;
-        public Rectangle prevRect;
-        public Pen delPen;
-        public TextureBrush delBrush;
-        public Pen outlinePen;
-        public Brush fillBrush;
-
         public cDrawingToolEllipse(cDrawingToolParams tempParams) : base(tempParams)
         {
         }
 
-        /// <summary>
-        /// With delPen and delBrush (the picture as it was at the press) the pixels under rect and
-        /// its outline are put back; with the outline pen and fill brush the ellipse is drawn.
-        /// </summary>
-        public void DrawRectangle(Pen oPen, Brush oBrush)
+        protected override void FillShape(Brush oBrush)
         {
-            try
-            {
-                if (oPen == delPen)
-                {
-                    int nWidth = (int)Math.Ceiling(delPen.Width);
-                    oGraphics.FillRectangle(oBrush, Rectangle.Inflate(rect, nWidth, nWidth));
-                    return;
-                }
-                eDrawingMode oMode = DrawingToolParams.DrawingToolProperties.Drawingmode;
-                if (oMode != eDrawingMode.Outline && oBrush != null)
-                {
-                    oGraphics.FillEllipse(oBrush, rect);
-                }
-                if (oMode != eDrawingMode.Filled && oPen != null)
-                {
-                    oGraphics.DrawEllipse(oPen, rect);
-                }
-            }
-            catch (Exception ex)
-            {
-                Program.oErrorLog.Write("DrawRectangle", ex.Message, "cDrawingToolEllipse");
-            }
+            oGraphics.FillEllipse(oBrush, rect);
+        }
+
+        protected override void DrawShape(Pen oPen)
+        {
+            oGraphics.DrawEllipse(oPen, rect);
         }
     }
 }
