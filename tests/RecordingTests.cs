@@ -260,5 +260,32 @@ namespace Tests
             }
             Assert.Contains("-f gdigrab -framerate 15 -draw_mouse 0 -offset_x " + Program.nOffSetX + " -offset_y " + Program.nOffsetY + " -video_size 320x240 -i desktop", File.ReadAllText(sLog));
         }
+        [Fact]
+        public void TheSavedRecordingShowsTheDrawing()
+        {
+            StartThroughSummary();
+            Recorder.Pump(1000);
+            Recorder.Call(Bar(), "btnTools_Click", null, EventArgs.Empty);
+            frmTools oTools = Application.OpenForms.OfType<frmTools>().Single();
+            Program.oDrawingToolProperties.PrimaryColor = System.Drawing.Color.Red;
+            Program.oDrawingToolProperties.Drawingmode = eDrawingMode.Filled;
+            Recorder.Call(oTools, "btnRectangle_Click", null, EventArgs.Empty);
+            Recorder.Call(oTools, "frmTools_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 600, 100, 0));
+            Recorder.Call(oTools, "frmTools_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, 800, 300, 0));
+            Recorder.Call(oTools, "frmTools_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 800, 300, 0));
+            Program.oDrawingToolProperties.Drawingmode = eDrawingMode.Outline;
+            Recorder.Pump(2500);
+            Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
+            Assert.True(oTools.IsDisposed);
+
+            string sFile = WaitForSavedFile();
+            string sFrame = Path.Combine(Program.sRecordingLocation, "frame.png");
+            Process.Start(new ProcessStartInfo("ffmpeg", "-v error -ss 2.5 -i \"" + sFile + "\" -frames:v 1 -y \"" + sFrame + "\"") { UseShellExecute = false }).WaitForExit();
+            using (System.Drawing.Bitmap oFrame = new System.Drawing.Bitmap(sFrame))
+            {
+                System.Drawing.Color oPixel = oFrame.GetPixel(700, 200);
+                Assert.True(oPixel.R > 180 && oPixel.G < 90 && oPixel.B < 90, oPixel.ToString());
+            }
+        }
     }
 }
