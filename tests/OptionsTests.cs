@@ -143,7 +143,7 @@ namespace Tests
         {
             Func<string> sMessage = Recorder.AnswerMessageBox();
             Recorder.Call(oMain, "mnuAbout_Click", null, EventArgs.Empty);
-            Assert.Contains(Resources.About_Version + " " + Application.ProductVersion, sMessage());
+            Assert.Contains(Resources.About_Version + " " + typeof(Program).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion, sMessage());
             Assert.StartsWith(Resources.About_MainHeading, sMessage());
         }
 
