@@ -19,17 +19,9 @@ namespace Tests
             oMain = Recorder.Start();
         }
 
-        private static void CloseAll()
-        {
-            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
-            {
-                oForm.Close();
-            }
-        }
-
         public void Dispose()
         {
-            CloseAll();
+            Recorder.CloseAll();
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Program.sRegistrySubLocation, false);
         }
 
@@ -127,7 +119,7 @@ namespace Tests
 
             Assert.True((bool)Recorder.Call(oMain, "SaveSettings"));
             // The next start is a new process: none of these windows is left.
-            CloseAll();
+            Recorder.CloseAll();
             Program.nWebcamX = Program.nWebcamY = Program.nWebcamWidth = -1;
             oMain = Recorder.Start();
             Assert.True(Program.bRecordWebcam);

@@ -29,9 +29,9 @@ namespace Tests
 
         private class TestButton : Button3State
         {
-            public void MouseEnter() { OnMouseEnter(EventArgs.Empty); }
+            public void PointerEnters() { OnMouseEnter(EventArgs.Empty); }
             public void Down() { OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)); }
-            public void MouseLeave() { OnMouseLeave(EventArgs.Empty); }
+            public void PointerLeaves() { OnMouseLeave(EventArgs.Empty); }
         }
 
         [Fact]
@@ -51,11 +51,11 @@ namespace Tests
                 oForm.Show();
 
                 Assert.Equal(Color.Red.ToArgb(), Drawn(oButton).ToArgb());
-                oButton.MouseEnter();
+                oButton.PointerEnters();
                 Assert.Equal(Color.Lime.ToArgb(), Drawn(oButton).ToArgb());
                 oButton.Down();
                 Assert.Equal(Color.Blue.ToArgb(), Drawn(oButton).ToArgb());
-                oButton.MouseLeave();
+                oButton.PointerLeaves();
                 oButton.Enabled = false;
                 Assert.Equal(Color.Gray.ToArgb(), Drawn(oButton).ToArgb());
             }

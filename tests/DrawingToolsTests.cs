@@ -28,10 +28,7 @@ namespace Tests
 
         public void Dispose()
         {
-            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
-            {
-                oForm.Close();
-            }
+            Recorder.CloseAll();
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Program.sRegistrySubLocation, false);
         }
 
@@ -135,10 +132,7 @@ namespace Tests
         {
             Recorder.Call(oTools, "btnLine_Click", null, EventArgs.Empty);
             Recorder.Call(oTools, "UpdatePenWidth", 8);
-            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
-            {
-                oForm.Close();
-            }
+            Recorder.CloseAll();
             Program.oDrawingToolProperties.ToolAllPenWidth = 1;
             Recorder.Start();
             Assert.Equal(8, Program.oDrawingToolProperties.ToolAllPenWidth);

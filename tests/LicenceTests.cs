@@ -43,10 +43,7 @@ namespace Tests
             {
                 oServer.Stop();
             }
-            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
-            {
-                oForm.Close();
-            }
+            Recorder.CloseAll();
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\FastScreenRecorder", false);
         }
 

@@ -22,17 +22,9 @@ namespace Tests
             oMain = Recorder.Start();
         }
 
-        private static void CloseAll()
-        {
-            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
-            {
-                oForm.Close();
-            }
-        }
-
         public void Dispose()
         {
-            CloseAll();
+            Recorder.CloseAll();
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Program.sRegistrySubLocation, false);
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\Microsoft\Windows\CurrentVersion\CapabilityAccessManager", false);
             Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
@@ -84,7 +76,7 @@ namespace Tests
             });
             Assert.Equal(Resources.Main_Saved, sSaved);
 
-            CloseAll();
+            Recorder.CloseAll();
             Program.nFrameRateOutput = 25;
             Program.bRecordMouse = true;
             Program.nToolsShortcutKey = (uint)Keys.T;
@@ -130,7 +122,7 @@ namespace Tests
             mnuGerman.PerformClick();
             Assert.Equal(Resources.Settings_RestartForLanguageChange, sMessage());
 
-            CloseAll();
+            Recorder.CloseAll();
             oMain = Recorder.Start();
             Assert.Equal("de", Program.sLanguageCode);
             Assert.Equal("de", Thread.CurrentThread.CurrentUICulture.Name);

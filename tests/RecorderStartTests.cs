@@ -62,6 +62,17 @@ namespace Tests
             return oForm;
         }
 
+        /// <summary>
+        /// Every window closed, as when the program ends.
+        /// </summary>
+        public static void CloseAll()
+        {
+            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
+            {
+                oForm.Close();
+            }
+        }
+
         public static void Pump(int nMilliseconds)
         {
             DateTime dtEnd = DateTime.Now.AddMilliseconds(nMilliseconds);

@@ -21,10 +21,7 @@ namespace Tests
 
         public void Dispose()
         {
-            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
-            {
-                oForm.Close();
-            }
+            Recorder.CloseAll();
             Program.bRecordingStarted = false;
             Program.bStopProcessRunning = false;
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Program.sRegistrySubLocation, false);

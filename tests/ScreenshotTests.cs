@@ -23,10 +23,7 @@ namespace Tests
 
         public void Dispose()
         {
-            foreach (Form oForm in Application.OpenForms.Cast<Form>().ToList())
-            {
-                oForm.Close();
-            }
+            Recorder.CloseAll();
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Program.sRegistrySubLocation, false);
         }
 
