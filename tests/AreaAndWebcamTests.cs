@@ -67,13 +67,22 @@ namespace Tests
         public void FullScreenWithoutTaskbarTakesTheWorkingArea()
         {
             Recorder.Call(oMain, "lblCustom_Click", null, EventArgs.Empty);
-            Recorder.Call(oMain, "mnuFullscreenWithoutTaskBar_Click", null, EventArgs.Empty);
-            Rectangle rectWorking = Program.GetSelectedScreenWorkingArea();
+            Recorder.SetTaskbarHeight(40);
+            try
+            {
+                Recorder.Call(oMain, "mnuFullscreenWithoutTaskBar_Click", null, EventArgs.Empty);
+            }
+            finally
+            {
+                Recorder.SetTaskbarHeight(0);
+            }
+            Rectangle rectScreen = Program.GetSelectedScreenBounds();
+            Rectangle rectWorking = new Rectangle(rectScreen.X, rectScreen.Y, rectScreen.Width, rectScreen.Height - 40);
 
             Assert.True(Program.bFullScreen);
             Assert.True(Program.bWithoutTaskBar);
             Assert.True(Recorder.Get<RadioButton>(oMain, "rdFullScreen").Checked);
-            Assert.Equal(rectWorking.Width, (int)Recorder.Get<NumericUpDown>(oMain, "nTxtWidth").Value);
+            Assert.Equal(rectWorking.Height, (int)Recorder.Get<NumericUpDown>(oMain, "nTxtHeight").Value);
             Assert.False(Recorder.Get<NumericUpDown>(oMain, "nTxtWidth").Enabled);
             Assert.Equal(rectWorking.Size, Frame(oMain.oAreaSelection).Size);
         }

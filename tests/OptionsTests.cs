@@ -26,7 +26,6 @@ namespace Tests
         {
             Recorder.CloseAll();
             Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + Program.sRegistrySubLocation, false);
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\Microsoft\Windows\CurrentVersion\CapabilityAccessManager", false);
             Thread.CurrentThread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
         }
 
@@ -63,8 +62,13 @@ namespace Tests
         {
             string sFolder = Path.Combine(Path.GetTempPath(), "OptionsTests");
             string sSaved = null;
+            int nQuality = Program.nCRF;
+            object oShownRate = null;
+            object oShownQuality = null;
             InOptions(oSettings =>
             {
+                oShownRate = Recorder.Get<ComboBox>(oSettings, "cmbFrameRate").SelectedValue;
+                oShownQuality = Recorder.Get<ComboBox>(oSettings, "cmbQuality").SelectedValue;
                 Recorder.Get<TextBox>(oSettings, "txtSaveTo").Text = sFolder;
                 Recorder.Get<ComboBox>(oSettings, "cmbFrameRate").SelectedValue = 15;
                 Recorder.Get<ComboBox>(oSettings, "cmbFormat").SelectedValue = "avi";
@@ -75,6 +79,9 @@ namespace Tests
                 sSaved = sMessage();
             });
             Assert.Equal(Resources.Main_Saved, sSaved);
+            // The dialog showed the values in force, not the first of each list.
+            Assert.Equal(25, oShownRate);
+            Assert.Equal(nQuality, oShownQuality);
 
             Recorder.CloseAll();
             Program.nFrameRateOutput = 25;
@@ -83,6 +90,7 @@ namespace Tests
             oMain = Recorder.Start();
             Assert.Equal(sFolder, Program.sRecordingLocation);
             Assert.Equal(15, Program.nFrameRateOutput);
+            Assert.Equal(nQuality, Program.nCRF);
             Assert.Equal("avi", Program.sDefaultOutputFormat);
             Assert.False(Program.bRecordMouse);
             Assert.Equal((uint)Keys.D, Program.nToolsShortcutKey);
@@ -143,13 +151,30 @@ namespace Tests
         public void PrenableAllowsTheMicrophoneAndTheWebcam()
         {
             typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new[] { "prenable", "3" } });
-            using (RegistryKey rkMic = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\CapabilityAccessManager\ConsentStore\microphone\NonPackaged"))
+            try
             {
-                Assert.Equal("Allow", rkMic.GetValue("Value"));
+                using (RegistryKey rkMic = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\CapabilityAccessManager\ConsentStore\microphone\NonPackaged"))
+                {
+                    Assert.Equal("Allow", rkMic.GetValue("Value"));
+                }
+                Recorder.Call(oMain, "GetPrivacySettings");
+                Assert.True(Program.bMicAllowedFromPrivacy);
+                Assert.True(Program.bCameraAllowedFromPrivacy);
             }
-            Recorder.Call(oMain, "GetPrivacySettings");
-            Assert.True(Program.bMicAllowedFromPrivacy);
-            Assert.True(Program.bCameraAllowedFromPrivacy);
+            finally
+            {
+                // Only the values that prenable wrote go.
+                foreach (RegistryKey rkRoot in new[] { Registry.LocalMachine, Registry.CurrentUser })
+                {
+                    foreach (string sKey in new[] { "webcam", "webcam\\NonPackaged", "microphone", "microphone\\NonPackaged" })
+                    {
+                        using (RegistryKey rkConsent = rkRoot.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\CapabilityAccessManager\ConsentStore\" + sKey, true))
+                        {
+                            rkConsent.DeleteValue("Value", false);
+                        }
+                    }
+                }
+            }
         }
 
         [Fact]

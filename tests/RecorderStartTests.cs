@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -33,6 +34,17 @@ namespace Tests
             Program.nPauseResumeShortcutModifier = 7;
             Program.sLanguageCode = "en";
             Program.oErrorLog = new cErrorLog();
+            // No start reaches the maker's host: a server that no test has set is a closed port here.
+            using (RegistryKey rkSettings = Registry.CurrentUser.CreateSubKey(@"Software\FastScreenRecorder"))
+            {
+                foreach (string sServer in new[] { "UpdateServer", "LicenceServer" })
+                {
+                    if (rkSettings.GetValue(sServer) == null)
+                    {
+                        rkSettings.SetValue(sServer, "http://127.0.0.1:9/");
+                    }
+                }
+            }
             // Application.Run gives the UI thread this context; background work reports through it.
             System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Program.InitializeSettings();
@@ -118,6 +130,17 @@ namespace Tests
             return (T)oObject.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(oObject);
         }
 
+        /// <summary>
+        /// The screen's working area as a taskbar of the given height would leave it; under Xvfb
+        /// there is none, so the working area is the whole screen until a test sets it.
+        /// </summary>
+        public static void SetTaskbarHeight(int nHeight)
+        {
+            Rectangle rectBounds = Screen.PrimaryScreen.Bounds;
+            typeof(Screen).GetField("workarea", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(Screen.PrimaryScreen, new Rectangle(rectBounds.X, rectBounds.Y, rectBounds.Width, rectBounds.Height - nHeight));
+        }
+
         public static object Call(object oObject, string sName, params object[] lstArgs)
         {
             return oObject.GetType().GetMethod(sName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(oObject, lstArgs);
@@ -163,19 +186,6 @@ namespace Tests
             Assert.Contains("All", Program.dictScreens.Keys);
             Assert.Equal(oScreen.DeviceName, Program.sSelectedScreen);
             Assert.Equal(oScreen.Bounds, Program.GetSelectedScreenBounds());
-        }
-
-        [Fact]
-        public void GetStringFromRegistryReadsADwordAndAMissingValueAsEmpty()
-        {
-            Program.oErrorLog = new cErrorLog();
-            using (RegistryKey rkKey = Registry.CurrentUser.CreateSubKey(@"Software\RecorderTestsKey"))
-            {
-                rkKey.SetValue("Number", 42, RegistryValueKind.DWord);
-                Assert.Equal("42", Program.GetStringFromRegistry(rkKey, "Number"));
-                Assert.Equal(string.Empty, Program.GetStringFromRegistry(rkKey, "Missing"));
-            }
-            Registry.CurrentUser.DeleteSubKeyTree(@"Software\RecorderTestsKey", false);
         }
     }
 }

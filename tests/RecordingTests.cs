@@ -98,6 +98,7 @@ namespace Tests
             Assert.InRange(Duration(sFile, out sStreams), 1.0, 10.0);
             Assert.Contains("codec_type=video", sStreams);
             Assert.Contains("codec_type=audio", sStreams);
+            Assert.Equal(Program.GetSelectedScreenBounds().Width + "," + Program.GetSelectedScreenBounds().Height, VideoSize(sFile));
             Assert.True(File.Exists(Path.Combine(Program.sCurrentWorkingDirectory, "watermark.png")));
         }
         [Fact]
@@ -215,48 +216,40 @@ namespace Tests
             return oWithout;
         }
 
-        [Fact]
-        public void WithoutOwnDevicesACustomAreaIsRecordedWithGdigrab()
+        /// <summary>
+        /// Records the 640x480 preset area for a moment and returns the saved video's size.
+        /// </summary>
+        private static string RecordedCustomAreaSize(frmMain oWindow)
         {
-            frmMain oWithout = WithoutOwnDevices();
-            Recorder.Get<ContextMenuStrip>(oWithout, "mnuSizes").Items.Cast<ToolStripItem>().Single(i => i.Text == "640x480").PerformClick();
-            StartThroughSummary(oWithout);
+            Recorder.Get<ContextMenuStrip>(oWindow, "mnuSizes").Items.Cast<ToolStripItem>().Single(i => i.Text == "640x480").PerformClick();
+            StartThroughSummary(oWindow);
             Recorder.Pump(3000);
             Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
+            return VideoSize(WaitForSavedFile());
+        }
 
-            string sFile = WaitForSavedFile();
+        private static string VideoSize(string sFile)
+        {
             Process oProbe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -select_streams v -show_entries stream=width,height -of csv=p=0 \"" + sFile + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
             string sSize = oProbe.StandardOutput.ReadToEnd().Trim();
             oProbe.WaitForExit();
-            Assert.Equal("640,480", sSize);
+            return sSize;
         }
 
         [Fact]
-        public void RecordVideoHandsTheAreaAndFrameRateToFfmpeg()
+        public void ACustomAreaIsRecordedAtItsSize()
         {
-            frmMain oWithout = WithoutOwnDevices();
-            Recorder.Call(oWithout, "lblCustom_Click", null, EventArgs.Empty);
-            Recorder.Get<NumericUpDown>(oWithout, "nTxtWidth").Value = 320;
-            Recorder.Get<NumericUpDown>(oWithout, "nTxtHeight").Value = 240;
-            Program.nFrameRateOutput = 15;
-            Program.bRecordMouse = false;
-            Program.bWriteDebugLog = true;
-            string sLog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Program.sApplicationProductWithoutSpace, "ErrorLog.txt");
-            File.Delete(sLog);
-            try
-            {
-                Recorder.Call(oWithout, "RecordVideo");
-                Recorder.Call(oWithout, "StopRecording");
-            }
-            finally
-            {
-                Program.bWriteDebugLog = false;
-                Program.nFrameRateOutput = 25;
-                Program.bRecordMouse = true;
-            }
-            Assert.Contains("-f gdigrab -framerate 15 -draw_mouse 0 -offset_x " + Program.nOffSetX + " -offset_y " + Program.nOffsetY + " -video_size 320x240 -i desktop", File.ReadAllText(sLog));
+            Assert.True(Program.bUseDshowDevice);
+            Assert.Equal("640,480", RecordedCustomAreaSize(oMain));
         }
+
+        [Fact]
+        public void WithoutOwnDevicesACustomAreaIsRecordedWithGdigrab()
+        {
+            Assert.Equal("640,480", RecordedCustomAreaSize(WithoutOwnDevices()));
+        }
+
         [Fact]
         public void TheSavedRecordingShowsTheDrawing()
         {

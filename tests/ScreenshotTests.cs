@@ -48,8 +48,16 @@ namespace Tests
         [Fact]
         public void WithoutTaskbarIsSavedAsAPngOfTheWorkingArea()
         {
-            Recorder.Call(oMain, "btnFullScreenNoTaskbar_Click", null, EventArgs.Empty);
-            Assert.Equal(Program.GetSelectedScreenWorkingArea().Size, SavedScreenshot());
+            Recorder.SetTaskbarHeight(40);
+            try
+            {
+                Recorder.Call(oMain, "btnFullScreenNoTaskbar_Click", null, EventArgs.Empty);
+            }
+            finally
+            {
+                Recorder.SetTaskbarHeight(0);
+            }
+            Assert.Equal(new Size(Program.GetSelectedScreenBounds().Width, Program.GetSelectedScreenBounds().Height - 40), SavedScreenshot());
         }
 
         [Fact]
@@ -73,10 +81,29 @@ namespace Tests
         }
 
         [Fact]
+        public void APickedWindowIsSavedAtItsSize()
+        {
+            Recorder.Call(oMain, "ShowScreenshotsTab");
+            using (Form oWindow = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = new Rectangle(40, 60, 220, 130) })
+            {
+                oWindow.Show();
+                Recorder.Pump(300);
+                Recorder.Call(oMain, "btnWindow_Click", null, EventArgs.Empty);
+                Recorder.Pump(100);
+                Cursor.Position = new Point(100, 100);
+                Recorder.Call(oMain, "oMouseclickHandler_MouseClick", oMain, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            }
+            Assert.Equal(new Size(220, 130), SavedScreenshot());
+        }
+
+        [Fact]
         public void AnActiveWindowThatCannotBeFoundEndsInTheErrorLog()
         {
             string sLog = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Program.sApplicationProductWithoutSpace, "ErrorLog.txt");
             File.Delete(sLog);
+            // The screenshot tab leaves the desktop bare; the focus follows the pointer to no window.
+            Recorder.Call(oMain, "ShowScreenshotsTab");
+            Cursor.Position = new Point(5, Screen.PrimaryScreen.Bounds.Bottom - 5);
             Recorder.Call(oMain, "btnActiveWindow_Click", null, EventArgs.Empty);
             Assert.False(Directory.Exists(Program.sRecordingLocation) && Directory.GetFiles(Program.sRecordingLocation).Any());
             Assert.Contains("frmMain.TakeScreenshotOfWindow: The window was not found.", File.ReadAllText(sLog));

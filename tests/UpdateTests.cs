@@ -48,6 +48,10 @@ namespace Tests
             int nPort = ((IPEndPoint)oProbe.LocalEndpoint).Port;
             oProbe.Stop();
             oServer = UpdateServer.Server.Start(nPort, sServerFolder);
+            using (RegistryKey rkSettings = Registry.CurrentUser.CreateSubKey(@"Software\FastScreenRecorder"))
+            {
+                rkSettings.SetValue("UpdateServer", "http://127.0.0.1:" + nPort + "/updates.txt");
+            }
             Program.sUpdateServerUrl = "http://127.0.0.1:" + nPort + "/updates.txt";
         }
 
@@ -72,12 +76,14 @@ namespace Tests
         public void Dispose()
         {
             // frmDownload ends a download by starting the program as "takeaction <list>"; in the
-            // tests the program is the test host, which is not meant to be started so.
+            // tests the program is the test host, which is not meant to be started so: the one
+            // this test host started ends.
             foreach (string sProcess in Directory.GetDirectories("/proc"))
             {
                 try
                 {
-                    if (File.ReadAllText(Path.Combine(sProcess, "cmdline")).Contains("takeaction"))
+                    if (File.ReadAllText(Path.Combine(sProcess, "cmdline")).Contains("takeaction")
+                        && File.ReadAllText(Path.Combine(sProcess, "stat")).Split(')')[1].Split(' ')[2] == System.Diagnostics.Process.GetCurrentProcess().Id.ToString())
                     {
                         System.Diagnostics.Process.GetProcessById(int.Parse(Path.GetFileName(sProcess))).Kill();
                     }

@@ -254,12 +254,10 @@ namespace FastScreenRecorder
         {
             try
             {
+                // Who made it, the copyright and the contact are not known here, so those lines are left out.
                 string sAbout = Properties.Resources.About_MainHeading + Environment.NewLine
                     + Properties.Resources.About_Version + " " + Application.ProductVersion + Environment.NewLine
-                    + Properties.Resources.About_Developed + Environment.NewLine
-                    + Properties.Resources.About_Copyright + Environment.NewLine
-                    + Properties.Resources.About_Website + Environment.NewLine
-                    + Properties.Resources.About_Contact;
+                    + string.Format(Properties.Resources.About_Website, sWebsiteUrl);
                 MessageBox.Show(sAbout, Program.sAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
@@ -296,9 +294,11 @@ namespace FastScreenRecorder
         /// <summary>
         /// A page of the maker's site, on the host of the purchase link, in the browser.
         /// </summary>
+        private const string sWebsiteUrl = "https://gardatec.com/fast-screen-recorder/";
+
         private void OpenWebPage(string sPage)
         {
-            Process.Start("https://gardatec.com/fast-screen-recorder/" + sPage + "?utm_source=" + Program.sSetupSource + "&utm_campaign=" + Program.sSetupCampaign);
+            Process.Start(sWebsiteUrl + sPage + "?utm_source=" + Program.sSetupSource + "&utm_campaign=" + Program.sSetupCampaign);
         }
 
         private void mnuRegister_Click(object sender, EventArgs e)
@@ -1029,7 +1029,9 @@ namespace FastScreenRecorder
                 oMouseclickHandler = new MouseEventHandler(oMouseclickHandler_MouseClick);
                 this.MouseMove += oMousemoveHandler;
                 this.MouseClick += oMouseclickHandler;
-                this.Capture = true;
+                // Taken once the button's click has ended: under mono the button lets go of the
+                // pointer grab after its Click, which would end this capture at once.
+                this.BeginInvoke(new MethodInvoker(() => this.Capture = true));
                 Program.bCaptured = true;
             }
             catch (Exception ex)
@@ -1042,6 +1044,8 @@ namespace FastScreenRecorder
         {
             try
             {
+                // The window under the click, also where no move reached the form before it.
+                ProcessMouseMoveEvent();
                 this.MouseMove -= oMousemoveHandler;
                 this.MouseClick -= oMouseclickHandler;
                 StopCapture();

@@ -84,6 +84,8 @@ namespace FastScreenRecorder
             cmbChoice.DropDownStyle = ComboBoxStyle.DropDownList;
             cmbChoice.DisplayMember = "Value";
             cmbChoice.ValueMember = "Key";
+            // Bound at once, so that the value in force is selected before the form shows.
+            cmbChoice.BindingContext = this.BindingContext;
             cmbChoice.DataSource = new BindingSource(dictChoices, null);
             AddRow(sLabel, cmbChoice);
             cmbChoice.SelectedValue = oSelected;

@@ -95,12 +95,84 @@ long CoCreateInstance(const void *clsid, void *outer, unsigned int context, cons
     return 0;
 }
 
-/* user32: the windows under the mouse, in front and on the desktop. Without the Windows window
- * manager there are none: no window is found, so a window capture takes its own error path. */
-intptr_t WindowFromPoint(POINT pt) { return 0; }
+/* user32: the windows under the mouse, in front and on the desktop, answered from the X display:
+ * a window is the X window itself (under mono on X11 a form's Handle is one too), a top-level
+ * window a mapped child of the root window. An X error (a window gone) makes the call fail. */
+static int ignore_x_error(Display *display, XErrorEvent *error) { return 0; }
+static Display *x_display(void)
+{
+    static Display *display;
+    if (display == NULL)
+        display = XOpenDisplay(NULL);
+    return display;
+}
+intptr_t WindowFromPoint(POINT pt)
+{
+    Display *display = x_display();
+    Window root, parent, *children = NULL, found = 0;
+    unsigned int count, i;
+    XWindowAttributes attributes;
+    if (display == NULL || !XQueryTree(display, DefaultRootWindow(display), &root, &parent, &children, &count))
+        return 0;
+    XErrorHandler previous = XSetErrorHandler(ignore_x_error);
+    for (i = count; i-- > 0 && found == 0;)
+        if (XGetWindowAttributes(display, children[i], &attributes) && attributes.map_state == IsViewable
+            && pt.x >= attributes.x && pt.x < attributes.x + attributes.width + 2 * attributes.border_width
+            && pt.y >= attributes.y && pt.y < attributes.y + attributes.height + 2 * attributes.border_width)
+            found = children[i];
+    XSetErrorHandler(previous);
+    if (children != NULL)
+        XFree(children);
+    return (intptr_t)found;
+}
 intptr_t GetDesktopWindow(void) { return 0; }
-intptr_t GetForegroundWindow(void) { return 0; }
-int GetWindowRect(intptr_t hwnd, void *rect) { return 0; }
+intptr_t GetForegroundWindow(void)
+{
+    Display *display = x_display();
+    Window focus = 0, root, parent, *children;
+    unsigned int count, mask;
+    int revert, x, y;
+    if (display == NULL)
+        return 0;
+    XErrorHandler previous = XSetErrorHandler(ignore_x_error);
+    XGetInputFocus(display, &focus, &revert);
+    /* PointerRoot (1): the focus follows the pointer, to the top-level window under it. */
+    if (focus == PointerRoot)
+        XQueryPointer(display, DefaultRootWindow(display), &root, &focus, &x, &y, &x, &y, &mask);
+    while (focus > 1 && XQueryTree(display, focus, &root, &parent, &children, &count))
+    {
+        if (children != NULL)
+            XFree(children);
+        if (parent == root)
+            break;
+        focus = parent;
+    }
+    XSync(display, False);
+    XSetErrorHandler(previous);
+    return focus > 1 ? (intptr_t)focus : 0;
+}
+/* The window's bounds in root coordinates, its border included. */
+int GetWindowRect(intptr_t hwnd, int *rect)
+{
+    Display *display = x_display();
+    XWindowAttributes attributes;
+    Window child;
+    int x, y, found;
+    if (display == NULL || hwnd == 0)
+        return 0;
+    XErrorHandler previous = XSetErrorHandler(ignore_x_error);
+    found = XGetWindowAttributes(display, (Window)hwnd, &attributes)
+        && XTranslateCoordinates(display, (Window)hwnd, attributes.root, 0, 0, &x, &y, &child);
+    XSetErrorHandler(previous);
+    if (!found)
+        return 0;
+    rect[0] = x - attributes.border_width;
+    rect[1] = y - attributes.border_width;
+    rect[2] = x + attributes.width + attributes.border_width;
+    rect[3] = y + attributes.height + attributes.border_width;
+    return 1;
+}
+/* There is no window DC here: the frame that highlights the window under the mouse is not drawn. */
 intptr_t GetWindowDC(intptr_t hwnd) { return 0; }
 int ReleaseDC(intptr_t hwnd, intptr_t hdc) { return 1; }
 int RedrawWindow(intptr_t hwnd, void *rect, intptr_t region, unsigned int flags) { return 1; }
