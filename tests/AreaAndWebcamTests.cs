@@ -67,15 +67,7 @@ namespace Tests
         public void FullScreenWithoutTaskbarTakesTheWorkingArea()
         {
             Recorder.Call(oMain, "lblCustom_Click", null, EventArgs.Empty);
-            Recorder.SetTaskbarHeight(40);
-            try
-            {
-                Recorder.Call(oMain, "mnuFullscreenWithoutTaskBar_Click", null, EventArgs.Empty);
-            }
-            finally
-            {
-                Recorder.SetTaskbarHeight(0);
-            }
+            Recorder.WithTaskbar(40, () => Recorder.Call(oMain, "mnuFullscreenWithoutTaskBar_Click", null, EventArgs.Empty));
             Rectangle rectScreen = Program.GetSelectedScreenBounds();
             Rectangle rectWorking = new Rectangle(rectScreen.X, rectScreen.Y, rectScreen.Width, rectScreen.Height - 40);
 

@@ -131,14 +131,22 @@ namespace Tests
         }
 
         /// <summary>
-        /// The screen's working area as a taskbar of the given height would leave it; under Xvfb
-        /// there is none, so the working area is the whole screen until a test sets it.
+        /// Acts with the screen's working area as a taskbar of the given height would leave it;
+        /// under Xvfb there is none, so the working area is the whole screen again afterwards.
         /// </summary>
-        public static void SetTaskbarHeight(int nHeight)
+        public static void WithTaskbar(int nHeight, Action oAct)
         {
             Rectangle rectBounds = Screen.PrimaryScreen.Bounds;
-            typeof(Screen).GetField("workarea", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(Screen.PrimaryScreen, new Rectangle(rectBounds.X, rectBounds.Y, rectBounds.Width, rectBounds.Height - nHeight));
+            FieldInfo oWorkArea = typeof(Screen).GetField("workarea", BindingFlags.NonPublic | BindingFlags.Instance);
+            oWorkArea.SetValue(Screen.PrimaryScreen, new Rectangle(rectBounds.X, rectBounds.Y, rectBounds.Width, rectBounds.Height - nHeight));
+            try
+            {
+                oAct();
+            }
+            finally
+            {
+                oWorkArea.SetValue(Screen.PrimaryScreen, rectBounds);
+            }
         }
 
         public static object Call(object oObject, string sName, params object[] lstArgs)

@@ -69,12 +69,21 @@ namespace Tests
             return Program.sCurrentVideoFileName;
         }
 
-        private static double Duration(string sFile, out string sStreams)
+        /// <summary>
+        /// What ffprobe, with the options given, prints of the file.
+        /// </summary>
+        private static string Probe(string sOptions, string sFile)
         {
-            Process oProbe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -show_entries format=duration:stream=codec_type -of default=nw=1 \"" + sFile + "\"")
+            Process oProbe = Process.Start(new ProcessStartInfo("ffprobe", "-v error " + sOptions + " \"" + sFile + "\"")
             { UseShellExecute = false, RedirectStandardOutput = true });
             string sOutput = oProbe.StandardOutput.ReadToEnd();
             oProbe.WaitForExit();
+            return sOutput;
+        }
+
+        private static double Duration(string sFile, out string sStreams)
+        {
+            string sOutput = Probe("-show_entries format=duration:stream=codec_type -of default=nw=1", sFile);
             sStreams = sOutput;
             string sDuration = sOutput.Split('\n').First(l => l.StartsWith("duration=")).Substring(9);
             return double.Parse(sDuration, System.Globalization.CultureInfo.InvariantCulture);
@@ -230,11 +239,7 @@ namespace Tests
 
         private static string VideoSize(string sFile)
         {
-            Process oProbe = Process.Start(new ProcessStartInfo("ffprobe", "-v error -select_streams v -show_entries stream=width,height -of csv=p=0 \"" + sFile + "\"")
-            { UseShellExecute = false, RedirectStandardOutput = true });
-            string sSize = oProbe.StandardOutput.ReadToEnd().Trim();
-            oProbe.WaitForExit();
-            return sSize;
+            return Probe("-select_streams v -show_entries stream=width,height -of csv=p=0", sFile).Trim();
         }
 
         [Fact]

@@ -48,15 +48,7 @@ namespace Tests
         [Fact]
         public void WithoutTaskbarIsSavedAsAPngOfTheWorkingArea()
         {
-            Recorder.SetTaskbarHeight(40);
-            try
-            {
-                Recorder.Call(oMain, "btnFullScreenNoTaskbar_Click", null, EventArgs.Empty);
-            }
-            finally
-            {
-                Recorder.SetTaskbarHeight(0);
-            }
+            Recorder.WithTaskbar(40, () => Recorder.Call(oMain, "btnFullScreenNoTaskbar_Click", null, EventArgs.Empty));
             Assert.Equal(new Size(Program.GetSelectedScreenBounds().Width, Program.GetSelectedScreenBounds().Height - 40), SavedScreenshot());
         }
 

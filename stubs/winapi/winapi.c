@@ -10,10 +10,19 @@
 
 typedef struct { int x; int y; } POINT;
 
+/* One connection to the X display, opened at the first call that needs it. */
+static Display *x_display(void)
+{
+    static Display *display;
+    if (display == NULL)
+        display = XOpenDisplay(NULL);
+    return display;
+}
+
 /* The X display's size in pixels and its dots per inch; 0 when no display can be opened. */
 static int display_metrics(int *width, int *height, int *dpi)
 {
-    Display *display = XOpenDisplay(NULL);
+    Display *display = x_display();
     if (display == NULL)
         return 0;
     int screen = DefaultScreen(display);
@@ -21,7 +30,6 @@ static int display_metrics(int *width, int *height, int *dpi)
     *height = DisplayHeight(display, screen);
     int mm = DisplayWidthMM(display, screen);
     *dpi = mm > 0 ? (int)(*width * 25.4 / mm + 0.5) : 96;
-    XCloseDisplay(display);
     return 1;
 }
 
@@ -99,13 +107,6 @@ long CoCreateInstance(const void *clsid, void *outer, unsigned int context, cons
  * a window is the X window itself (under mono on X11 a form's Handle is one too), a top-level
  * window a mapped child of the root window. An X error (a window gone) makes the call fail. */
 static int ignore_x_error(Display *display, XErrorEvent *error) { return 0; }
-static Display *x_display(void)
-{
-    static Display *display;
-    if (display == NULL)
-        display = XOpenDisplay(NULL);
-    return display;
-}
 intptr_t WindowFromPoint(POINT pt)
 {
     Display *display = x_display();
