@@ -141,6 +141,17 @@ namespace Tests
             string sStreams;
             Assert.InRange(Duration(sFile, out sStreams), 1.0, 10.0);
             Assert.DoesNotContain("codec_type=video", sStreams);
+
+            // The microphone alone, and the one chosen no longer among the devices: still an mp3.
+            Recorder.Call(Program.ofrmFinish, "btnRecordMore_Click", null, EventArgs.Empty);
+            Program.bRecordSpeaker = false;
+            Program.sSelectedMicDevice = "{00000000-0000-0000-0000-000000000000}";
+            StartThroughSummary();
+            Recorder.Pump(2500);
+            Recorder.Call(Bar(), "btnStopSave_Click", null, EventArgs.Empty);
+            string sMicFile = WaitForSavedFile();
+            Assert.NotEqual(sFile, sMicFile);
+            Assert.InRange(Duration(sMicFile, out sStreams), 1.0, 10.0);
         }
 
         [Fact]
@@ -209,6 +220,19 @@ namespace Tests
             Assert.Equal(sAvi, Program.sCurrentConvertFileName);
             string sStreams;
             Assert.InRange(Duration(sAvi, out sStreams), 1.0, 10.0);
+            // Play Video and Open Folder now act on the converted file.
+            Assert.Equal(sAvi, Program.sCurrentVideoFileName);
+            Assert.Equal(FastScreenRecorder.Properties.Resources.Finish_Converted, Recorder.Get<Label>(oFinish, "lblSaved").Text);
+
+            // The avi converted to avi again is the same file, which ffmpeg refuses.
+            Recorder.Call(oFinish, "btnConvert_Click", null, EventArgs.Empty);
+            dtEnd = DateTime.Now.AddSeconds(60);
+            while (DateTime.Now < dtEnd && !Recorder.Get<Button>(oFinish, "btnRecordMore").Enabled)
+            {
+                Recorder.Pump(100);
+            }
+            Assert.Equal(FastScreenRecorder.Properties.Resources.Main_UnKnownError, Recorder.Get<Label>(oFinish, "lblSaved").Text);
+            Assert.Equal(sAvi, Program.sCurrentVideoFileName);
         }
         /// <summary>
         /// The ffmpeg stand-in set to list no capture devices of the program's own, as on a

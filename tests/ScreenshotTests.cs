@@ -52,8 +52,11 @@ namespace Tests
             Assert.Equal(new Size(Program.GetSelectedScreenBounds().Width, Program.GetSelectedScreenBounds().Height - 40), SavedScreenshot());
         }
 
-        [Fact]
-        public void ARectangleDraggedOnTheScreenIsSavedAtItsSize()
+        /// <summary>
+        /// Selects a rectangle as its user does, pressing at 100,120 and releasing at the point
+        /// given, with a drag between when the point differs.
+        /// </summary>
+        private void SelectRectangle(int nX, int nY)
         {
             Timer oDrag = new Timer { Interval = 100 };
             oDrag.Tick += (s, e) =>
@@ -63,12 +66,26 @@ namespace Tests
                 {
                     oDrag.Stop();
                     Recorder.Call(oSelection, "frmCustomAreaSelection_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 100, 120, 0));
-                    Recorder.Call(oSelection, "frmCustomAreaSelection_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, 300, 270, 0));
-                    Recorder.Call(oSelection, "frmCustomAreaSelection_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 300, 270, 0));
+                    if (nX != 100 || nY != 120)
+                    {
+                        Recorder.Call(oSelection, "frmCustomAreaSelection_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, nX, nY, 0));
+                    }
+                    Recorder.Call(oSelection, "frmCustomAreaSelection_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, nX, nY, 0));
                 }
             };
             oDrag.Start();
             Recorder.Call(oMain, "btnSelectRect_Click", null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ARectangleDraggedOnTheScreenIsSavedAtItsSize()
+        {
+            // A press and release without a drag selects nothing.
+            SelectRectangle(100, 120);
+            Assert.False(Directory.Exists(Program.sRecordingLocation) && Directory.GetFiles(Program.sRecordingLocation).Any());
+            Assert.True(oMain.Visible);
+
+            SelectRectangle(300, 270);
             Assert.Equal(new Size(200, 150), SavedScreenshot());
         }
 

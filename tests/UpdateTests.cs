@@ -227,23 +227,97 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A server on this machine that ignores Range and answers each request with the whole
+        /// file and 200, without a length when bChunked.
+        /// </summary>
+        private HttpListener StartServerIgnoringRange(bool bChunked)
+        {
+            TcpListener oProbe = new TcpListener(IPAddress.Loopback, 0);
+            oProbe.Start();
+            int nPort = ((IPEndPoint)oProbe.LocalEndpoint).Port;
+            oProbe.Stop();
+            HttpListener oPlain = new HttpListener();
+            oPlain.Prefixes.Add("http://127.0.0.1:" + nPort + "/");
+            oPlain.Start();
+            new Thread(() =>
+            {
+                while (oPlain.IsListening)
+                {
+                    try
+                    {
+                        HttpListenerResponse oResponse = oPlain.GetContext().Response;
+                        oResponse.SendChunked = bChunked;
+                        if (!bChunked)
+                        {
+                            oResponse.ContentLength64 = lstFfmpeg.Length;
+                        }
+                        oResponse.OutputStream.Write(lstFfmpeg, 0, lstFfmpeg.Length);
+                        oResponse.Close();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
+            }) { IsBackground = true }.Start();
+            return oPlain;
+        }
+
+        /// <summary>
+        /// Starts the downloader and returns its state once it has finished, paused or failed.
+        /// </summary>
+        private static enumDownloadState Download(cFileDownloader oDownloader)
+        {
+            ManualResetEvent oDone = new ManualResetEvent(false);
+            oDownloader.Complete += (s, e) => oDone.Set();
+            oDownloader.Cancelled += (s, e) => oDone.Set();
+            oDownloader.DownloadError += (s, ex) => oDone.Set();
+            oDownloader.Start();
+            Assert.True(oDone.WaitOne(20000));
+            return oDownloader.DownloadState;
+        }
+
         [Fact]
         public void AStoppedDownloadResumesWhereItStopped()
         {
             StartServer(typeof(Program).Assembly.GetName().Version.ToString());
             string sTarget = Path.Combine(sServerFolder, "partial.exe");
             File.WriteAllBytes(sTarget, lstFfmpeg.Take(20000).ToArray());
-            ManualResetEvent oDone = new ManualResetEvent(false);
             cFileDownloader oDownloader = new cFileDownloader();
             oDownloader.DownloadUrl = Program.sUpdateServerUrl.Replace("updates.txt", "ffmpeg.exe");
             oDownloader.FileName = sTarget;
             oDownloader.Resume = true;
-            oDownloader.Complete += (s, e) => oDone.Set();
-            oDownloader.DownloadError += (s, ex) => oDone.Set();
-            oDownloader.Start();
-            Assert.True(oDone.WaitOne(20000));
-            Assert.Equal(enumDownloadState.Completed, oDownloader.DownloadState);
+            Assert.Equal(enumDownloadState.Completed, Download(oDownloader));
             Assert.Equal(lstFfmpeg, File.ReadAllBytes(sTarget));
+
+            // Paused after its first chunk, then started again on the same downloader.
+            File.Delete(sTarget);
+            bool bPause = true;
+            oDownloader.ProgressChanged += (s, e) =>
+            {
+                oDownloader.Pause = bPause;
+                bPause = false;
+            };
+            Assert.Equal(enumDownloadState.Paused, Download(oDownloader));
+            Assert.True(new FileInfo(sTarget).Length < lstFfmpeg.Length);
+            oDownloader.Pause = false;
+            Assert.Equal(enumDownloadState.Completed, Download(oDownloader));
+            Assert.Equal(lstFfmpeg, File.ReadAllBytes(sTarget));
+
+            // A server that ignores Range, and one that gives no length.
+            foreach (bool bChunked in new[] { false, true })
+            {
+                using (HttpListener oPlain = StartServerIgnoringRange(bChunked))
+                {
+                    File.WriteAllBytes(sTarget, lstFfmpeg.Take(20000).ToArray());
+                    oDownloader = new cFileDownloader();
+                    oDownloader.DownloadUrl = oPlain.Prefixes.First() + "ffmpeg.exe";
+                    oDownloader.FileName = sTarget;
+                    oDownloader.Resume = true;
+                    Assert.Equal(enumDownloadState.Completed, Download(oDownloader));
+                    Assert.Equal(lstFfmpeg, File.ReadAllBytes(sTarget));
+                }
+            }
         }
     }
 }

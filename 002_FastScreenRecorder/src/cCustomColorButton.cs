@@ -92,7 +92,8 @@ namespace FastScreenRecorder
                 cBorderColor = m_BorderColor;
 
                 pevent.Graphics.Clear(cSelectedColor);
-                pevent.Graphics.DrawRectangle(new Pen(cBorderColor), new Rectangle(0, 0, this.Width - 1, this.Height - 1));
+                using (Pen oPen = new Pen(cBorderColor))
+                    pevent.Graphics.DrawRectangle(oPen, new Rectangle(0, 0, this.Width - 1, this.Height - 1));
 
                 StringFormat stringFormat = new StringFormat();
                 stringFormat.Alignment = StringAlignment.Center;
@@ -115,7 +116,9 @@ namespace FastScreenRecorder
                     stringFormat.FormatFlags |= StringFormatFlags.LineLimit;
                 }
 
-                pevent.Graphics.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), new RectangleF(3,5,this.Width-8,this.Height-12), stringFormat);
+                using (SolidBrush oBrush = new SolidBrush(this.ForeColor))
+                    pevent.Graphics.DrawString(this.Text, this.Font, oBrush, new RectangleF(3,5,this.Width-8,this.Height-12), stringFormat);
+                stringFormat.Dispose();
 
             }
             catch (Exception ex)

@@ -69,9 +69,9 @@ namespace FastScreenRecorder
             {
                 // Turns two opposite corners into a rectangle whatever the drag direction.
                 // Example: p1 (50,40) and p2 (10,70) give location (10,40) and size 40 x 30.
-                if (p2.X > p1.X && p2.Y > p1.Y)
+                if (p2.X >= p1.X && p2.Y >= p1.Y)
                     rtemp = new Rectangle(p1, new Size(p2.X - p1.X, p2.Y - p1.Y));
-                else if (p2.X < p1.X && p2.Y < p1.Y)
+                else if (p2.X <= p1.X && p2.Y <= p1.Y)
                     rtemp = new Rectangle(p2, new Size(p1.X - p2.X, p1.Y - p2.Y));
                 else if (p2.X > p1.X && p2.Y < p1.Y)
                 {

@@ -61,9 +61,13 @@ namespace FastScreenRecorder
                 // file name.
                 if (!string.IsNullOrEmpty(sTempFile) && System.IO.File.Exists(sTempFile))
                 {
-                    // A Bitmap opened from a path keeps that file open for as long as the bitmap
-                    // lives.
-                    m_ImageBitmap = new Bitmap(sTempFile);
+                    // The bitmap is read from a copy of the file's bytes, so the file stays free
+                    // and can be saved over; the previous bitmap is released.
+                    if (m_ImageBitmap != null)
+                    {
+                        m_ImageBitmap.Dispose();
+                    }
+                    m_ImageBitmap = new Bitmap(new System.IO.MemoryStream(System.IO.File.ReadAllBytes(sTempFile)));
                     m_sFileName = sTempFile;
                     bRet = true;
                 }              

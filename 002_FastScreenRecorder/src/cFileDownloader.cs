@@ -106,6 +106,8 @@ namespace FastScreenRecorder
         {
             try
             {
+                // A stop from an earlier run of this instance does not carry over.
+                m_Stop = false;
                 m_StartPoint = 0;
                 if (m_Resume && File.Exists(m_FileName))
                 {
@@ -203,9 +205,19 @@ namespace FastScreenRecorder
 
                     response = request.GetResponse();
 
+                    // A server that ignores Range answers 200 with the whole file, which is then
+                    // written from the start.
+                    if (((HttpWebResponse)response).StatusCode != HttpStatusCode.PartialContent)
+                    {
+                        lstArguments[2] = 0L;
+                    }
+
                     // For a range response ContentLength counts only the remaining bytes, so the
                     // offset is added back: 3000000 left after 1000000 gives 4000000.
                     long totalSize = response.ContentLength + Convert.ToInt64(lstArguments[2]);
+                    // Without a content length (-1) the size is unknown and follows the bytes
+                    // received.
+                    bool bUnknownSize = m_HasSize == false && response.ContentLength < 0;
 
                     if (m_HasSize == false)
                     {
@@ -235,6 +247,10 @@ namespace FastScreenRecorder
                     {
                         streamLocal.Write(downBuffer, 0, bytesSize);
                         m_ReceiveSize = streamLocal.Length;
+                        if (bUnknownSize)
+                        {
+                            m_FileSize = m_ReceiveSize;
+                        }
                         // Percentage of the whole file, including bytes from earlier sessions:
                         // 1000000 of 4000000 gives 25. An m_FileSize of 0 throws here and ends as
                         // a DownloadError.
@@ -265,6 +281,7 @@ namespace FastScreenRecorder
                 {
                     StreamReader srTemp = new StreamReader(response1.GetResponseStream(), System.Text.Encoding.Default);
                     srTemp.ReadToEnd();
+                    srTemp.Close();
 
                     // 416 means the offset is already at or past the end. It is not reported here;
                     // the outcome is decided below by comparing m_ReceiveSize with m_FileSize.
@@ -272,6 +289,7 @@ namespace FastScreenRecorder
                     {
                         bErrorHandled = true;
                     }
+                    response1.Close();
                 }
                 if (bErrorHandled == false)
                 {

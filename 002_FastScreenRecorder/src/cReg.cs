@@ -37,12 +37,12 @@ namespace FastScreenRecorder
                             string lpSubKey,
                             uint ulOptions,
                             int samDesired,
-                            out int phkResult);
+                            out UIntPtr phkResult);
         [DllImport("Advapi32.dll")]
-        private static extern uint RegCloseKey(int hKey);
+        private static extern uint RegCloseKey(UIntPtr hKey);
         [DllImport("advapi32.dll")]
         public static extern int RegQueryValueEx(
-            int hKey,
+            UIntPtr hKey,
             string lpValueName,
             int lpReserved,
             ref uint lpType,
@@ -51,7 +51,7 @@ namespace FastScreenRecorder
 
         [DllImport("advapi32.dll", SetLastError = true, CharSet = CharSet.Ansi)]
         private static extern UInt32 RegSetValueEx(
-        int hKey,
+        UIntPtr hKey,
         [MarshalAs(UnmanagedType.LPStr)] string lpValueName,
         int Reserved,
         RegistryValueKind dwType,
@@ -71,18 +71,17 @@ namespace FastScreenRecorder
             return GetRegKey64(inHive, inKeyName, RegSAM.WOW64_32Key, inPropertyName);
         }
         /// <summary>
-        /// The inHive argument is ignored; the key is always opened under HKEY_LOCAL_MACHINE.
-        /// Returns null when the key cannot be opened and an empty string when the value read
-        /// fails.
+        /// The key is opened under inHive. Returns null when the key cannot be opened and an empty
+        /// string when the value read fails.
         /// </summary>
         public static string GetRegKey64(UIntPtr inHive, String inKeyName, RegSAM in32or64key, string inPropertyName)
         {
-            int hresult = 0;
+            UIntPtr hresult = UIntPtr.Zero;
             string strReturnValue = string.Empty;
             try
             {
 
-                uint uiResult = RegOpenKeyEx(RegHive.HKEY_LOCAL_MACHINE, inKeyName, 0, (int)(RegSAM.QueryValue | in32or64key), out hresult);
+                uint uiResult = RegOpenKeyEx(inHive, inKeyName, 0, (int)(RegSAM.QueryValue | in32or64key), out hresult);
                 if (uiResult != 0)
                 {
                     return null;
@@ -105,7 +104,7 @@ namespace FastScreenRecorder
             {
                 // hresult holds the opened key handle, not a result code; zero means nothing was
                 // opened, so there is nothing to close.
-                if (hresult != 0)
+                if (hresult != UIntPtr.Zero)
                 {
                     RegCloseKey(hresult);
                 }
@@ -114,14 +113,14 @@ namespace FastScreenRecorder
         }
         public static void SetRegValue(UIntPtr inHive, String inKeyName, RegSAM in32or64key, string inPropertyName, object value, RegistryValueKind type)
         {
-            int hresult = 0;
+            UIntPtr hresult = UIntPtr.Zero;
             IntPtr ptr = IntPtr.Zero;
             try
             {
 
-                // Like the reader, this always targets HKEY_LOCAL_MACHINE regardless of inHive,
-                // which normally needs administrator rights.
-                uint uiResult = RegOpenKeyEx(RegHive.HKEY_LOCAL_MACHINE, inKeyName, 0, (int)(RegSAM.QueryValue | RegSAM.SetValue | in32or64key), out hresult);
+                // Like the reader, this targets inHive; HKEY_LOCAL_MACHINE normally needs
+                // administrator rights.
+                uint uiResult = RegOpenKeyEx(inHive, inKeyName, 0, (int)(RegSAM.QueryValue | RegSAM.SetValue | in32or64key), out hresult);
                 if (uiResult != 0)
                 {
                     return;
@@ -167,7 +166,7 @@ namespace FastScreenRecorder
                 {
                     Marshal.FreeHGlobal(ptr);
                 }
-                if (hresult != 0)
+                if (hresult != UIntPtr.Zero)
                 {
                     RegCloseKey(hresult);
                 }
@@ -184,13 +183,13 @@ namespace FastScreenRecorder
         public static bool CheckKeyExist(UIntPtr inHive, String inKeyName, RegSAM in32or64key)
         {
             bool bKeyExist = false;
-            int hresult = 0;
+            UIntPtr hresult = UIntPtr.Zero;
             try
             {
 
                 // A key counts as existing when it can be opened for query in the chosen view; an
                 // access failure also reports false.
-                uint uiResult = RegOpenKeyEx(RegHive.HKEY_LOCAL_MACHINE, inKeyName, 0, (int)(RegSAM.QueryValue | in32or64key), out hresult);
+                uint uiResult = RegOpenKeyEx(inHive, inKeyName, 0, (int)(RegSAM.QueryValue | in32or64key), out hresult);
                 if (uiResult != 0)
                 {
                     return bKeyExist;
@@ -203,7 +202,7 @@ namespace FastScreenRecorder
             }
             finally
             {
-                if (hresult != 0)
+                if (hresult != UIntPtr.Zero)
                 {
                     RegCloseKey(hresult);
                 }

@@ -82,6 +82,7 @@ namespace FastScreenRecorder
 
                 //All is successful, release filter
                 Marshal.ReleaseComObject(baseFilter);
+                baseFilter = null;
                 
                 // Allow you to see the capture graph with GraphEdit Utility, use EXTERNALTOOLS on Visual Studio Debug menu on windows only
                 rot = new DsROTEntry((IFilterGraph)graphBuilder);
@@ -97,6 +98,11 @@ namespace FastScreenRecorder
             catch (Exception ex)
             {
                 Program.oErrorLog.Write("CaptureVideo", ex.Message,"cWebcam");
+                // A failure before the release above lets go of the capture filter here.
+                if (baseFilter != null)
+                {
+                    Marshal.ReleaseComObject(baseFilter);
+                }
             }
             return bResult;
         }
@@ -376,10 +382,10 @@ namespace FastScreenRecorder
                     //check it against the app's own virtual video device id, add it only if it is not that device
                     if (bAddDevice && tempDevicePath.Contains(Program.sDshowVideoDeviceId) == false)
                     {
-                        // Dictionary.Add throws on a duplicate name, so two cameras with the same
-                        // friendly name end the loop in the catch, with only the earlier cameras
-                        // listed.
-                        oDictDevices.Add(ds.Name, ds);
+                        // Of two cameras with the same friendly name, the name selects the first;
+                        // both are listed.
+                        if (!oDictDevices.ContainsKey(ds.Name))
+                            oDictDevices.Add(ds.Name, ds);
                         oDevices.Add(ds);
                     }
                 }

@@ -34,7 +34,8 @@ namespace FastScreenRecorder
         }
 
         /// <summary>
-        /// On release, the size is recorded and the form closes with OK. oRectScreen is p.Bounds in
+        /// On release, the size is recorded and the form closes with OK; a press without a drag
+        /// leaves p empty, and no screenshot is taken. oRectScreen is p.Bounds in
         /// form coordinates, which are relative to the selected screen's top-left because the
         /// borderless form covers exactly that screen.
         /// </summary>
@@ -44,6 +45,7 @@ namespace FastScreenRecorder
             {
                 w = p.Width;
                 h = p.Height;
+                bTakeScreenshot = w > 0 && h > 0;
                 this.MouseMove -= new MouseEventHandler(frmCustomAreaSelection_MouseMove);
                 DialogResult = DialogResult.OK;
                 Close();
@@ -62,6 +64,7 @@ namespace FastScreenRecorder
                 this.Controls.Add(p);
                 p.Left = l = e.X;
                 p.Top = t = e.Y;
+                p.Size = Size.Empty;
                 this.MouseMove += new MouseEventHandler(frmCustomAreaSelection_MouseMove);
             }
         }

@@ -188,13 +188,13 @@ namespace FastScreenRecorder
                 Rectangle screenBounds = Screen.FromPoint(Program.oMainForm.Location).Bounds;        
                 int verticalPos = Program.oMainForm.Location.Y + (Program.oMainForm.Height - Height) / 2;
                 int horizontalPos = Program.oMainForm.Location.X + (Program.oMainForm.Width - Width) / 2;
-                if ((verticalPos + Height) > screenBounds.Height)
+                if ((verticalPos + Height) > screenBounds.Bottom)
                 {
-                    verticalPos = screenBounds.Height - Height;
+                    verticalPos = screenBounds.Bottom - Height;
                 }
-                if ((horizontalPos + Width) > screenBounds.Width)
+                if ((horizontalPos + Width) > screenBounds.Right)
                 {
-                    horizontalPos = screenBounds.Width - Width;
+                    horizontalPos = screenBounds.Right - Width;
                 }
                 if (horizontalPos < screenBounds.Left)
                 {
@@ -362,6 +362,10 @@ namespace FastScreenRecorder
                     long lFileSize = 0;
                     foreach(DataRow drItem in m_DownloadItems)
                     {
+                        if (oEvent != null)
+                        {
+                            oEvent.Close();
+                        }
                         oEvent = new ManualResetEvent(false);
                         sUrl = Convert.ToString(drItem["url"]);
                         sFileName = Convert.ToString(drItem["filename"]);
@@ -440,6 +444,12 @@ namespace FastScreenRecorder
                             EnableDisableBtn(btnRetry, true);
                         }
                     }
+                }
+                else
+                {
+                    // Nothing to download: the dialog can be closed or the check retried.
+                    EnableDisableBtn(btnClose, true);
+                    EnableDisableBtn(btnRetry, true);
                 }
             }
             catch(Exception ex)

@@ -90,6 +90,16 @@ namespace FastScreenRecorder
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The main form outlives this one, so its events let go of this form.
+                Program.oMainForm.RecordingStopped -= oMainForm_RecordingStopped;
+                Program.oMainForm.CombineProcessProgress -= oMainForm_CombineProcessProgress;
+                if (oVideoRecordProcess != null)
+                {
+                    oVideoRecordProcess.Dispose();
+                }
+            }
             base.Dispose(disposing);
         }
 
@@ -1627,6 +1637,8 @@ namespace FastScreenRecorder
                 string sParams = Convert.ToString(e.Argument);
                 CombineFile(sParams, Program.sFFMPEGPath, Path.GetDirectoryName(Program.sCurrentVideoFileName));
                 bGetTimeForProgress = false;
+                // The conversion succeeded only when ffmpeg ended with exit code 0.
+                e.Result = oVideoRecordProcess.ExitCode == 0;
             }
             catch (Exception ex)
             {
@@ -1660,9 +1672,18 @@ namespace FastScreenRecorder
                 pnlSaving.Visible = false;
                 pnlSaved.Visible = true;
 
-                // The label now names the converted file.
-                lblFileNameValue.Text = Path.GetFileName(Program.sCurrentConvertFileName);
-                lblSaved.Text = Properties.Resources.Finish_Converted;
+                // After a successful conversion the label and the buttons act on the converted
+                // file; after a failed one they stay on the recording.
+                if (Convert.ToBoolean(e.Result))
+                {
+                    Program.sCurrentVideoFileName = Program.sCurrentConvertFileName;
+                    lblFileNameValue.Text = Path.GetFileName(Program.sCurrentConvertFileName);
+                    lblSaved.Text = Properties.Resources.Finish_Converted;
+                }
+                else
+                {
+                    lblSaved.Text = Properties.Resources.Main_UnKnownError;
+                }
                 lblSaved2.Text = Properties.Resources.Finish_PlayVideo + " " + Properties.Resources.Finish_TakeOtherAction;
             }
             catch (Exception ex)
@@ -1700,6 +1721,10 @@ namespace FastScreenRecorder
                 oInfo.WorkingDirectory = sWorkingDirectory;
 
                 //Record
+                if (oVideoRecordProcess != null)
+                {
+                    oVideoRecordProcess.Dispose();
+                }
                 oVideoRecordProcess = new Process();
                 oVideoRecordProcess.StartInfo = oInfo;
                 oVideoRecordProcess.EnableRaisingEvents = true;

@@ -167,7 +167,7 @@ namespace FastScreenRecorder
                     if (Program.bRecordSpeaker)
                     {
                         nCurrentCount++;
-                        sDshowAudioInput = "audio=\"" + EscapeArgumentQuotes(Program.sDshowAudioDeviceName) + "\"";
+                        sDshowAudioInput = "-f dshow -i audio=\"" + EscapeArgumentQuotes(Program.sDshowAudioDeviceName) + "\"";
                     }
                     if (Program.bRecordMic)
                     {
@@ -187,16 +187,25 @@ namespace FastScreenRecorder
                             else
                             {
                                 nCurrentCount++;
-                                sDshowAudioInput = "audio=\"" + EscapeArgumentQuotes(sDshowMicDeviceName2) + "\"";
+                                sDshowAudioInput = "-f dshow -i audio=\"" + EscapeArgumentQuotes(sDshowMicDeviceName2) + "\"";
                                 sDshowMicInput = string.Empty;
                             }
                         }
                     }
 
+                    if (nCurrentCount == 0)
+                    {
+                        // As for a video, with no speaker and no usable mic a silent stereo 48 kHz
+                        // source is the input, so amix still has one input; -re reads it in real
+                        // time, as a device would be.
+                        nCurrentCount++;
+                        sDshowAudioInput = "-re -f lavfi -i anullsrc=channel_layout=stereo:sample_rate=48000";
+                    }
+
                     //https://www.bogotobogo.com/FFMpeg/ffmpeg_audio_highpass_lowpass.php
 
                     //https://stackoverflow.com/questions/66258160/ffmpeg-gdigrab-capturing-with-fixed-framerates-but-low-cpu-usage
-                    sParams = " -hide_banner -loglevel info -rtbufsize " + 512 + "M -thread_queue_size 8192 -f dshow -i " + sDshowAudioInput + sDshowMicInput + "  -filter_complex \"amix=inputs=" + nCurrentCount.ToString() + ",volume="+(nCurrentCount* Program.nVolumeIncrease) + ",highpass=200,lowpass=3000,afftdn\" -acodec libmp3lame -movflags +faststart -f mp3 -y \"" + sVideoFileName + "\"";
+                    sParams = " -hide_banner -loglevel info -rtbufsize " + 512 + "M -thread_queue_size 8192 " + sDshowAudioInput + sDshowMicInput + "  -filter_complex \"amix=inputs=" + nCurrentCount.ToString() + ",volume="+(nCurrentCount* Program.nVolumeIncrease) + ",highpass=200,lowpass=3000,afftdn\" -acodec libmp3lame -movflags +faststart -f mp3 -y \"" + sVideoFileName + "\"";
                 }
 
                 CombineFile(sParams, Program.sFFMPEGPath, Program.sCurrentWorkingDirectory);
@@ -247,10 +256,12 @@ namespace FastScreenRecorder
                             }
 
                             // Writing "q" to ffmpeg's stdin asks it to stop and finalise the
-                            // container; closing stdin afterwards delivers it.
+                            // container; closing stdin afterwards delivers it, and ffmpeg gets
+                            // time to finish the file before the kill below.
                             oVideoRecordProcess.StandardInput.Write("q");
                             oVideoRecordProcess.StandardInput.BaseStream.Flush();
                             oVideoRecordProcess.StandardInput.Close();
+                            oVideoRecordProcess.WaitForExit(30000);
                         }
                     }
                     catch (System.Exception exp)
@@ -909,6 +920,7 @@ namespace FastScreenRecorder
                     // deadlock on a full pipe.
                     sErrorOutput = oProcessToCheckDevice.StandardError.ReadToEnd();
                     oProcessToCheckDevice.WaitForExit();
+                    oProcessToCheckDevice.Dispose();
                 }
                 else
                 {

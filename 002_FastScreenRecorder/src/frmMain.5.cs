@@ -908,8 +908,9 @@ namespace FastScreenRecorder
                     this.TakeAction(wParam);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Program.oErrorLog.Write("WndProc", ex.Message, "frmMain");
             }
         }
 

@@ -227,6 +227,11 @@ namespace FastScreenRecorder
 
                     TakeScreenshotOfArea(oRectangle);
                 }
+                else
+                {
+                    oBitmapForWindow.Dispose();
+                    oBitmapForWindow = null;
+                }
 
                 oCustomAreaToolTip.Dispose();
                 oCustomAreaToolTip = null;

@@ -545,6 +545,7 @@ namespace FastScreenRecorder
                     // declines the elevation prompt, Start throws, the catch logs it, and the
                     // dialog stays open.
                     process.WaitForExit();
+                    process.Dispose();
                     Close();
                 }
             }
@@ -579,13 +580,14 @@ namespace FastScreenRecorder
         }
 
         /// <summary>
-        /// ENABLE stays clickable while at least one box is ticked. Both boxes start ticked.
+        /// ENABLE stays clickable while the box of at least one blocked device is ticked. Both
+        /// boxes start ticked.
         /// </summary>
         private void EnableDisableButtonEnable()
         {
             try
             {
-                if((chkMicrophone.Checked) || (chkWebcam.Checked))
+                if((chkMicrophone.Checked && !Program.bMicAllowedFromPrivacy) || (chkWebcam.Checked && !Program.bCameraAllowedFromPrivacy))
                 {
                     btnEnable.Enabled = true;
                 }

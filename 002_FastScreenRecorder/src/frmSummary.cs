@@ -402,6 +402,7 @@ namespace FastScreenRecorder
                     micDeviceDisplay = micDeviceDisplay.Substring(0, micDeviceDisplay.Length - 2);
                     labelSize = g.MeasureString(micDeviceDisplay, lblMicValue.Font);
                 }
+                g.Dispose();
 
                 // The name was shortened, so two more characters are dropped to make room for the
                 // "..." added next.
@@ -420,6 +421,7 @@ namespace FastScreenRecorder
                     speakerDeviceDisplay = speakerDeviceDisplay.Substring(0, speakerDeviceDisplay.Length - 2);
                     labelSize1 = g1.MeasureString(speakerDeviceDisplay, lblSpeakerValue.Font);
                 }
+                g1.Dispose();
 
                 if (speakerDeviceDisplay.Length != speakerDevice.Length)
                 {
@@ -436,6 +438,7 @@ namespace FastScreenRecorder
                     webcamDisplayName = webcamDisplayName.Substring(0, webcamDisplayName.Length - 2);
                     labelSize2 = g2.MeasureString(webcamDisplayName, lblWebcamValue.Font);
                 }
+                g2.Dispose();
 
                 if (webcamDisplayName.Length != webcamDevice.Length)
                 {
@@ -454,6 +457,7 @@ namespace FastScreenRecorder
                     stopRecAfterDisplay = stopRecAfterDisplay.Substring(0, stopRecAfterDisplay.Length - 2);
                     labelSize3 = g3.MeasureString(stopRecAfterDisplay, lblStopAfterValue.Font);
                 }
+                g3.Dispose();
 
                 if (stopRecAfterDisplay.Length != stopRecAfter.Length)
                 {

@@ -802,6 +802,10 @@ namespace FastScreenRecorder
                     if (rectDrawingImage.Contains(ptPoint) && !rectPanel.Contains(ptPoint))
                     {
                         // store old bitmap
+                        if (oOldBitMap != null)
+                        {
+                            oOldBitMap.Dispose();
+                        }
                         oOldBitMap = (Bitmap)Program.oDrawingToolImage.ImageBitmap.Clone();
                         oFill.LockBitmap();
                         // get the color at this point
@@ -847,6 +851,10 @@ namespace FastScreenRecorder
                 if (Program.bTextDialogShowing)
                     return;
                 // store old bitmap
+                if (oOldBitMap != null)
+                {
+                    oOldBitMap.Dispose();
+                }
                 oOldBitMap = (Bitmap)Program.oDrawingToolImage.ImageBitmap.Clone();
                 Point ptPoint = new Point(e.X - Program.oDrawingToolParams.DrawingPictureBox.Left, e.Y - Program.oDrawingToolParams.DrawingPictureBox.Top);
                 if (Program.oCurrentTool.GetType() == typeof(cDrawingToolLine))
@@ -1134,6 +1142,8 @@ namespace FastScreenRecorder
                     oUndoRect = oTool.GetRectangleForUndo();
                     oTool.bDrawing = false;
                     GetUndoData();
+                    oTool.pPen.Dispose();
+                    oTool.oGraphics.Dispose();
                 }// pencil has been clicked
                 else if (Program.oCurrentTool.GetType() == typeof(cDrawingToolBrush))
                 {
@@ -1157,6 +1167,10 @@ namespace FastScreenRecorder
                     // draw the image
                     // create the text box
                     // store old bitmap
+                    if (oOldBitMap != null)
+                    {
+                        oOldBitMap.Dispose();
+                    }
                     oOldBitMap = (Bitmap)Program.oDrawingToolImage.ImageBitmap.Clone();
 
                     cDrawingToolText oTool = (cDrawingToolText)Program.oCurrentTool;
@@ -1465,6 +1479,7 @@ namespace FastScreenRecorder
                         // set the cursor for the tools
                         SetCursorForTools();
                     }
+                    ((cDrawingToolText)Program.oCurrentTool).oGraphics.Dispose();
                 }// if bTextshowing
             }
             catch (Exception ex)
@@ -1497,10 +1512,11 @@ namespace FastScreenRecorder
                     Graphics oTempGraphics = Graphics.FromImage(Program.oDrawingToolImage.ImageBitmap);
                     // Only the saved area is repainted; the rest of the image is left as it is.
                     oTempGraphics.DrawImageUnscaledAndClipped(oLastData.BitmapData, rectTemp);
+                    oTempGraphics.Dispose();
                     Program.oDrawingToolParams.DrawingPictureBox.Invalidate();
                     // remove this item from the undo list
                     lstUndoData.Remove(oLastData);                    
-                    // The bitmap reference is dropped here, not disposed.
+                    oLastData.BitmapData.Dispose();
                     oLastData.BitmapData = null;
                     oLastData = null;
                 }
@@ -1681,10 +1697,12 @@ namespace FastScreenRecorder
                     // now set the bitmap to the redo bitmap
                     Graphics oTempGraphics = Graphics.FromImage(Program.oDrawingToolImage.ImageBitmap);
                     oTempGraphics.DrawImageUnscaledAndClipped(oLastData.BitmapData, rectTemp);
+                    oTempGraphics.Dispose();
                     Program.oDrawingToolParams.DrawingPictureBox.Invalidate();
 
                     // remove this item from the redo list
                     lstRedoData.Remove(oLastData);                    
+                    oLastData.BitmapData.Dispose();
                     oLastData.BitmapData = null;
                     oLastData = null;
                 }
@@ -2014,6 +2032,10 @@ namespace FastScreenRecorder
             try
             {
                 // store old bitmap
+                if (oOldBitMap != null)
+                {
+                    oOldBitMap.Dispose();
+                }
                 oOldBitMap = (Bitmap)Program.oDrawingToolImage.ImageBitmap.Clone();
                 // fill the main image with the background color
                 Rectangle rectDrawingImage = new Rectangle(0, 0, oOldBitMap.Width, oOldBitMap.Height);
@@ -2027,6 +2049,7 @@ namespace FastScreenRecorder
                 oTempGraphics.Clear(Program.oDrawingToolProperties.SecondaryColor);
                 Graphics oGraphics = Graphics.FromImage(Program.oDrawingToolImage.ImageBitmap);
                 oGraphics.DrawImageUnscaledAndClipped(oTempBitmap, rectDrawingImage);
+                oGraphics.Dispose();
                 Program.oDrawingToolParams.DrawingPictureBox.Invalidate();
                 oTempBitmap.Dispose();
                 oTempBitmap = null;
@@ -2286,8 +2309,10 @@ namespace FastScreenRecorder
                 int nTop = Convert.ToInt32((nButtonHeight - nRectHeight) / 2.0);
                 int nLeft = Convert.ToInt32((nButtonWidth - nRectWidth) / 2.0);
                 Rectangle oTempRect = new Rectangle(nLeft, nTop, nRectWidth, nRectHeight);
-                e.Graphics.FillRectangle(new System.Drawing.SolidBrush(Program.oDrawingToolProperties.PrimaryColor), oTempRect);
-                e.Graphics.DrawRectangle(new Pen(Color.White, 1), oTempRect);
+                using (SolidBrush oBrush = new System.Drawing.SolidBrush(Program.oDrawingToolProperties.PrimaryColor))
+                    e.Graphics.FillRectangle(oBrush, oTempRect);
+                using (Pen oPen = new Pen(Color.White, 1))
+                    e.Graphics.DrawRectangle(oPen, oTempRect);
             }
             catch (Exception ex)
             {

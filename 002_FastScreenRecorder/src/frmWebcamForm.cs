@@ -286,8 +286,8 @@ namespace FastScreenRecorder
                         }
                         else
                         {
-                            p.Left = Program.GetSelectedScreenWorkingArea().X;
-                            p.Top = Program.GetSelectedScreenWorkingArea().Y;
+                            p.Left = Program.GetSelectedScreenWorkingArea().X - Program.GetSelectedScreenBounds().X;
+                            p.Top = Program.GetSelectedScreenWorkingArea().Y - Program.GetSelectedScreenBounds().Y;
                             p.Width = Program.GetSelectedScreenWorkingAreaWidth();
                             p.Height = Program.GetSelectedScreenWorkingAreaHeight();
                         }
@@ -371,7 +371,7 @@ namespace FastScreenRecorder
         /// <summary>
         /// Applies the aspect-ratio correction after a resize, lays the nine handles out around
         /// pWebcam and reports the result to the main form. It only does this when webcam recording
-        /// is on and a device was found.
+        /// is on, a device was found and the recording is not audio only.
         /// </summary>
         private void ShowWebcamLabelsAndPosition()
         {
@@ -379,7 +379,7 @@ namespace FastScreenRecorder
             {
                 bWebcamShowRect = true;
 
-                if (Program.bRecordWebcam && Program.bWebcamDeviceFound)
+                if (Program.bRecordWebcam && Program.bWebcamDeviceFound && !Program.bAudioOnly)
                     {
                         // With neither flag set, as after a centre drag or a plain refresh, the
                         // size is left as it is and only the handles are laid out again.
@@ -474,6 +474,10 @@ namespace FastScreenRecorder
                         lblWebcamTop.Visible = true;
                         lblWebcamLeft.Visible = true;
                         lblWebcamCenter.Visible = true;
+                        lblWebcamLeftBorder.Visible = true;
+                        lblWebcamRightBorder.Visible = true;
+                        lblWebcamTopBorder.Visible = true;
+                        lblWebcamBottomBorder.Visible = true;
                         // pWebcam was added to p before the handles, so it sits above them in the
                         // z-order. Bringing each handle to the front keeps it visible and
                         // clickable over the preview.

@@ -58,14 +58,14 @@ int GetDeviceCaps(intptr_t hdc, int index)
 }
 
 /* advapi32: no Windows registry here, so every key opened is reported missing. */
-unsigned int RegOpenKeyEx(uintptr_t hive, const char *subKey, unsigned int options, int sam, int *result)
+unsigned int RegOpenKeyEx(uintptr_t hive, const char *subKey, unsigned int options, int sam, uintptr_t *result)
 {
     *result = 0;
     return 2;
 }
-unsigned int RegCloseKey(int key) { return 0; }
-int RegQueryValueEx(int key, const char *name, int reserved, unsigned int *type, char *data, unsigned int *size) { return 2; }
-unsigned int RegSetValueEx(int key, const char *name, int reserved, int type, void *data, int size) { return 2; }
+unsigned int RegCloseKey(uintptr_t key) { return 0; }
+int RegQueryValueEx(uintptr_t key, const char *name, int reserved, unsigned int *type, char *data, unsigned int *size) { return 2; }
+unsigned int RegSetValueEx(uintptr_t key, const char *name, int reserved, int type, void *data, int size) { return 2; }
 
 /* user32: windows, hotkeys and messages. There is no Windows window manager here: each call
  * reports success and changes nothing. */
