@@ -263,8 +263,8 @@ namespace FastScreenRecorder
                 // within the same second get the same name, and the second save replaces the first
                 // file.
                 sPath = Path.Combine(Program.sRecordingLocation, "Screenshot_" + oCurrentTime.Year.ToString() +
-                                                                oCurrentTime.Month.ToString() +
-                                                                oCurrentTime.Day.ToString() + "_" +
+                                                                oCurrentTime.Month.ToString("00") +
+                                                                oCurrentTime.Day.ToString("00") + "_" +
                                                                 oCurrentTime.Hour.ToString("00") +
                                                                 oCurrentTime.Minute.ToString("00") +
                                                                 oCurrentTime.Second.ToString("00") + ".png");
@@ -710,8 +710,8 @@ namespace FastScreenRecorder
 
                 DateTime oCurrentTime = DateTime.Now;
                 string sPath = Path.Combine(Program.sRecordingLocation, "ScreenshotCombined_" + oCurrentTime.Year.ToString() +
-                                                                oCurrentTime.Month.ToString() +
-                                                                oCurrentTime.Day.ToString() + "_" +
+                                                                oCurrentTime.Month.ToString("00") +
+                                                                oCurrentTime.Day.ToString("00") + "_" +
                                                                 oCurrentTime.Hour.ToString("00") +
                                                                 oCurrentTime.Minute.ToString("00") +
                                                                 oCurrentTime.Second.ToString("00") + ".png");

@@ -174,11 +174,11 @@ namespace FastScreenRecorder
 				int num2 = Program.oMainForm.Location.X + (Program.oMainForm.Width - Width) / 2;
 				if (num + Height > screen.Bounds.Top + screen.Bounds.Height)
 				{
-					num = screen.Bounds.Height - Height;
+					num = screen.Bounds.Bottom - Height;
 				}
 				if (num2 + Width > screen.Bounds.Left + screen.Bounds.Width)
 				{
-					num2 = screen.Bounds.Width - Width;
+					num2 = screen.Bounds.Right - Width;
 				}
 				// The left and top clamps run after the right and bottom ones. If the dialog is
 				// larger than the screen, its top-left corner stays visible.

@@ -856,6 +856,8 @@ namespace FastScreenRecorder
                     oOldBitMap.Dispose();
                 }
                 oOldBitMap = (Bitmap)Program.oDrawingToolImage.ImageBitmap.Clone();
+                // Each press starts with no undo area, so a press without a drag adds no entry.
+                oUndoRect = Rectangle.Empty;
                 Point ptPoint = new Point(e.X - Program.oDrawingToolParams.DrawingPictureBox.Left, e.Y - Program.oDrawingToolParams.DrawingPictureBox.Top);
                 if (Program.oCurrentTool.GetType() == typeof(cDrawingToolLine))
                 {
@@ -1058,7 +1060,8 @@ namespace FastScreenRecorder
                 Point ptPoint = new Point(e.X - Program.oDrawingToolParams.DrawingPictureBox.Left, e.Y - Program.oDrawingToolParams.DrawingPictureBox.Top);
                 if (Program.oCurrentTool.GetType() == typeof(cDrawingToolLine))
                 {
-                    // For line, rectangle, ellipse and arrow, oUndoRect was last set by MouseMove.
+                    // For line, rectangle, ellipse and arrow, oUndoRect was set by MouseMove since
+                    // the press.
                     // The undo entry is taken before the drawing objects are disposed.
                     GetUndoData();
                     cDrawingToolLine oLine = (cDrawingToolLine)Program.oCurrentTool;
