@@ -307,16 +307,15 @@ namespace Tests
             // A server that ignores Range, and one that gives no length.
             foreach (bool bChunked in new[] { false, true })
             {
-                using (HttpListener oPlain = StartServerIgnoringRange(bChunked))
-                {
-                    File.WriteAllBytes(sTarget, lstFfmpeg.Take(20000).ToArray());
-                    oDownloader = new cFileDownloader();
-                    oDownloader.DownloadUrl = oPlain.Prefixes.First() + "ffmpeg.exe";
-                    oDownloader.FileName = sTarget;
-                    oDownloader.Resume = true;
-                    Assert.Equal(enumDownloadState.Completed, Download(oDownloader));
-                    Assert.Equal(lstFfmpeg, File.ReadAllBytes(sTarget));
-                }
+                HttpListener oPlain = StartServerIgnoringRange(bChunked);
+                File.WriteAllBytes(sTarget, lstFfmpeg.Take(20000).ToArray());
+                oDownloader = new cFileDownloader();
+                oDownloader.DownloadUrl = oPlain.Prefixes.First() + "ffmpeg.exe";
+                oDownloader.FileName = sTarget;
+                oDownloader.Resume = true;
+                Assert.Equal(enumDownloadState.Completed, Download(oDownloader));
+                oPlain.Stop();
+                Assert.Equal(lstFfmpeg, File.ReadAllBytes(sTarget));
             }
         }
     }
