@@ -139,12 +139,20 @@ namespace Tests
             File.Delete(sSetup);
             Func<string> sOffer = Recorder.AnswerMessageBox("Yes");
             int nProgress = 0;
+            frmDownload oWatched = null;
             Timer oWatch = new Timer { Interval = 50 };
             oWatch.Tick += (s, e) =>
             {
                 frmDownload oDownload = Application.OpenForms.OfType<frmDownload>().FirstOrDefault();
                 if (oDownload != null && oDownload.Visible)
                 {
+                    // The window may close between two ticks once the download ends: its progress
+                    // is read as it closes too.
+                    if (oWatched != oDownload)
+                    {
+                        oWatched = oDownload;
+                        oDownload.FormClosing += (s2, e2) => nProgress = Math.Max(nProgress, Recorder.Get<ProgressBar>(oDownload, "progressBar1").Value);
+                    }
                     nProgress = Math.Max(nProgress, Recorder.Get<ProgressBar>(oDownload, "progressBar1").Value);
                     if (nProgress == 100 && File.Exists(sSetup))
                     {
@@ -157,7 +165,7 @@ namespace Tests
 
             // The automatic check, a second after the start, finds the newer version.
             Recorder.Start();
-            for (int i = 0; i < 100 && !(sOffer() != null && File.Exists(sSetup)); i++)
+            for (int i = 0; i < 100 && !(sOffer() != null && nProgress == 100); i++)
             {
                 Recorder.Pump(100);
             }
