@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Windows.Forms;
 using FastScreenRecorder;
 using Microsoft.Win32;
@@ -14,21 +13,12 @@ namespace Tests
     {
         private HttpListener oServer;
 
-        private static int FreePort()
-        {
-            TcpListener oProbe = new TcpListener(IPAddress.Loopback, 0);
-            oProbe.Start();
-            int nPort = ((IPEndPoint)oProbe.LocalEndpoint).Port;
-            oProbe.Stop();
-            return nPort;
-        }
-
         /// <summary>
         /// The licence server stand-in on this machine, with the setting pointing at it.
         /// </summary>
         private void StartServer(int nRefusal)
         {
-            int nPort = FreePort();
+            int nPort = Recorder.FreePort();
             oServer = LicenceServer.Server.Start(nPort, nRefusal);
             using (RegistryKey rkSettings = Registry.CurrentUser.CreateSubKey(@"Software\FastScreenRecorder"))
             {
@@ -86,7 +76,7 @@ namespace Tests
         public void AnEmptyKeyIsRefusedBeforeAskingAndAStoppedServerAsksForTheConnection()
         {
             Program.oErrorLog = new cErrorLog();
-            Program.sLicenceServerUrl = "http://127.0.0.1:" + FreePort() + "/";
+            Program.sLicenceServerUrl = "http://127.0.0.1:" + Recorder.FreePort() + "/";
             string sMessage;
             Assert.Equal(1, Program.RegisterVerify("  ", out sMessage));
             Assert.Equal(Resources.Register_EnterKeyProper, sMessage);

@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using FastScreenRecorder;
@@ -83,6 +85,18 @@ namespace Tests
             {
                 oForm.Close();
             }
+        }
+
+        /// <summary>
+        /// A port on 127.0.0.1 that nothing listens on, for a server stand-in of a test.
+        /// </summary>
+        public static int FreePort()
+        {
+            TcpListener oProbe = new TcpListener(IPAddress.Loopback, 0);
+            oProbe.Start();
+            int nPort = ((IPEndPoint)oProbe.LocalEndpoint).Port;
+            oProbe.Stop();
+            return nPort;
         }
 
         public static void Pump(int nMilliseconds)

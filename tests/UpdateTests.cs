@@ -3,7 +3,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,10 +42,7 @@ namespace Tests
                 "1|{base}/ffmpeg.exe|ffmpeg.exe|ffmpeg|copy|" + lstFfmpeg.Length + "|5.1\n"
                 + "8|{base}/vcredist_x86.exe|vcredist_x86.exe|Runtime|copy|7|1.0\n"
                 + "2|{base}/setup.exe|setup.exe|Update|run|5|" + sVersion + "\n");
-            TcpListener oProbe = new TcpListener(IPAddress.Loopback, 0);
-            oProbe.Start();
-            int nPort = ((IPEndPoint)oProbe.LocalEndpoint).Port;
-            oProbe.Stop();
+            int nPort = Recorder.FreePort();
             oServer = UpdateServer.Server.Start(nPort, sServerFolder);
             using (RegistryKey rkSettings = Registry.CurrentUser.CreateSubKey(@"Software\FastScreenRecorder"))
             {
@@ -241,10 +237,7 @@ namespace Tests
         /// </summary>
         private HttpListener StartServerIgnoringRange(bool bChunked)
         {
-            TcpListener oProbe = new TcpListener(IPAddress.Loopback, 0);
-            oProbe.Start();
-            int nPort = ((IPEndPoint)oProbe.LocalEndpoint).Port;
-            oProbe.Stop();
+            int nPort = Recorder.FreePort();
             HttpListener oPlain = new HttpListener();
             oPlain.Prefixes.Add("http://127.0.0.1:" + nPort + "/");
             oPlain.Start();
