@@ -57,7 +57,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// Pumps messages until frmFinish reports the saved file.
+        /// Pumps messages until frmFinish reports the saved (or converted) file.
         /// </summary>
         private static string WaitForSavedFile()
         {
@@ -211,11 +211,7 @@ namespace Tests
             frmFinish oFinish = Program.ofrmFinish;
             Recorder.Get<ComboBox>(oFinish, "cmbFormat").SelectedValue = "avi";
             Recorder.Call(oFinish, "btnConvert_Click", null, EventArgs.Empty);
-            DateTime dtEnd = DateTime.Now.AddSeconds(60);
-            while (DateTime.Now < dtEnd && !Recorder.Get<Button>(oFinish, "btnRecordMore").Enabled)
-            {
-                Recorder.Pump(100);
-            }
+            WaitForSavedFile();
             string sAvi = Path.ChangeExtension(sFile, ".avi");
             Assert.Equal(sAvi, Program.sCurrentConvertFileName);
             string sStreams;
@@ -226,11 +222,7 @@ namespace Tests
 
             // The avi converted to avi again is the same file, which ffmpeg refuses.
             Recorder.Call(oFinish, "btnConvert_Click", null, EventArgs.Empty);
-            dtEnd = DateTime.Now.AddSeconds(60);
-            while (DateTime.Now < dtEnd && !Recorder.Get<Button>(oFinish, "btnRecordMore").Enabled)
-            {
-                Recorder.Pump(100);
-            }
+            WaitForSavedFile();
             Assert.Equal(FastScreenRecorder.Properties.Resources.Main_UnKnownError, Recorder.Get<Label>(oFinish, "lblSaved").Text);
             Assert.Equal(sAvi, Program.sCurrentVideoFileName);
         }
