@@ -770,7 +770,7 @@ namespace FastScreenRecorder
             try
             {
                 // The expanded and collapsed heights (322 and 252) must match the border labels,
-                // whose bottom label sits one pixel above the form's bottom edge. The cf handler
+                // whose bottom label sits one pixel above the form's bottom edge. The MainFormSizeChanged handler
                 // is told about each size change.
                 if (!bExpanded)
                 {
@@ -794,9 +794,9 @@ namespace FastScreenRecorder
                 }
                 this.btnSettings.Refresh();
 
-                if (this.cf != null)
+                if (this.oMainFormSizeChanged != null)
                 {
-                    this.cf(this);
+                    this.oMainFormSizeChanged(this);
                 }
             }
             catch (Exception ex)
@@ -829,7 +829,7 @@ namespace FastScreenRecorder
                         if (((uint)modifier == Program.nStartStopShortcutModifier) && ((uint)key == Program.nStartStopShortcutKey))
                         {
                             // One key both starts and stops a recording. When no recording is
-                            // running it starts one here, otherwise the stop is passed to the cc
+                            // running it starts one here, otherwise the stop is passed to the StartStopShortcutKeyPressed
                             // handler.
                             if (Program.bRecordingStarted == false)
                             {
@@ -837,9 +837,9 @@ namespace FastScreenRecorder
                             }
                             else
                             {
-                                if (this.cc != null)
+                                if (this.oStartStopShortcutKeyPressed != null)
                                 {
-                                    this.cc(this);
+                                    this.oStartStopShortcutKeyPressed(this);
                                 }
                             }
                         }
@@ -850,9 +850,9 @@ namespace FastScreenRecorder
                             // running.
                             if (Program.bRecordingStarted == true)
                             {
-                                if (this.cd != null)
+                                if (this.oPauseResumeShortcutKeyPressed != null)
                                 {
-                                    this.cd(this, this.bRecordingPaused);
+                                    this.oPauseResumeShortcutKeyPressed(this, this.bRecordingPaused);
                                 }
                             }
                         }
@@ -861,9 +861,9 @@ namespace FastScreenRecorder
                         {
                             if (Program.bRecordingStarted == true)
                             {
-                                if (this.ce != null)
+                                if (this.oToolsShortcutKeyPressed != null)
                                 {
-                                    this.ce(this);
+                                    this.oToolsShortcutKeyPressed(this);
                                 }
                             }
                         }

@@ -20,188 +20,188 @@ namespace FastScreenRecorder
         {
             add
             {
-                delRecordingStopped a = this.ca;
-                delRecordingStopped e;
+                delRecordingStopped oCurrent = this.oRecordingStopped;
+                delRecordingStopped oSnapshot;
                 do
                 {
-                    e = a;
-                    delRecordingStopped value2 = (delRecordingStopped)Delegate.Combine(e, value);
+                    oSnapshot = oCurrent;
+                    delRecordingStopped oNew = (delRecordingStopped)Delegate.Combine(oSnapshot, value);
                     // CompareExchange returns the value the field held just before the attempt. If
-                    // that differs from e, another thread changed ca in between, so the loop
+                    // that differs from oSnapshot, another thread changed oRecordingStopped in between, so the loop
                     // retries with that newer value.
-                    a = Interlocked.CompareExchange<delRecordingStopped>(ref this.ca, value2, e);
+                    oCurrent = Interlocked.CompareExchange<delRecordingStopped>(ref this.oRecordingStopped, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
             remove
             {
                 // Removing a handler that was never added leaves the list unchanged, and removing
-                // the last one sets ca to null. Raisers must therefore check for null before
+                // the last one sets oRecordingStopped to null. Raisers must therefore check for null before
                 // invoking.
-                delRecordingStopped a = this.ca;
-                delRecordingStopped e;
+                delRecordingStopped oCurrent = this.oRecordingStopped;
+                delRecordingStopped oSnapshot;
                 do
                 {
-                    e = a;
-                    delRecordingStopped value2 = (delRecordingStopped)Delegate.Remove(e, value);
-                    a = Interlocked.CompareExchange<delRecordingStopped>(ref this.ca, value2, e);
+                    oSnapshot = oCurrent;
+                    delRecordingStopped oNew = (delRecordingStopped)Delegate.Remove(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delRecordingStopped>(ref this.oRecordingStopped, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
         }
 
         /// <summary>
-        /// Same lock-free add/remove pattern as RecordingStopped, here on field cb.
+        /// Same lock-free add/remove pattern as RecordingStopped, here on field oCombineProcessProgress.
         /// </summary>
         public event delCombineProcessProgress CombineProcessProgress
         {
             add
             {
-                delCombineProcessProgress a = this.cb;
-                delCombineProcessProgress e;
+                delCombineProcessProgress oCurrent = this.oCombineProcessProgress;
+                delCombineProcessProgress oSnapshot;
                 do
                 {
-                    e = a;
-                    delCombineProcessProgress value2 = (delCombineProcessProgress)Delegate.Combine(e, value);
-                    a = Interlocked.CompareExchange<delCombineProcessProgress>(ref this.cb, value2, e);
+                    oSnapshot = oCurrent;
+                    delCombineProcessProgress oNew = (delCombineProcessProgress)Delegate.Combine(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delCombineProcessProgress>(ref this.oCombineProcessProgress, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
             remove
             {
-                delCombineProcessProgress a = this.cb;
-                delCombineProcessProgress e;
+                delCombineProcessProgress oCurrent = this.oCombineProcessProgress;
+                delCombineProcessProgress oSnapshot;
                 do
                 {
-                    e = a;
-                    delCombineProcessProgress value2 = (delCombineProcessProgress)Delegate.Remove(e, value);
-                    a = Interlocked.CompareExchange<delCombineProcessProgress>(ref this.cb, value2, e);
+                    oSnapshot = oCurrent;
+                    delCombineProcessProgress oNew = (delCombineProcessProgress)Delegate.Remove(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delCombineProcessProgress>(ref this.oCombineProcessProgress, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
         }
 
         /// <summary>
-        /// Same lock-free add/remove pattern, on field cc.
+        /// Same lock-free add/remove pattern, on field oStartStopShortcutKeyPressed.
         /// </summary>
         public event delStartStopShortcutKeyPressed StartStopShortcutKeyPressed
         {
             add
             {
-                delStartStopShortcutKeyPressed a = this.cc;
-                delStartStopShortcutKeyPressed e;
+                delStartStopShortcutKeyPressed oCurrent = this.oStartStopShortcutKeyPressed;
+                delStartStopShortcutKeyPressed oSnapshot;
                 do
                 {
-                    e = a;
-                    delStartStopShortcutKeyPressed value2 = (delStartStopShortcutKeyPressed)Delegate.Combine(e, value);
-                    a = Interlocked.CompareExchange<delStartStopShortcutKeyPressed>(ref this.cc, value2, e);
+                    oSnapshot = oCurrent;
+                    delStartStopShortcutKeyPressed oNew = (delStartStopShortcutKeyPressed)Delegate.Combine(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delStartStopShortcutKeyPressed>(ref this.oStartStopShortcutKeyPressed, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
             remove
             {
-                delStartStopShortcutKeyPressed a = this.cc;
-                delStartStopShortcutKeyPressed e;
+                delStartStopShortcutKeyPressed oCurrent = this.oStartStopShortcutKeyPressed;
+                delStartStopShortcutKeyPressed oSnapshot;
                 do
                 {
-                    e = a;
-                    delStartStopShortcutKeyPressed value2 = (delStartStopShortcutKeyPressed)Delegate.Remove(e, value);
-                    a = Interlocked.CompareExchange<delStartStopShortcutKeyPressed>(ref this.cc, value2, e);
+                    oSnapshot = oCurrent;
+                    delStartStopShortcutKeyPressed oNew = (delStartStopShortcutKeyPressed)Delegate.Remove(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delStartStopShortcutKeyPressed>(ref this.oStartStopShortcutKeyPressed, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
         }
 
         /// <summary>
-        /// Same lock-free add/remove pattern, on field cd.
+        /// Same lock-free add/remove pattern, on field oPauseResumeShortcutKeyPressed.
         /// </summary>
         public event delPauseResumeShortcutKeyPressed PauseResumeShortcutKeyPressed
         {
             add
             {
-                delPauseResumeShortcutKeyPressed a = this.cd;
-                delPauseResumeShortcutKeyPressed e;
+                delPauseResumeShortcutKeyPressed oCurrent = this.oPauseResumeShortcutKeyPressed;
+                delPauseResumeShortcutKeyPressed oSnapshot;
                 do
                 {
-                    e = a;
-                    delPauseResumeShortcutKeyPressed value2 = (delPauseResumeShortcutKeyPressed)Delegate.Combine(e, value);
-                    a = Interlocked.CompareExchange<delPauseResumeShortcutKeyPressed>(ref this.cd, value2, e);
+                    oSnapshot = oCurrent;
+                    delPauseResumeShortcutKeyPressed oNew = (delPauseResumeShortcutKeyPressed)Delegate.Combine(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delPauseResumeShortcutKeyPressed>(ref this.oPauseResumeShortcutKeyPressed, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
             remove
             {
-                delPauseResumeShortcutKeyPressed a = this.cd;
-                delPauseResumeShortcutKeyPressed e;
+                delPauseResumeShortcutKeyPressed oCurrent = this.oPauseResumeShortcutKeyPressed;
+                delPauseResumeShortcutKeyPressed oSnapshot;
                 do
                 {
-                    e = a;
-                    delPauseResumeShortcutKeyPressed value2 = (delPauseResumeShortcutKeyPressed)Delegate.Remove(e, value);
-                    a = Interlocked.CompareExchange<delPauseResumeShortcutKeyPressed>(ref this.cd, value2, e);
+                    oSnapshot = oCurrent;
+                    delPauseResumeShortcutKeyPressed oNew = (delPauseResumeShortcutKeyPressed)Delegate.Remove(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delPauseResumeShortcutKeyPressed>(ref this.oPauseResumeShortcutKeyPressed, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
         }
 
         /// <summary>
-        /// Same lock-free add/remove pattern, on field ce.
+        /// Same lock-free add/remove pattern, on field oToolsShortcutKeyPressed.
         /// </summary>
         public event delToolsShortcutKeyPressed ToolsShortcutKeyPressed
         {
             add
             {
-                delToolsShortcutKeyPressed a = this.ce;
-                delToolsShortcutKeyPressed e;
+                delToolsShortcutKeyPressed oCurrent = this.oToolsShortcutKeyPressed;
+                delToolsShortcutKeyPressed oSnapshot;
                 do
                 {
-                    e = a;
-                    delToolsShortcutKeyPressed value2 = (delToolsShortcutKeyPressed)Delegate.Combine(e, value);
-                    a = Interlocked.CompareExchange<delToolsShortcutKeyPressed>(ref this.ce, value2, e);
+                    oSnapshot = oCurrent;
+                    delToolsShortcutKeyPressed oNew = (delToolsShortcutKeyPressed)Delegate.Combine(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delToolsShortcutKeyPressed>(ref this.oToolsShortcutKeyPressed, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
             remove
             {
-                delToolsShortcutKeyPressed a = this.ce;
-                delToolsShortcutKeyPressed e;
+                delToolsShortcutKeyPressed oCurrent = this.oToolsShortcutKeyPressed;
+                delToolsShortcutKeyPressed oSnapshot;
                 do
                 {
-                    e = a;
-                    delToolsShortcutKeyPressed value2 = (delToolsShortcutKeyPressed)Delegate.Remove(e, value);
-                    a = Interlocked.CompareExchange<delToolsShortcutKeyPressed>(ref this.ce, value2, e);
+                    oSnapshot = oCurrent;
+                    delToolsShortcutKeyPressed oNew = (delToolsShortcutKeyPressed)Delegate.Remove(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delToolsShortcutKeyPressed>(ref this.oToolsShortcutKeyPressed, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
         }
 
         /// <summary>
-        /// Same lock-free add/remove pattern, on field cf.
+        /// Same lock-free add/remove pattern, on field oMainFormSizeChanged.
         /// </summary>
         public event delMainFormSizeChanged MainFormSizeChanged
         {
             add
             {
-                delMainFormSizeChanged a = this.cf;
-                delMainFormSizeChanged e;
+                delMainFormSizeChanged oCurrent = this.oMainFormSizeChanged;
+                delMainFormSizeChanged oSnapshot;
                 do
                 {
-                    e = a;
-                    delMainFormSizeChanged value2 = (delMainFormSizeChanged)Delegate.Combine(e, value);
-                    a = Interlocked.CompareExchange<delMainFormSizeChanged>(ref this.cf, value2, e);
+                    oSnapshot = oCurrent;
+                    delMainFormSizeChanged oNew = (delMainFormSizeChanged)Delegate.Combine(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delMainFormSizeChanged>(ref this.oMainFormSizeChanged, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
             remove
             {
-                delMainFormSizeChanged a = this.cf;
-                delMainFormSizeChanged e;
+                delMainFormSizeChanged oCurrent = this.oMainFormSizeChanged;
+                delMainFormSizeChanged oSnapshot;
                 do
                 {
-                    e = a;
-                    delMainFormSizeChanged value2 = (delMainFormSizeChanged)Delegate.Remove(e, value);
-                    a = Interlocked.CompareExchange<delMainFormSizeChanged>(ref this.cf, value2, e);
+                    oSnapshot = oCurrent;
+                    delMainFormSizeChanged oNew = (delMainFormSizeChanged)Delegate.Remove(oSnapshot, value);
+                    oCurrent = Interlocked.CompareExchange<delMainFormSizeChanged>(ref this.oMainFormSizeChanged, oNew, oSnapshot);
                 }
-                while (a != e);
+                while (oCurrent != oSnapshot);
             }
         }
 
@@ -243,11 +243,9 @@ namespace FastScreenRecorder
             InitializeComponent();
             try
             {
-                frmMain co = this;
-                DateTime dt = DateTime.Now;
                 // The seed comes from the millisecond part of the current time, so it is always
                 // between 0 and 999 and can repeat across launches.
-                co.oRandomNumber = new Random(dt.Millisecond);
+                this.oRandomNumber = new Random(DateTime.Now.Millisecond);
                 this.oDictSpeaker = new Dictionary<string, MMDevice>();
                 this.oDictNameWiseNumber = new Dictionary<string, int>();
                 // OSVersion major 6 or higher means Vista or later. Only there are the WASAPI

@@ -72,9 +72,9 @@ namespace FastScreenRecorder
             try
             {
                 bMinimized = (this.WindowState == FormWindowState.Minimized);
-                if (this.cf != null)
+                if (this.oMainFormSizeChanged != null)
                 {
-                    this.cf(this);
+                    this.oMainFormSizeChanged(this);
                 }
             }
             catch (Exception ex)
@@ -1328,9 +1328,9 @@ namespace FastScreenRecorder
                 }
                 lstRecordGroup.Clear();
                 Program.sCurrentVideoFileName = sOutputFile;
-                if (ca != null)
+                if (oRecordingStopped != null)
                 {
-                    ca(this);
+                    oRecordingStopped(this);
                 }
             }
             catch (Exception ex)

@@ -512,8 +512,8 @@ namespace FastScreenRecorder
                                 {
                                     Program.nCurrentSegmentTime = dbTotSec;
 
-                                    if (cb != null)
-                                        cb(this);
+                                    if (oCombineProcessProgress != null)
+                                        oCombineProcessProgress(this);
                                 }
                             }
                         }
@@ -588,9 +588,9 @@ namespace FastScreenRecorder
 
                                             if (Program.bRecordingStarted)
                                             {
-                                                if (cd != null)
+                                                if (oPauseResumeShortcutKeyPressed != null)
                                                 {
-                                                    cd(this, bRecordingPaused);
+                                                    oPauseResumeShortcutKeyPressed(this, bRecordingPaused);
                                                 }
                                             }
                                         }
@@ -613,7 +613,7 @@ namespace FastScreenRecorder
         }
 
         /// <summary>
-        /// An exit not caused by pause or stop is treated as a failure and reported through cc; the
+        /// An exit not caused by pause or stop is treated as a failure and reported through StartStopShortcutKeyPressed; the
         /// tracked process and its id are then always cleared.
         /// </summary>
         private void oVideoRecordProcess_Exited(object sender, EventArgs e)
@@ -644,9 +644,9 @@ namespace FastScreenRecorder
                         Program.bErrorProcessRunning = true;
                         if (Program.bRecordingStarted)
                         {
-                            if (cc != null)
+                            if (oStartStopShortcutKeyPressed != null)
                             {
-                                cc(this);
+                                oStartStopShortcutKeyPressed(this);
                             }
                         }
                     }

@@ -309,11 +309,11 @@ namespace FastScreenRecorder
         /// <summary>
         /// Generic declaration of event handler RecordingStopped
         /// </summary>
-        private delRecordingStopped ca;
+        private delRecordingStopped oRecordingStopped;
         /// <summary>
         /// Generic declaration of event handler CombineProcessProgress
         /// </summary>
-        private delCombineProcessProgress cb;
+        private delCombineProcessProgress oCombineProcessProgress;
         /// <summary>
         /// Set to true if there is no combine for video
         /// </summary>
@@ -327,20 +327,20 @@ namespace FastScreenRecorder
         /// <summary>
         /// Generic declaration of event handler StartStopShortcutKeyPressed
         /// </summary>
-        private delStartStopShortcutKeyPressed cc;
+        private delStartStopShortcutKeyPressed oStartStopShortcutKeyPressed;
         /// <summary>
         /// Generic declaration of event handler PauseResumeShortcutKeyPressed
         /// </summary>
-        private delPauseResumeShortcutKeyPressed cd;
+        private delPauseResumeShortcutKeyPressed oPauseResumeShortcutKeyPressed;
         /// <summary>
         /// Generic declaration of event handler ToolsShortcutKeyPressed
         /// </summary>
-        private delToolsShortcutKeyPressed ce;
+        private delToolsShortcutKeyPressed oToolsShortcutKeyPressed;
 
         /// <summary>
         /// Generic declaration of event handler MainFormSizeChanged
         /// </summary>
-        private delMainFormSizeChanged cf;
+        private delMainFormSizeChanged oMainFormSizeChanged;
         /// <summary>
         /// To generate random number
         /// </summary>
