@@ -190,7 +190,7 @@ namespace FastScreenRecorder
                 {
                     LoadWaveInDevicesCombo();
                     LoadWasapiDevicesCombo();
-                    GetDhowDeviceList();
+                    GetDshowDeviceList();
                     CheckAndPopulateDshowDevices();
                     if (Program.bSpeakerDeviceFound)
                     {
@@ -227,7 +227,7 @@ namespace FastScreenRecorder
                 {
                     LoadWaveInDevicesCombo();
                     LoadWasapiDevicesCombo();
-                    GetDhowDeviceList();
+                    GetDshowDeviceList();
                     CheckAndPopulateDshowDevices();
                     if (Program.bSpeakerDeviceFound)
                     {
@@ -277,7 +277,7 @@ namespace FastScreenRecorder
                     {
                         LoadWaveInDevicesCombo();
                         LoadWasapiDevicesCombo();
-                        GetDhowDeviceList();
+                        GetDshowDeviceList();
                         CheckAndPopulateDshowDevices();
                         if (Program.bMicDeviceFound)
                         {
@@ -325,7 +325,7 @@ namespace FastScreenRecorder
                     {
                         LoadWaveInDevicesCombo();
                         LoadWasapiDevicesCombo();
-                        GetDhowDeviceList();
+                        GetDshowDeviceList();
                         CheckAndPopulateDshowDevices();
                         if (Program.bMicDeviceFound)
                         {

@@ -1249,7 +1249,7 @@ namespace FastScreenRecorder
             {
                 LoadWaveInDevicesCombo();
                 LoadWasapiDevicesCombo();
-                GetDhowDeviceList();
+                GetDshowDeviceList();
                 CheckAndPopulateDshowDevices();
                 SetSpeakerState();
                 SetMicState();

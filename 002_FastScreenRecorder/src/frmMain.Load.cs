@@ -24,7 +24,7 @@ namespace FastScreenRecorder
             try
             {
                 //Get Direct Show Webcam & Microphone Devices
-                GetDhowDeviceList();
+                GetDshowDeviceList();
                 CheckAndPopulateDshowDevices();
                 
                 //Set Strings

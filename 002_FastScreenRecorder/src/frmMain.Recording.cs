@@ -97,7 +97,7 @@ namespace FastScreenRecorder
                     }
                     if (Program.bRecordMic)
                     {
-                        string sDshowMicDeviceName1 = string.Empty;
+                        string sDshowMicDeviceName = string.Empty;
 
                         if (Program.dictDshowMicDevice.ContainsKey(Program.sSelectedMicDevice))
                         {
@@ -106,12 +106,12 @@ namespace FastScreenRecorder
                             //https://www.wirecast.com/support-pages/audio-sync-issue-with-screen-capture-and-some-webcams/
                             //https://superuser.com/questions/1379347/how-to-sync-audio-and-video-capture-using-ffmpeg
 
-                            sDshowMicDeviceName1 = Program.dictDshowMicDevice[Program.sSelectedMicDevice];
+                            sDshowMicDeviceName = Program.dictDshowMicDevice[Program.sSelectedMicDevice];
                             // Only a mic present in the dshow map becomes a separate input;
                             // otherwise it is skipped silently and not mixed.
                             nAudioDeviceCount++;
                             nCurrentCount++;
-                            sDshowMicInput = " -rtbufsize 2048M -thread_queue_size 8192 -f dshow -i audio=\"" + EscapeArgumentQuotes(sDshowMicDeviceName1) + "\"";
+                            sDshowMicInput = " -rtbufsize 2048M -thread_queue_size 8192 -f dshow -i audio=\"" + EscapeArgumentQuotes(sDshowMicDeviceName) + "\"";
                         }
                     }
 
@@ -171,23 +171,23 @@ namespace FastScreenRecorder
                     }
                     if (Program.bRecordMic)
                     {
-                        string sDshowMicDeviceName2 = string.Empty;
+                        string sDshowMicDeviceName = string.Empty;
 
                         if (Program.dictDshowMicDevice.ContainsKey(Program.sSelectedMicDevice))
                         {
-                            sDshowMicDeviceName2 = Program.dictDshowMicDevice[Program.sSelectedMicDevice];
+                            sDshowMicDeviceName = Program.dictDshowMicDevice[Program.sSelectedMicDevice];
                             // In audio-only mode the first device must follow "-i", so the mic
                             // takes the primary slot when the speaker is off and becomes a second
                             // input only when the speaker is on.
                             if (Program.bRecordSpeaker)
                             {
                                 nCurrentCount++;
-                                sDshowMicInput = " -rtbufsize " + 512 + "M -thread_queue_size 8192 -f dshow -i audio=\"" + EscapeArgumentQuotes(sDshowMicDeviceName2) + "\"";
+                                sDshowMicInput = " -rtbufsize " + 512 + "M -thread_queue_size 8192 -f dshow -i audio=\"" + EscapeArgumentQuotes(sDshowMicDeviceName) + "\"";
                             }
                             else
                             {
                                 nCurrentCount++;
-                                sDshowAudioInput = "-f dshow -i audio=\"" + EscapeArgumentQuotes(sDshowMicDeviceName2) + "\"";
+                                sDshowAudioInput = "-f dshow -i audio=\"" + EscapeArgumentQuotes(sDshowMicDeviceName) + "\"";
                                 sDshowMicInput = string.Empty;
                             }
                         }
@@ -428,35 +428,35 @@ namespace FastScreenRecorder
                             {
                                 // Parses "Duration: HH:MM:SS.ff" into seconds; e.g. 00:01:05.25
                                 // gives 0*3600 + 1*60 + 5 + 25/100 = 65.25.
-                                string tempRegexPattern7 = @"Duration:\ (.*?):(.*?):(.*?)(\s|$)";
-                                Match tempRegexMatch7 = Regex.Match(strCurr, tempRegexPattern7, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                                if (tempRegexMatch7 == null || string.IsNullOrEmpty(tempRegexMatch7.Value) || tempRegexMatch7.Groups.Count <= 3)
+                                string sPattern = @"Duration:\ (.*?):(.*?):(.*?)(\s|$)";
+                                Match oMatch = Regex.Match(strCurr, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                                if (oMatch == null || string.IsNullOrEmpty(oMatch.Value) || oMatch.Groups.Count <= 3)
                                     break;
 
                                 double dbMiliSec = 0;
-                                double dbTotSec = Convert.ToSingle(tempRegexMatch7.Groups[1].Value) * 3600;
-                                dbTotSec += Convert.ToSingle(tempRegexMatch7.Groups[2].Value) * 60;
-                                string sSec = tempRegexMatch7.Groups[3].Value;
-                                string[] arrStr2 = sSec.Split(new string[] { "." }, StringSplitOptions.None);
-                                if (!string.IsNullOrEmpty(arrStr2[0]))
+                                double dbTotSec = Convert.ToSingle(oMatch.Groups[1].Value) * 3600;
+                                dbTotSec += Convert.ToSingle(oMatch.Groups[2].Value) * 60;
+                                string sSec = oMatch.Groups[3].Value;
+                                string[] arrSeconds = sSec.Split(new string[] { "." }, StringSplitOptions.None);
+                                if (!string.IsNullOrEmpty(arrSeconds[0]))
                                 {
-                                    dbTotSec += Convert.ToSingle(arrStr2[0]);
+                                    dbTotSec += Convert.ToSingle(arrSeconds[0]);
                                 }
-                                if (arrStr2.Length > 1 && !string.IsNullOrEmpty(arrStr2[1]))
+                                if (arrSeconds.Length > 1 && !string.IsNullOrEmpty(arrSeconds[1]))
                                 {
                                     // Only 1 to 3 fraction digits are scaled; a longer fraction
                                     // adds nothing.
-                                    if (arrStr2[1].Length == 1)
+                                    if (arrSeconds[1].Length == 1)
                                     {
-                                        dbMiliSec = Convert.ToSingle(arrStr2[1]) / 10;
+                                        dbMiliSec = Convert.ToSingle(arrSeconds[1]) / 10;
                                     }
-                                    else if (arrStr2[1].Length == 2)
+                                    else if (arrSeconds[1].Length == 2)
                                     {
-                                        dbMiliSec = Convert.ToSingle(arrStr2[1]) / 100;
+                                        dbMiliSec = Convert.ToSingle(arrSeconds[1]) / 100;
                                     }
-                                    else if (arrStr2[1].Length == 3)
+                                    else if (arrSeconds[1].Length == 3)
                                     {
-                                        dbMiliSec = Convert.ToSingle(arrStr2[1]) / 1000;
+                                        dbMiliSec = Convert.ToSingle(arrSeconds[1]) / 1000;
                                     }
                                 }
 
@@ -475,32 +475,32 @@ namespace FastScreenRecorder
                         sTemp = sTemp.ToLower();
                         if (sTemp.StartsWith("frame=") || sTemp.StartsWith("size="))
                         {
-                            string tempRegexPattern7 = @"time=[ ]{0,}(.*?):(.*?):(.*?)(\s|$)";
-                            Match tempRegexMatch7 = Regex.Match(e.Data, tempRegexPattern7, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                            if (tempRegexMatch7 != null && !string.IsNullOrEmpty(tempRegexMatch7.Value) && tempRegexMatch7.Groups.Count > 3)
+                            string sPattern = @"time=[ ]{0,}(.*?):(.*?):(.*?)(\s|$)";
+                            Match oMatch = Regex.Match(e.Data, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                            if (oMatch != null && !string.IsNullOrEmpty(oMatch.Value) && oMatch.Groups.Count > 3)
                             {
                                 double dbMiliSec = 0;
-                                double dbTotSec = Convert.ToSingle(tempRegexMatch7.Groups[1].Value) * 3600;
-                                dbTotSec += Convert.ToSingle(tempRegexMatch7.Groups[2].Value) * 60;
-                                string sSec = tempRegexMatch7.Groups[3].Value;
-                                string[] arrStr2 = sSec.Split(new string[] { "." }, StringSplitOptions.None);
-                                if (!string.IsNullOrEmpty(arrStr2[0]))
+                                double dbTotSec = Convert.ToSingle(oMatch.Groups[1].Value) * 3600;
+                                dbTotSec += Convert.ToSingle(oMatch.Groups[2].Value) * 60;
+                                string sSec = oMatch.Groups[3].Value;
+                                string[] arrSeconds = sSec.Split(new string[] { "." }, StringSplitOptions.None);
+                                if (!string.IsNullOrEmpty(arrSeconds[0]))
                                 {
-                                    dbTotSec += Convert.ToSingle(arrStr2[0]);
+                                    dbTotSec += Convert.ToSingle(arrSeconds[0]);
                                 }
-                                if (arrStr2.Length > 1 && !string.IsNullOrEmpty(arrStr2[1]))
+                                if (arrSeconds.Length > 1 && !string.IsNullOrEmpty(arrSeconds[1]))
                                 {
-                                    if (arrStr2[1].Length == 1)
+                                    if (arrSeconds[1].Length == 1)
                                     {
-                                        dbMiliSec = Convert.ToSingle(arrStr2[1]) / 10;
+                                        dbMiliSec = Convert.ToSingle(arrSeconds[1]) / 10;
                                     }
-                                    else if (arrStr2[1].Length == 2)
+                                    else if (arrSeconds[1].Length == 2)
                                     {
-                                        dbMiliSec = Convert.ToSingle(arrStr2[1]) / 100;
+                                        dbMiliSec = Convert.ToSingle(arrSeconds[1]) / 100;
                                     }
-                                    else if (arrStr2[1].Length == 3)
+                                    else if (arrSeconds[1].Length == 3)
                                     {
-                                        dbMiliSec = Convert.ToSingle(arrStr2[1]) / 1000;
+                                        dbMiliSec = Convert.ToSingle(arrSeconds[1]) / 1000;
                                     }
                                 }
 
@@ -528,11 +528,11 @@ namespace FastScreenRecorder
 
                     if (!string.IsNullOrEmpty(sTemp) && sTemp.StartsWith("frame="))
                     {
-                        string tempRegexPattern7 = @"frame=[ ]{0,}([\d]{1,})(\s|$)";
-                        Match tempRegexMatch7 = Regex.Match(e.Data, tempRegexPattern7, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                        if (tempRegexMatch7 != null && !string.IsNullOrEmpty(tempRegexMatch7.Value) && tempRegexMatch7.Groups.Count > 1)
+                        string sPattern = @"frame=[ ]{0,}([\d]{1,})(\s|$)";
+                        Match oMatch = Regex.Match(e.Data, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                        if (oMatch != null && !string.IsNullOrEmpty(oMatch.Value) && oMatch.Groups.Count > 1)
                         {
-                            string sValue = tempRegexMatch7.Groups[1].Value;
+                            string sValue = oMatch.Groups[1].Value;
                             long nCurrentFrameNumber = -1;
                             if (!string.IsNullOrEmpty(sValue))
                             {
@@ -625,11 +625,11 @@ namespace FastScreenRecorder
                 {
                     if (Program.bWriteDebugLog || Program.bErrorProcessRunning)
                     {
-                        Process oVideoRecordProcess2 = (Process)sender;
+                        Process oExitedProcess = (Process)sender;
                         // ExitCode is read only when logging is on, so nExitCode otherwise stays
                         // -1.
-                        nExitCode = oVideoRecordProcess2.ExitCode;
-                        Program.oErrorLog.Write("oVideoRecordProcess_Exited", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " oVideoRecordProcess_Exited:CurrentProcessId=" + oVideoRecordProcess2.Id + ",nVideoRecordProcessId=" + nVideoRecordProcessId, "frmMain");
+                        nExitCode = oExitedProcess.ExitCode;
+                        Program.oErrorLog.Write("oVideoRecordProcess_Exited", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " oVideoRecordProcess_Exited:CurrentProcessId=" + oExitedProcess.Id + ",nVideoRecordProcessId=" + nVideoRecordProcessId, "frmMain");
                         Program.oErrorLog.Write("oVideoRecordProcess_Exited", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " oVideoRecordProcess exit code=" + nExitCode, "frmMain");
 
                         if (!string.IsNullOrEmpty(sTempLogData))
@@ -662,20 +662,20 @@ namespace FastScreenRecorder
             }
         }
 
-        private void GetDhowDeviceListThread()
+        private void GetDshowDeviceListThread()
         {
             try
             {
-                Thread oThr = new Thread(GetDhowDeviceList);
+                Thread oThr = new Thread(GetDshowDeviceList);
                 oThr.IsBackground = true;
                 oThr.Start();
             }catch(System.Exception exp)
             {
-                Program.oErrorLog.Write("GetDhowDeviceListThread",exp.Message, "frmMain");
+                Program.oErrorLog.Write("GetDshowDeviceListThread",exp.Message, "frmMain");
             }
         }
 
-        private void GetDhowDeviceList()
+        private void GetDshowDeviceList()
         {
             //https://stackoverflow.com/questions/31963140/ffmpeg-error-when-trying-to-test-dshow
             //https://superuser.com/questions/1419703/ffmpeg-dshow-usage
@@ -693,11 +693,11 @@ namespace FastScreenRecorder
                         // lower-cased so it matches the keys in the dshow mic map.
                         string sMicIdPattern = @"\.({.*?})";
                         if (Program.bWriteDebugLog || Program.bErrorProcessRunning)
-                            Program.oErrorLog.Write("GetDhowDeviceList debug", "oDefaultMicDevice.ID:" + oDefaultMicDevice.ID, "frmMain");
-                        Match tempRegexMatch7 = Regex.Match(oDefaultMicDevice.ID, sMicIdPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                        if (tempRegexMatch7 != null && !string.IsNullOrEmpty(tempRegexMatch7.Value) && tempRegexMatch7.Groups.Count > 1)
+                            Program.oErrorLog.Write("GetDshowDeviceList debug", "oDefaultMicDevice.ID:" + oDefaultMicDevice.ID, "frmMain");
+                        Match oMatch = Regex.Match(oDefaultMicDevice.ID, sMicIdPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                        if (oMatch != null && !string.IsNullOrEmpty(oMatch.Value) && oMatch.Groups.Count > 1)
                         {
-                            string sValue = tempRegexMatch7.Groups[1].Value;
+                            string sValue = oMatch.Groups[1].Value;
                             if (!string.IsNullOrEmpty(sValue))
                             {
                                 sDefaultMicId = sValue;
@@ -705,7 +705,7 @@ namespace FastScreenRecorder
                                 {
                                     sDefaultMicId = sDefaultMicId.ToLower();
                                     if (Program.bWriteDebugLog || Program.bErrorProcessRunning)
-                                        Program.oErrorLog.Write("GetDhowDeviceList debug", "sDefaultMicId:"+sDefaultMicId, "frmMain");
+                                        Program.oErrorLog.Write("GetDshowDeviceList debug", "sDefaultMicId:"+sDefaultMicId, "frmMain");
                                 }
                             }
                         }
@@ -714,7 +714,7 @@ namespace FastScreenRecorder
                 catch (System.Exception exp)
                 {
                     if (Program.bWriteDebugLog || Program.bErrorProcessRunning)
-                        Program.oErrorLog.Write("GetDhowDeviceList default device", exp.Message , "frmMain");
+                        Program.oErrorLog.Write("GetDshowDeviceList default device", exp.Message , "frmMain");
                 }
 
                 Program.dictDshowMicDevice = new Dictionary<string, string>();
@@ -726,15 +726,15 @@ namespace FastScreenRecorder
 
                 string sErrorCollected = GetErrorString(sParams, sCurrentFFMPEG);
                 if (Program.bWriteDebugLog || Program.bErrorProcessRunning)
-                    Program.oErrorLog.Write("GetDhowDeviceList debug", "device list:" + sErrorCollected, "frmMain");
-                string tempRegexPattern7 = "\"(.*?)\"";
+                    Program.oErrorLog.Write("GetDshowDeviceList debug", "device list:" + sErrorCollected, "frmMain");
+                string sPattern = "\"(.*?)\"";
 
                 if (!string.IsNullOrEmpty(sErrorCollected))
                 {
                     string[] arrString = sErrorCollected.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
 
-                    bool bAudio = false;
-                    bool bVideo = false;
+                    bool bVideoSection = false;
+                    bool bAudioSection = false;
 
                     for (int i = 0; i < arrString.Length; i++)
                     {
@@ -745,25 +745,24 @@ namespace FastScreenRecorder
                             string sTempCurrent = sCurrent.ToLower();
 
                             // The parser walks the listing as pairs of lines, a quoted name
-                            // followed by an alternative-name line with the device path; bAudio
-                            // and bVideo here mean which section is being read, not the device
-                            // type.
-                            if (bAudio && sTempCurrent.Contains("DirectShow audio devices".ToLower()))
+                            // followed by an alternative-name line with the device path;
+                            // bVideoSection and bAudioSection tell which section is being read.
+                            if (bVideoSection && sTempCurrent.Contains("DirectShow audio devices".ToLower()))
                             {
-                                bAudio = false;
+                                bVideoSection = false;
                             }
-                            else if (bVideo)
+                            else if (bAudioSection)
                             {
                                 if (sTempCurrent.Contains("DirectShow video devices".ToLower()) || sTempCurrent.Contains("dummy:".ToLower()))
                                 {
-                                    bVideo = false;
+                                    bAudioSection = false;
                                 }
                             }
 
 
-                            if (sTempCurrent.Contains("DirectShow video devices".ToLower()) || bAudio)
+                            if (sTempCurrent.Contains("DirectShow video devices".ToLower()) || bVideoSection)
                             {
-                                bAudio = true;
+                                bVideoSection = true;
                                 if (sTempCurrent.Contains("DirectShow video devices".ToLower()))
                                 {
                                     // The header line is skipped so the pair starts at the first
@@ -773,32 +772,32 @@ namespace FastScreenRecorder
 
                                 if (arrString.Length > i + 1)
                                 {
-                                    string sTempString1 = arrString[i];
-                                    string sTempString2 = arrString[i + 1];
+                                    string sDeviceName = arrString[i];
+                                    string sAlternativeName = arrString[i + 1];
 
-                                    Match tempRegexMatch7 = Regex.Match(sTempString1, tempRegexPattern7, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                                    if (tempRegexMatch7 != null && !string.IsNullOrEmpty(tempRegexMatch7.Value) && tempRegexMatch7.Groups.Count > 1)
+                                    Match oMatch = Regex.Match(sDeviceName, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                                    if (oMatch != null && !string.IsNullOrEmpty(oMatch.Value) && oMatch.Groups.Count > 1)
                                     {
-                                        string sValue = tempRegexMatch7.Groups[1].Value;
+                                        string sValue = oMatch.Groups[1].Value;
                                         if (!string.IsNullOrEmpty(sValue))
                                         {
-                                            sTempString1 = sValue;
+                                            sDeviceName = sValue;
                                         }
                                     }
 
                                     // A device counts as found only when its name matches and its
                                     // path contains the saved id, so a different device of the
                                     // same name is not picked.
-                                    if (sTempString1 == Program.sDshowVideoDeviceName && sTempString2.Contains(Program.sDshowVideoDeviceId))
+                                    if (sDeviceName == Program.sDshowVideoDeviceName && sAlternativeName.Contains(Program.sDshowVideoDeviceId))
                                     {
                                         Program.bDshowVideoDeviceFound = true;
                                     }
                                     i++;
                                 }
                             }
-                            else if (sTempCurrent.Contains("DirectShow audio devices".ToLower()) || bVideo)
+                            else if (sTempCurrent.Contains("DirectShow audio devices".ToLower()) || bAudioSection)
                             {
-                                bVideo = true;
+                                bAudioSection = true;
                                 if (sTempCurrent.Contains("DirectShow audio devices".ToLower()))
                                 {
                                     i++;
@@ -806,48 +805,48 @@ namespace FastScreenRecorder
 
                                 if (arrString.Length > i + 1)
                                 {
-                                    string sTempString1 = arrString[i];
-                                    string sTempString2 = arrString[i + 1];
+                                    string sDeviceName = arrString[i];
+                                    string sAlternativeName = arrString[i + 1];
 
-                                    Match tempRegexMatch7 = Regex.Match(sTempString1, tempRegexPattern7, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                                    if (tempRegexMatch7 != null && !string.IsNullOrEmpty(tempRegexMatch7.Value) && tempRegexMatch7.Groups.Count > 1)
+                                    Match oMatch = Regex.Match(sDeviceName, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                                    if (oMatch != null && !string.IsNullOrEmpty(oMatch.Value) && oMatch.Groups.Count > 1)
                                     {
-                                        string sValue = tempRegexMatch7.Groups[1].Value;
+                                        string sValue = oMatch.Groups[1].Value;
                                         if (!string.IsNullOrEmpty(sValue))
                                         {
-                                            sTempString1 = sValue;
+                                            sDeviceName = sValue;
                                         }
                                     }
 
-                                    if (sTempString1 == Program.sDshowAudioDeviceName && sTempString2.Contains(Program.sDshowAudioDeviceId))
+                                    if (sDeviceName == Program.sDshowAudioDeviceName && sAlternativeName.Contains(Program.sDshowAudioDeviceId))
                                     {
                                         Program.bDshowAudioDeviceFound = true;
-                                    }else if(!sTempString2.Contains("_sw_"))
+                                    }else if(!sAlternativeName.Contains("_sw_"))
                                     {
                                         //https://trac.ffmpeg.org/wiki/DirectShow
 
                                         string sSelectedKey = string.Empty;
-                                        string tempRegexPattern8 = @"\\.*?({.*?})";
+                                        string sKeyPattern = @"\\.*?({.*?})";
 
-                                        Match tempRegexMatch8 = Regex.Match(sTempString2, tempRegexPattern8, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                                        Match oKeyMatch = Regex.Match(sAlternativeName, sKeyPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
 
                                         // Some device paths lack the \…{guid} form, and then the
                                         // text after the backslash up to the quote becomes the
                                         // key.
-                                        if (tempRegexMatch8 == null || string.IsNullOrEmpty(tempRegexMatch8.Value))
+                                        if (oKeyMatch == null || string.IsNullOrEmpty(oKeyMatch.Value))
                                         {
                                             //special case
                                             //\\\\?\\SWD#MMDEVAPI#MicArray_{0.0.1.00000000}.{0f71dc6e-67f4-4cb4-9d36-626b940178ac}#{2eef81be-33fa-4800-9670-1cd474972c3f}\\"Microphone (Mic in at front panel (pink))"
-                                            tempRegexPattern8 = @"\\(.*?)""";
-                                            tempRegexMatch8 = Regex.Match(sTempString2, tempRegexPattern8, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                                            sKeyPattern = @"\\(.*?)""";
+                                            oKeyMatch = Regex.Match(sAlternativeName, sKeyPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
                                         }
 
-                                        if (tempRegexMatch8 != null && !string.IsNullOrEmpty(tempRegexMatch8.Value) && tempRegexMatch8.Groups.Count > 1)
+                                        if (oKeyMatch != null && !string.IsNullOrEmpty(oKeyMatch.Value) && oKeyMatch.Groups.Count > 1)
                                         {
-                                            string sValue8 = tempRegexMatch8.Groups[1].Value;
-                                            if (!string.IsNullOrEmpty(sValue8))
+                                            string sKeyValue = oKeyMatch.Groups[1].Value;
+                                            if (!string.IsNullOrEmpty(sKeyValue))
                                             {
-                                                sSelectedKey = sValue8;
+                                                sSelectedKey = sKeyValue;
                                                 if(!string.IsNullOrEmpty(sSelectedKey))
                                                 {
                                                     sSelectedKey = sSelectedKey.ToLower();
@@ -857,13 +856,13 @@ namespace FastScreenRecorder
 
                                         // Reinterprets the name bytes from the system code page as
                                         // UTF-8, so non-ASCII names match what ffmpeg expects.
-                                        byte[] bytes = System.Text.Encoding.Default.GetBytes(sTempString1);
-                                        sTempString1 = System.Text.Encoding.UTF8.GetString(bytes);
+                                        byte[] bytes = System.Text.Encoding.Default.GetBytes(sDeviceName);
+                                        sDeviceName = System.Text.Encoding.UTF8.GetString(bytes);
 
                                         // Add throws on a duplicate key, and that ends the whole
                                         // parse through the outer catch, leaving the map partly
                                         // filled.
-                                        Program.dictDshowMicDevice.Add(sSelectedKey, sTempString1);
+                                        Program.dictDshowMicDevice.Add(sSelectedKey, sDeviceName);
                                     }
                                     i++;
                                 }
@@ -891,7 +890,7 @@ namespace FastScreenRecorder
             }
             catch (System.Exception exp)
             {
-                Program.oErrorLog.Write("GetDhowDeviceList", exp.Message, "frmMain");
+                Program.oErrorLog.Write("GetDshowDeviceList", exp.Message, "frmMain");
             }
         }
 
