@@ -73,7 +73,7 @@ namespace FastScreenRecorder
                 baseFilter = (IBaseFilter)tmpObject;
 
                 // Add the Video input device filter
-                nResult = graphBuilder.AddFilter((IBaseFilter)baseFilter, "Video Capture");
+                nResult = graphBuilder.AddFilter(baseFilter, "Video Capture");
                 DsError.ThrowExceptionForHR(nResult);
 
                 // Render the the video from input (using preview category, video  input filter so way it renders to to the video window
@@ -85,7 +85,7 @@ namespace FastScreenRecorder
                 baseFilter = null;
                 
                 // Allow you to see the capture graph with GraphEdit Utility, use EXTERNALTOOLS on Visual Studio Debug menu on windows only
-                rot = new DsROTEntry((IFilterGraph)graphBuilder);
+                rot = new DsROTEntry(graphBuilder);
 
                 // currentState is kept in step with the graph so ChangePreviewState doesn't call
                 // Run on a graph that is already running.

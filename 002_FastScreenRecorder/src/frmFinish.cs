@@ -1782,15 +1782,15 @@ namespace FastScreenRecorder
                                 // minutes, and seconds with their fraction. For that line: 0*3600
                                 // + 15*60 + 23 + 0.91 = 923.91 seconds.
                                 string sPattern = @"Duration:\ (.*?):(.*?):(.*?)(\s|$)";//For Time Extract from received Output
-                                Match oTempMatch2 = Regex.Match(sTempArg, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                                if (oTempMatch2 != null && string.IsNullOrEmpty(oTempMatch2.Value) == false && oTempMatch2.Groups.Count > 3)
+                                Match oTempMatch = Regex.Match(sTempArg, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                                if (oTempMatch != null && string.IsNullOrEmpty(oTempMatch.Value) == false && oTempMatch.Groups.Count > 3)
                                 {//Match Found
                                     double nTempMSecondCounter = 0;
                                     //Calculate Whole number of seconds
-                                    double nTempVideoDuration = (Convert.ToSingle(oTempMatch2.Groups[1].Value) * 3600);
-                                    nTempVideoDuration += (Convert.ToSingle(oTempMatch2.Groups[2].Value) * 60);
+                                    double nTempVideoDuration = (Convert.ToSingle(oTempMatch.Groups[1].Value) * 3600);
+                                    nTempVideoDuration += (Convert.ToSingle(oTempMatch.Groups[2].Value) * 60);
 
-                                    string [] sTempSeconds = oTempMatch2.Groups[3].Value.Split('.');
+                                    string [] sTempSeconds = oTempMatch.Groups[3].Value.Split('.');
                                     
                                     if (string.IsNullOrEmpty(sTempSeconds[0]) == false)
                                     {
@@ -1841,14 +1841,14 @@ namespace FastScreenRecorder
                             // IgnoreCase, while the StartsWith tests use the lowercased copy.
                             string sPattern = @"time=[ ]{0,}(.*?):(.*?):(.*?)(\s|$)";//For Time Extract from received Output
                             
-                            Match oTempMatch2 = Regex.Match(e.Data, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
-                            if (oTempMatch2 != null && string.IsNullOrEmpty(oTempMatch2.Value) == false && oTempMatch2.Groups.Count > 3)
+                            Match oTempMatch = Regex.Match(e.Data, sPattern, RegexOptions.IgnoreCase | RegexOptions.Multiline | RegexOptions.Singleline);
+                            if (oTempMatch != null && string.IsNullOrEmpty(oTempMatch.Value) == false && oTempMatch.Groups.Count > 3)
                             {//Match Found
                                 double nTempMSecondCounter = 0;
                                 //Calculate Whole number of seconds
-                                double nCurrentVideoDurationTemp = (Convert.ToSingle(oTempMatch2.Groups[1].Value) * 3600);
-                                nCurrentVideoDurationTemp += (Convert.ToSingle(oTempMatch2.Groups[2].Value) * 60);
-                                string[] sTempSeconds = oTempMatch2.Groups[3].Value.Split('.');
+                                double nCurrentVideoDurationTemp = (Convert.ToSingle(oTempMatch.Groups[1].Value) * 3600);
+                                nCurrentVideoDurationTemp += (Convert.ToSingle(oTempMatch.Groups[2].Value) * 60);
+                                string[] sTempSeconds = oTempMatch.Groups[3].Value.Split('.');
                                 if (sTempSeconds.Length > 0)
                                 {
                                     if (string.IsNullOrEmpty(sTempSeconds[0]) == false)

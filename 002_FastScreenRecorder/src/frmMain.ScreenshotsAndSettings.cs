@@ -666,9 +666,9 @@ namespace FastScreenRecorder
                 cImageDataGroup oGroup = oScreenshot.lstImageGroupsToCombine[i];
                 for (int j = 0; j < oGroup.lstCombinedImages.Count; j++)
                 {
-                    cImageData oData1 = oGroup.lstCombinedImages[j];
-                    nTotalHeightScreen += oData1.nImageHeight;
-                    nWidth = oData1.nImageWidth;
+                    cImageData oCombinedImage = oGroup.lstCombinedImages[j];
+                    nTotalHeightScreen += oCombinedImage.nImageHeight;
+                    nWidth = oCombinedImage.nImageWidth;
                 }
             }
 
@@ -687,10 +687,10 @@ namespace FastScreenRecorder
                     cImageDataGroup oGroup = oScreenshot.lstImageGroupsToCombine[i];
                     for (int j = 0; j < oGroup.lstCombinedImages.Count; j++)
                     {
-                        cImageData oData1 = oGroup.lstCombinedImages[j];
-                        if (File.Exists(oData1.sImagePath))
+                        cImageData oCombinedImage = oGroup.lstCombinedImages[j];
+                        if (File.Exists(oCombinedImage.sImagePath))
                         {
-                            Bitmap bmpScreen = (Bitmap)Bitmap.FromStream(new MemoryStream(File.ReadAllBytes(oData1.sImagePath)));
+                            Bitmap bmpScreen = (Bitmap)Bitmap.FromStream(new MemoryStream(File.ReadAllBytes(oCombinedImage.sImagePath)));
 
                             int nImageWidth = bmpScreen.Width;
                             int nImageHeight = bmpScreen.Height;

@@ -170,27 +170,27 @@ namespace FastScreenRecorder
 				// Centres the dialog over the main form. For example, a main form at Y=100 and 600
 				// high with this 564-high form gives Y = 100 + (600-564)/2 = 118.
 				Screen screen = Screen.FromPoint(Program.oMainForm.Location);
-				int num = Program.oMainForm.Location.Y + (Program.oMainForm.Height - Height) / 2;
-				int num2 = Program.oMainForm.Location.X + (Program.oMainForm.Width - Width) / 2;
-				if (num + Height > screen.Bounds.Top + screen.Bounds.Height)
+				int nTop = Program.oMainForm.Location.Y + (Program.oMainForm.Height - Height) / 2;
+				int nLeft = Program.oMainForm.Location.X + (Program.oMainForm.Width - Width) / 2;
+				if (nTop + Height > screen.Bounds.Top + screen.Bounds.Height)
 				{
-					num = screen.Bounds.Bottom - Height;
+					nTop = screen.Bounds.Bottom - Height;
 				}
-				if (num2 + Width > screen.Bounds.Left + screen.Bounds.Width)
+				if (nLeft + Width > screen.Bounds.Left + screen.Bounds.Width)
 				{
-					num2 = screen.Bounds.Right - Width;
+					nLeft = screen.Bounds.Right - Width;
 				}
 				// The left and top clamps run after the right and bottom ones. If the dialog is
 				// larger than the screen, its top-left corner stays visible.
-				if (num2 < screen.Bounds.Left)
+				if (nLeft < screen.Bounds.Left)
 				{
-					num2 = screen.Bounds.Left;
+					nLeft = screen.Bounds.Left;
 				}
-				if (num < screen.Bounds.Top)
+				if (nTop < screen.Bounds.Top)
 				{
-					num = screen.Bounds.Top;
+					nTop = screen.Bounds.Top;
 				}
-				base.Location = new Point(num2, num);
+				base.Location = new Point(nLeft, nTop);
 
                 String screenArea = "Full Screen";
                 String frameRate = "30 fps";

@@ -2078,39 +2078,39 @@ namespace FastScreenRecorder
                 // The options section takes three layouts. Eraser: widths only, divider at 394.
                 // Fill: colour only at 282, divider at 310. Other tools: widths and colour at 394,
                 // divider at 422.
-                int nDevider2Top = 422;
+                int nDivider2Top = 422;
                 this.picDividerTools.Visible = true;
-                Boolean bShow1 = false;
+                Boolean bEraser = false;
                 if (Program.oCurrentTool.GetType() == typeof(cDrawingToolBrush))
                 {
                     cDrawingToolBrush oTool = (cDrawingToolBrush)Program.oCurrentTool;
                     if (oTool.oBrushToolType == eBrushToolType.Eraser)
                     {
-                        bShow1 = true;
+                        bEraser = true;
                     }
                 }
                 // deselect the width buttons
                 btnPenWidth4.NormalImage = null;
                 btnPenWidth2.NormalImage = null;
                 btnPenWidth8.NormalImage = null;
-                int nTemp1 = nPenAllWidth1;
-                int nTemp2 = nPenAllWidth2;
-                int nTemp3 = nPenAllWidth3;
+                int nPresetWidth1 = nPenAllWidth1;
+                int nPresetWidth2 = nPenAllWidth2;
+                int nPresetWidth3 = nPenAllWidth3;
                 int nCurrentWidth = Program.oDrawingToolProperties.ToolAllPenWidth;
-                Boolean bShow2 = false;
-                if (bShow1)
+                Boolean bShowWidths = false;
+                if (bEraser)
                 {
                     this.btnPenWidth2.Visible = true;
                     this.btnPenWidth4.Visible = true;
                     this.btnPenWidth8.Visible = true;
                     this.nudPenWidth.Visible = true;
                     this.btnPenColorChange.Visible = false;
-                    nDevider2Top = 394;
-                    nTemp1 = nPenEraserWidth1;
-                    nTemp2 = nPenEraserWidth2;
-                    nTemp3 = nPenEraserWidth3;
+                    nDivider2Top = 394;
+                    nPresetWidth1 = nPenEraserWidth1;
+                    nPresetWidth2 = nPenEraserWidth2;
+                    nPresetWidth3 = nPenEraserWidth3;
                     nCurrentWidth = Program.oDrawingToolProperties.ToolEraserPenWidth;
-                    bShow2 = true;
+                    bShowWidths = true;
                 }
                 else if(Program.oCurrentTool.GetType() != typeof(cDrawingToolFill))
                 {
@@ -2122,19 +2122,19 @@ namespace FastScreenRecorder
                     this.btnPenColorChange.Top = 394;
                     if (Program.oCurrentTool.GetType() == typeof(cDrawingToolArrow))
                     {
-                        nTemp1 = nPenArrowWidth1;
-                        nTemp2 = nPenArrowWidth2;
-                        nTemp3 = nPenArrowWidth3;
+                        nPresetWidth1 = nPenArrowWidth1;
+                        nPresetWidth2 = nPenArrowWidth2;
+                        nPresetWidth3 = nPenArrowWidth3;
                         nCurrentWidth = Program.oDrawingToolProperties.ToolArrowPenWidth;
                     }
                     else if (Program.oCurrentTool.GetType() == typeof(cDrawingToolText))
                     {
-                        nTemp1 = nPenTextWidth1;
-                        nTemp2 = nPenTextWidth2;
-                        nTemp3 = nPenTextWidth3;
+                        nPresetWidth1 = nPenTextWidth1;
+                        nPresetWidth2 = nPenTextWidth2;
+                        nPresetWidth3 = nPenTextWidth3;
                         nCurrentWidth = Program.oDrawingToolProperties.ToolTextHeight;
                     }
-                    bShow2 = true;
+                    bShowWidths = true;
                 }
                 else if (Program.oCurrentTool.GetType() == typeof(cDrawingToolFill))
                 {
@@ -2143,10 +2143,10 @@ namespace FastScreenRecorder
                     this.btnPenWidth8.Visible = false;
                     this.nudPenWidth.Visible = false;
                     this.btnPenColorChange.Visible = true;
-                    nDevider2Top = 310;
+                    nDivider2Top = 310;
                     this.btnPenColorChange.Top = 282;
                 }
-                picDividerTools2.Top = nDevider2Top;
+                picDividerTools2.Top = nDivider2Top;
                 // Undo, redo and clear follow the divider 6 px below it, then every 28 px.
                 // Example: divider 422 gives undo 428, redo 456, clear 484 and panel height 512,
                 // the same as the designer values.
@@ -2157,26 +2157,26 @@ namespace FastScreenRecorder
                 // select the proper button
                 btnPointer.NormalImage = null;
                 btnPointer.Refresh();
-                if (bShow2)
+                if (bShowWidths)
                 {
                     // A preset is highlighted only when the stored width equals it exactly; a
                     // custom width leaves all three plain.
-                    if (nCurrentWidth == nTemp1)
+                    if (nCurrentWidth == nPresetWidth1)
                     {
                         btnPenWidth2.NormalImage = btnPenWidth2.HoverImage;
                     }
-                    else if (nCurrentWidth == nTemp2)
+                    else if (nCurrentWidth == nPresetWidth2)
                     {
                         btnPenWidth4.NormalImage = btnPenWidth4.HoverImage;
                     }
-                    else if (nCurrentWidth == nTemp3)
+                    else if (nCurrentWidth == nPresetWidth3)
                     {
                         btnPenWidth8.NormalImage = btnPenWidth8.HoverImage;
                     }
                     // set tooltip
-                    this.toolTip1.SetToolTip(btnPenWidth2, "Width " + nTemp1);
-                    this.toolTip1.SetToolTip(btnPenWidth4, "Width " + nTemp2);
-                    this.toolTip1.SetToolTip(btnPenWidth8, "Width " + nTemp3);
+                    this.toolTip1.SetToolTip(btnPenWidth2, "Width " + nPresetWidth1);
+                    this.toolTip1.SetToolTip(btnPenWidth4, "Width " + nPresetWidth2);
+                    this.toolTip1.SetToolTip(btnPenWidth8, "Width " + nPresetWidth3);
                     // draw the button
                     this.btnPenWidth2.Refresh();
                     this.btnPenWidth4.Refresh();

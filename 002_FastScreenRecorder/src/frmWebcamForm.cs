@@ -396,17 +396,17 @@ namespace FastScreenRecorder
                             // the height by 10, so the height becomes 360 / 1.3333 = 270.
                             if (bWebcamChangedHeight && bWebcamChangedWidth)
                             {
-                                int nAct1 = pWebcam.Width - pWebcamCurrentSize.Width;
-                                if (nAct1 < 0)
+                                int nWidthChange = pWebcam.Width - pWebcamCurrentSize.Width;
+                                if (nWidthChange < 0)
                                 {
-                                    nAct1*=-1;
+                                    nWidthChange*=-1;
                                 }
-                                int nAct2 = pWebcam.Height - pWebcamCurrentSize.Height;
-                                if (nAct2 < 0)
+                                int nHeightChange = pWebcam.Height - pWebcamCurrentSize.Height;
+                                if (nHeightChange < 0)
                                 {
-                                    nAct2*=-1;
+                                    nHeightChange*=-1;
                                 }
-                                if (nAct1 > nAct2)
+                                if (nWidthChange > nHeightChange)
                                 {
                                     pWebcam.Height = Convert.ToInt32(pWebcam.Width / fActual);
                                 }
