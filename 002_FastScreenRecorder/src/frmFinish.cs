@@ -1921,9 +1921,10 @@ namespace FastScreenRecorder
         private static extern bool SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
 
         /// <summary>
-        /// 0x409 is WM_USER + 9. The background message is the common-control value CCM_FIRST + 1.
+        /// The bar colour message is WM_USER + 9; the background message is the common-control
+        /// value CCM_FIRST + 1.
         /// </summary>
-        private const int PBM_SETBARCOLOR = 1033; // 0x409
+        private const int PBM_SETBARCOLOR = WM_USER + 9;
         private const int WM_USER = 0x400;
         private const int CCM_FIRST = 0x2000;
         private const int PBM_SETBKCOLOR = CCM_FIRST + 1;

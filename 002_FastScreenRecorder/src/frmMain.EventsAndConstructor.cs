@@ -462,9 +462,9 @@ namespace FastScreenRecorder
                 // Runs last, so no update schedule is created if an earlier step throws.
                 Program.CreateUpdateSchedule();
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                Program.oErrorLog.Write("frmMain", ex2.Message, "frmMain");
+                Program.oErrorLog.Write("frmMain", ex.Message, "frmMain");
             }
         }
     }

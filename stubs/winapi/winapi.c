@@ -1,7 +1,7 @@
 /*
  * Stand-in for the Windows API (user32, Shcore, gdi32, advapi32) under mono on Linux.
  * Not the real Windows DLLs: each function here only lets the project's code go on, with
- * success or a neutral value, and answers from this machine's X display where a job's result
+ * success or a neutral value, and answers from this machine's X display where the program's result
  * depends on it. Built by stubs/winapi/winapi.targets on non-Windows only; the exe's .config
  * maps the Windows DLL names to this library. Nothing of it is built or used on Windows.
  */
