@@ -93,23 +93,23 @@ namespace FastScreenRecorder
         public static bool bMicAllowedFromPrivacy = true;
         #endregion
 
-        #region Hotkeys (modifier flags: Alt 1, Control 2, Shift 4, Win 8)
+        #region Hotkeys (modifiers as frmMain.ModifierKeysenum)
         public static uint nStartStopShortcutKey = (uint)Keys.S;
-        public static uint nStartStopShortcutModifier = 1 | 2 | 4;
+        public static uint nStartStopShortcutModifier = (uint)(frmMain.ModifierKeysenum.Alt | frmMain.ModifierKeysenum.Control | frmMain.ModifierKeysenum.Shift);
         public static uint nPauseResumeShortcutKey = (uint)Keys.A;
-        public static uint nPauseResumeShortcutModifier = 1 | 2 | 4;
+        public static uint nPauseResumeShortcutModifier = (uint)(frmMain.ModifierKeysenum.Alt | frmMain.ModifierKeysenum.Control | frmMain.ModifierKeysenum.Shift);
         public static uint nToolsShortcutKey = (uint)Keys.T;
-        public static uint nToolsShortcutModifier = 1;
+        public static uint nToolsShortcutModifier = (uint)frmMain.ModifierKeysenum.Alt;
         public static uint nShortcutKeyFullscreen = (uint)Keys.PrintScreen;
         public static uint nModifierFullscreen = 0;
         public static uint nShortcutKeyFullscreenNoTaskbar = (uint)Keys.PrintScreen;
-        public static uint nModifierFullscreenNoTaskbar = 1 | 2;
+        public static uint nModifierFullscreenNoTaskbar = (uint)(frmMain.ModifierKeysenum.Alt | frmMain.ModifierKeysenum.Control);
         public static uint nShortcutKeyWindow = (uint)Keys.PrintScreen;
-        public static uint nModifierWindow = 4;
+        public static uint nModifierWindow = (uint)frmMain.ModifierKeysenum.Shift;
         public static uint nShortcutKeyActiveWindow = (uint)Keys.PrintScreen;
-        public static uint nModifierActiveWindow = 1;
+        public static uint nModifierActiveWindow = (uint)frmMain.ModifierKeysenum.Alt;
         public static uint nShortcutKeyCustomRect = (uint)Keys.PrintScreen;
-        public static uint nModifierCustomRect = 2;
+        public static uint nModifierCustomRect = (uint)frmMain.ModifierKeysenum.Control;
         public static string sStartStopShortcutDisplay = "Ctrl + Alt + Shift + S";
         public static string sPauseResumeShortcutDisplay = "Ctrl + Alt + Shift + A";
         public static string sToolsShortcutDisplay = "Alt + T";
@@ -432,19 +432,19 @@ namespace FastScreenRecorder
             string sDisplay = string.Empty;
             try
             {
-                if ((nModifier & 2) != 0)
+                if ((nModifier & (uint)frmMain.ModifierKeysenum.Control) != 0)
                 {
                     sDisplay += "Ctrl + ";
                 }
-                if ((nModifier & 1) != 0)
+                if ((nModifier & (uint)frmMain.ModifierKeysenum.Alt) != 0)
                 {
                     sDisplay += "Alt + ";
                 }
-                if ((nModifier & 4) != 0)
+                if ((nModifier & (uint)frmMain.ModifierKeysenum.Shift) != 0)
                 {
                     sDisplay += "Shift + ";
                 }
-                if ((nModifier & 8) != 0)
+                if ((nModifier & (uint)frmMain.ModifierKeysenum.Win) != 0)
                 {
                     sDisplay += "Win + ";
                 }

@@ -113,7 +113,7 @@ namespace FastScreenRecorder
                 {
                     return;
                 }
-                uint nModifier = (e.Alt ? 1u : 0) | (e.Control ? 2u : 0) | (e.Shift ? 4u : 0);
+                uint nModifier = (e.Alt ? (uint)frmMain.ModifierKeysenum.Alt : 0) | (e.Control ? (uint)frmMain.ModifierKeysenum.Control : 0) | (e.Shift ? (uint)frmMain.ModifierKeysenum.Shift : 0);
                 TextBox txtShortcut = (TextBox)sender;
                 txtShortcut.Tag = new uint[] { (uint)oKey, nModifier };
                 txtShortcut.Text = Program.ShortcutDisplay((uint)oKey, nModifier);
