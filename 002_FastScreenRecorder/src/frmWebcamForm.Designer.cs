@@ -21,9 +21,9 @@ namespace FastScreenRecorder
             this.DoubleBuffered = true;
             this.Name = "frmWebcamFrom";
             this.ShowInTaskbar = false;
-            this.Load += new System.EventHandler(this.frmWebcamFrom_Load);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmWebcamFrom_FormClosing);
-            this.Resize += new System.EventHandler(this.frmWebcamFrom_Resize);
+            this.Load += new System.EventHandler(this.frmWebcamForm_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmWebcamForm_FormClosing);
+            this.Resize += new System.EventHandler(this.frmWebcamForm_Resize);
             this.ResumeLayout(false);
         }
     }

@@ -248,7 +248,7 @@ namespace FastScreenRecorder
                 this.Controls.Add(p);
                 this.Cursor = Cursors.Cross;
                 
-                FormClosing += new FormClosingEventHandler(frmWebcamFrom_FormClosing);
+                FormClosing += new FormClosingEventHandler(frmWebcamForm_FormClosing);
                 
                 pWebcam.Paint += new PaintEventHandler(pWebcam_Paint);
             }
@@ -259,7 +259,7 @@ namespace FastScreenRecorder
             }
         }
 
-        private void frmWebcamFrom_Load(object sender, EventArgs e)
+        private void frmWebcamForm_Load(object sender, EventArgs e)
         {
             try
             {
@@ -299,11 +299,11 @@ namespace FastScreenRecorder
             }
             catch (Exception exc)
             {
-                Program.oErrorLog.Write("frmWebcamFrom_Load", exc.Message, "frmWebcamForm");
+                Program.oErrorLog.Write("frmWebcamForm_Load", exc.Message, "frmWebcamForm");
             }
         }
 
-        void frmWebcamFrom_FormClosing(object sender, FormClosingEventArgs e)
+        void frmWebcamForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             try
             {
@@ -313,7 +313,7 @@ namespace FastScreenRecorder
             }
             catch (Exception exc)
             {
-                Program.oErrorLog.Write("frmWebcamFrom_FormClosing", exc.Message, "frmWebcamForm");
+                Program.oErrorLog.Write("frmWebcamForm_FormClosing", exc.Message, "frmWebcamForm");
             }
         }
         private void picWebcam_Resize(object sender, EventArgs e)
@@ -1215,7 +1215,7 @@ namespace FastScreenRecorder
             }
         }
 
-        private void frmWebcamFrom_Resize(object sender, EventArgs e)
+        private void frmWebcamForm_Resize(object sender, EventArgs e)
         {
             if (bShowAsWebcam)
             {
