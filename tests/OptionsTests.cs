@@ -94,7 +94,7 @@ namespace Tests
             Assert.Equal("avi", Program.sDefaultOutputFormat);
             Assert.False(Program.bRecordMouse);
             Assert.Equal((uint)Keys.D, Program.nToolsShortcutKey);
-            Assert.Equal(2u, Program.nToolsShortcutModifier);
+            Assert.Equal((uint)frmMain.ModifierKeysenum.Control, Program.nToolsShortcutModifier);
             Assert.Equal("Ctrl + D", Program.sToolsShortcutDisplay);
         }
 

@@ -31,9 +31,9 @@ namespace Tests
             Program.nFrameRateOutput = 25;
             Program.bRecordMouse = true;
             Program.nToolsShortcutKey = (uint)Keys.T;
-            Program.nToolsShortcutModifier = 1;
+            Program.nToolsShortcutModifier = (uint)frmMain.ModifierKeysenum.Alt;
             Program.nPauseResumeShortcutKey = (uint)Keys.A;
-            Program.nPauseResumeShortcutModifier = 7;
+            Program.nPauseResumeShortcutModifier = (uint)(frmMain.ModifierKeysenum.Alt | frmMain.ModifierKeysenum.Control | frmMain.ModifierKeysenum.Shift);
             Program.sLanguageCode = "en";
             Program.oErrorLog = new cErrorLog();
             // No start reaches the maker's host: a server that no test has set is a closed port here.
